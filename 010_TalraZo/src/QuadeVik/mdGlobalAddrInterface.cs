@@ -1,0 +1,7 @@
+namespace QuadeVik
+{
+    /// <summary>
+    /// A parameterless callback with no return value.
+    /// </summary>
+    public delegate void DeActivateEventHandler();
+}

@@ -1,0 +1,7 @@
+namespace QuadeVik
+{
+	/// <summary>
+	/// Takes no arguments; subscribers get no event data.
+	/// </summary>
+	public delegate void DeActivateEventHandler();
+}
