@@ -60,18 +60,16 @@ namespace SetConfigSetting
 				// below.
 				for (int i = 1; i < nodenames.Length; i++)
 				{
-					// Find child node
-					XmlNodeList tmp = node.GetElementsByTagName(nodenames[i]);
-					// GetElementsByTagName searches all descendants, not just direct children, so
-					// for "a/b" any nested b under a is reused.
-					if (tmp == null || tmp[0] == null)
+					// Find child node (a direct child only)
+					XmlNode tmp = node.SelectSingleNode(nodenames[i]);
+					if (tmp == null)
 					{
 						// Create node if not found
 						node = (XmlElement)node.AppendChild(doc.CreateElement(nodenames[i]));
 					}
 					else
 					{
-						node = (XmlElement)tmp[0];
+						node = (XmlElement)tmp;
 					}
 				}
 
