@@ -63,7 +63,7 @@ namespace QuadeVik
                 {
                     strStack.Push(curItem);
                 }
-                else if ((curItem.Type == EvalItem.eTypes.InternalFunction) &&
+                else if ((curItem.Type == EvalItem.eTypes.Operator) &&
                         (curItem.Operator == EvalItem.eOperators.Cast))
                 {
                     // Checked before popping so that a malformed expression reports which function
@@ -82,7 +82,7 @@ namespace QuadeVik
                         curItem.CastParam1,
                         curItem.CastParam2));
                 }
-                else if (curItem.Type == EvalItem.eTypes.InternalFunction)
+                else if (curItem.Type == EvalItem.eTypes.Operator)
                 {
                     // ParameterCount of zero is allowed; the function is then called with whatever
                     // the four slots hold.

@@ -878,7 +878,7 @@ namespace QuadeVik
                 // connection and table.
                 MDRegExEvaluator.eTableStructure ts = MDRegExEvaluator.TableStructureValid(f.GetConnectionString(), f.GetTable());
 
-                if (ts == MDRegExEvaluator.eTableStructure.ConnectionFailed)
+                if (ts == MDRegExEvaluator.eTableStructure.CannotOpenConnection)
                 {
                     MDMessageBox.Show(String.Format("Could not open DSN connection: \"{0}\".", f.GetConnectionString()), "Open Regular Expression Table", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

@@ -43,7 +43,7 @@ namespace QuadeVik
 		{
 			PrepareError = "";
 
-			if (RegExInfo.Type == MDSSISSettings.RegularExpression.eType.RegularExpressionTable)
+			if (RegExInfo.Type == MDSSISSettings.RegularExpression.eType.Table)
 			{
 				eTableStructure tableStructureResult = TableStructureValid(RegExInfo.Connection, RegExInfo.Table);
 
@@ -137,7 +137,7 @@ namespace QuadeVik
 
 		public string Evaluate(string value_)
 		{
-			if (RegExInfo.Type == MDSSISSettings.RegularExpression.eType.RegularExpressionTable)
+			if (RegExInfo.Type == MDSSISSettings.RegularExpression.eType.Table)
 			{
 				// Table rules run in the order they were read, each one working on the previous
 				// rule's output.
