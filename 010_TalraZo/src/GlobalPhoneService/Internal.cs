@@ -148,6 +148,8 @@ public class Root
 }
 #endregion
 
+// QuadeVikLoc below is a second copy of the shared library's class: it stays out of the build.
+#if QUADEVIKLOC_SECOND_COPY
 namespace TalriRex
 {
     namespace Resources
@@ -556,3 +558,4 @@ namespace TalriRex
         }
     }
 }
+#endif

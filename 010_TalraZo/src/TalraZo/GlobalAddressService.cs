@@ -101,13 +101,13 @@ namespace TalraZo
             //grab the service endpoint
             string url = Settings.GlobalAddressUrl;
             //If the default SOAP URI is used, we switch to a JSON endpoint
-            if (Settings.GlobalAddressUrl.ToLower() == "http://address.calmeren.net/V3/SOAP/GlobalAddress".ToLower())
+            if (Settings.GlobalAddressUrl.ToLower() == "http://address.norviradata.net/V3/SOAP/GlobalAddress".ToLower())
             {
-                url = "http://address.calmeren.net/v3/WEB/GlobalAddress/doGlobalAddress";
+                url = "http://address.norviradata.net/v3/WEB/GlobalAddress/doGlobalAddress";
             }
-            else if (Settings.GlobalAddressUrl.ToLower() == "https://address.calmeren.net/V3/SOAP/GlobalAddress".ToLower())
+            else if (Settings.GlobalAddressUrl.ToLower() == "https://address.norviradata.net/V3/SOAP/GlobalAddress".ToLower())
             {
-                url = "https://address.calmeren.net/v3/WEB/GlobalAddress/doGlobalAddress";
+                url = "https://address.norviradata.net/v3/WEB/GlobalAddress/doGlobalAddress";
             }
 
             return url;
@@ -142,9 +142,9 @@ namespace TalraZo
                     jsonRequest.Options += string.Format(",USPreferredCityNames:{0}", Data.Opts.USPreferredCityNames ? "On" : "Off");
                     jsonRequest.Options += string.Format(",DetailedResults:{0}", Data.Opts.DetailedResults ? "On" : "Off");
                     jsonRequest.Options += string.Format(",USExtras:{0}", Data.Opts.UseExtraOutput ? "On" : "Off");
-                    // CountryOfOrigin is left out entirely when NoCountry is selected, rather than
+                    // CountryOfOrigin is left out entirely when no country (None) is selected, rather than
                     // sent with an empty value.
-                    if (Data.Opts.AddrCountryOfOrigin != GlobalVerifyData.eAddrCountryOfOrigin.NoCountry)
+                    if (Data.Opts.AddrCountryOfOrigin != GlobalVerifyData.eCountryOfOrigin.None)
                     {
                         jsonRequest.Options += string.Format(",CountryOfOrigin:{0}", Data.Opts.AddrCountryOfOrigin.ToString());
                     }

@@ -82,11 +82,11 @@ namespace TalraZo
 		private string GetEmailUri(GlobalVerifySettings settings_)
 		{
 			string uri = settings_.GlobalEmailUrl;
-			if (settings_.GlobalEmailUrl.ToLower() == "http://globalemail.verify.example/v3/SOAP/globalemail".ToLower())
+			if (settings_.GlobalEmailUrl.ToLower() == "http://globalemail.norviradata.net/v3/SOAP/globalemail".ToLower())
 			{
-				uri = "http://globalemail.verify.example/v4/WEB/GlobalEmail/doGlobalEmail";
+				uri = "http://globalemail.norviradata.net/v4/WEB/GlobalEmail/doGlobalEmail";
 			}
-			else if (settings_.GlobalEmailUrl.ToLower() == "https://globalemail.verify.example/v3/SOAP/globalemail".ToLower())
+			else if (settings_.GlobalEmailUrl.ToLower() == "https://globalemail.norviradata.net/v3/SOAP/globalemail".ToLower())
 			{
 				// The https v3 URL is replaced by the configured V4 URL rather than a fixed one.
 				uri = settings_.GlobalEmailV4Url;
@@ -298,7 +298,7 @@ namespace TalraZo
 				{
 					requestObject.Records[count_] = new global::GlobalEmailService.GlobalEmailJsonRequestRecord();
 					requestObject.Records[count_].RecordID = Convert.ToString(count_);
-					requestObject.Records[count_].Email = TalriRex.QuadeVik.LormeLix.Encode("support@verify.example");
+					requestObject.Records[count_].Email = QuadeVik.LormeLix.Encode("support@verify.example");
 				}
 
 

@@ -71,13 +71,13 @@ namespace TalraZo
             // A V3 SOAP address is mapped to the V3 WEB doGlobalName path, keeping the scheme.
             // Unlike the phone service, the version stays at V3. Any other URL is used exactly as
             // given.
-            if (Settings.GlobalNameUrl.ToLower() == "http://globalname.verify.example/V3/SOAP/GlobalName".ToLower())
+            if (Settings.GlobalNameUrl.ToLower() == "http://globalname.norviradata.net/V3/SOAP/GlobalName".ToLower())
             {
-                nameUrl = "http://globalname.verify.example/V3/WEB/GlobalName/doGlobalName";
+                nameUrl = "http://globalname.norviradata.net/V3/WEB/GlobalName/doGlobalName";
             }
-            else if (Settings.GlobalNameUrl.ToLower() == "https://globalname.verify.example/V3/SOAP/GlobalName".ToLower())
+            else if (Settings.GlobalNameUrl.ToLower() == "https://globalname.norviradata.net/V3/SOAP/GlobalName".ToLower())
             {
-                nameUrl = "https://globalname.verify.example/V3/WEB/GlobalName/doGlobalName";
+                nameUrl = "https://globalname.norviradata.net/V3/WEB/GlobalName/doGlobalName";
             }
             return nameUrl;
         }

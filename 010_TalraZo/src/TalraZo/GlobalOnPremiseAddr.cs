@@ -173,7 +173,7 @@ namespace TalraZo
         {
 
             var fieldsAdded = false;
-            // NoChange and the NoChange country both mean the engine's own default is used, so the
+            // NoChange and the None country both mean the engine's own default is used, so the
             // parameter is not set at all.
             if (!Data.Opts.OutputScript.ToString().Equals("NoChange"))
             {
@@ -181,7 +181,7 @@ namespace TalraZo
             }
 
             mdGA.SetInputParameter("inputFormattedAddressSeparator", GetLineSeparatorOption());
-            if (Data.Opts.AddrCountryOfOrigin != GlobalVerifyData.eAddressInputCountries.NoChange)
+            if (Data.Opts.AddrCountryOfOrigin != GlobalVerifyData.eCountryOfOrigin.None)
             {
                 mdGA.SetInputParameter("countryOfOrigin", Data.Opts.AddrCountryOfOrigin.ToString());
             }

@@ -87,7 +87,7 @@ namespace TalraZo
 			int maxRecords = RecordCount;
 			if (RecordCount > 0)
 			{
-				var JSONRequest = new GlobalEmailService.GlobalEmailJsonRequest();
+				var JSONRequest = new global::GlobalEmailService.GlobalEmailJsonRequest();
 				JSONRequest.CustomerID = CustomerId.ToString();
 				// Options from settings replace all options built from Data.Opts.
 				if (RequestOptions != "")
@@ -101,15 +101,15 @@ namespace TalraZo
 						Data.Opts.BounceCheck ? "On" : "Off", Data.Opts.AllowQuotes ? "On" : "Off");
 				}
 
-				JSONRequest.Records = new GlobalEmailService.GlobalEmailJsonRequestRecord[RecordCount];
+				JSONRequest.Records = new global::GlobalEmailService.GlobalEmailJsonRequestRecord[RecordCount];
 				for (int recordIndex = 0; recordIndex < RecordCount; recordIndex++)
 				{
-					JSONRequest.Records[recordIndex] = new GlobalEmailService.GlobalEmailJsonRequestRecord();
+					JSONRequest.Records[recordIndex] = new global::GlobalEmailService.GlobalEmailJsonRequestRecord();
 					JSONRequest.Records[recordIndex].RecordID = InputRecords[recordIndex].Id.ToString();
 					SetInputRequests(JSONRequest.Records[recordIndex], recordIndex);
 				}
 
-				GlobalEmailService.GlobalEmailJsonResponse JSONResponse = null;
+				global::GlobalEmailService.GlobalEmailJsonResponse JSONResponse = null;
 				try
 				{
 					using (StreamWriter streamWriter = new StreamWriter(JSONServiceRequest.GetRequestStream()))
@@ -121,7 +121,7 @@ namespace TalraZo
 					using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
 					{
 						string responseJson = streamReader.ReadToEnd();
-						JSONResponse = new JavaScriptSerializer().Deserialize<GlobalEmailService.GlobalEmailJsonResponse>(responseJson);
+						JSONResponse = new JavaScriptSerializer().Deserialize<global::GlobalEmailService.GlobalEmailJsonResponse>(responseJson);
 					}
 				}
 				catch (Exception ex)

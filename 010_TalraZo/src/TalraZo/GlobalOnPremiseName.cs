@@ -64,7 +64,7 @@ namespace TalraZo
 			int maxRecords = RecordCount;
 			if (RecordCount > 0)
 			{
-				var JSONRequest = new GlobalNameService.GlobalNameJsonRequest();
+				var JSONRequest = new global::GlobalNameService.GlobalNameJsonRequest();
 				JSONRequest.CustomerID = CustomerId.ToString();
 
 				// set options
@@ -99,16 +99,16 @@ namespace TalraZo
 						Data.Opts.LegacySalutation ? "On" : "Off");
 				}
 
-				JSONRequest.Records = new GlobalNameService.GlobalNameJsonRequestRecord[RecordCount];
+				JSONRequest.Records = new global::GlobalNameService.GlobalNameJsonRequestRecord[RecordCount];
 				for (int recordIndex = 0; recordIndex < RecordCount; recordIndex++)
 				{
-					JSONRequest.Records[recordIndex] = new GlobalNameService.GlobalNameJsonRequestRecord();
+					JSONRequest.Records[recordIndex] = new global::GlobalNameService.GlobalNameJsonRequestRecord();
 					JSONRequest.Records[recordIndex].RecordID = InputRecords[recordIndex].Id.ToString();
 					SetInputRequests(JSONRequest.Records[recordIndex], recordIndex);
 				}
 
 				HttpWebRequest JSONRequestName = null;
-				GlobalNameService.GlobalNameJsonResponse JSONResponse = null;
+				global::GlobalNameService.GlobalNameJsonResponse JSONResponse = null;
 
 				try
 				{
@@ -136,7 +136,7 @@ namespace TalraZo
 					using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
 					{
 						string responseJson = streamReader.ReadToEnd();
-						JSONResponse = new JavaScriptSerializer().Deserialize<GlobalNameService.GlobalNameJsonResponse>(responseJson);
+						JSONResponse = new JavaScriptSerializer().Deserialize<global::GlobalNameService.GlobalNameJsonResponse>(responseJson);
 					}
 				}
 				catch (Exception ex)

@@ -25,16 +25,16 @@ namespace TalraZo
 			RequestOptions = settings_.RequestOptions;
 			// The older endpoint URLs are swapped for the JSON one, because this class only speaks
 			// JSON; the comparison ignores case and any other URL is used unchanged.
-			if (uri.ToLower() == "http://globalphone.verify.example/V3/SOAP/GlobalPhone".ToLower())
+			if (uri.ToLower() == "http://globalphone.norviradata.net/V3/SOAP/GlobalPhone".ToLower())
 			{
-				uri = "http://globalphone.verify.example/v4/WEB/GlobalPhone";
+				uri = "http://globalphone.norviradata.net/v4/WEB/GlobalPhone";
 				// Returns early so the https check below is skipped once the http URL has been
 				// replaced.
 				return;
 			}
-			if (uri.ToLower() == "https://globalphone.verify.example/V3/SOAP/GlobalPhone".ToLower())
+			if (uri.ToLower() == "https://globalphone.norviradata.net/V3/SOAP/GlobalPhone".ToLower())
 			{
-				uri = "https://globalphone.verify.example/v4/WEB/GlobalPhone";
+				uri = "https://globalphone.norviradata.net/v4/WEB/GlobalPhone";
 			}
 		}
 

@@ -7,6 +7,7 @@ using System.IO;
 using System.Web.Script.Serialization;
 using System.Text.RegularExpressions;
 using TalriRex;
+using QuadeVik;
 
 namespace TalraZo
 {
@@ -95,7 +96,7 @@ namespace TalraZo
 	public class GlobalOnPremiseProcess
 	{
 		// Local Resource Manager
-		protected TalriRex.QuadeVik.MDForm.SingleAssemblyComponentResourceManager LocalizedResources = new TalriRex.QuadeVik.MDForm.SingleAssemblyComponentResourceManager(typeof(TalriRex.Resources.GlobalVerifyLoc));
+		protected QuadeVik.MDForm.SingleAssemblyComponentResourceManager LocalizedResources = new QuadeVik.MDForm.SingleAssemblyComponentResourceManager(typeof(TalriRex.Resources.GlobalVerifyLoc));
 
 		protected delegate string WebServiceFunction();
 
@@ -196,11 +197,11 @@ namespace TalraZo
 			}
 			else if (countryFldLen == 2)
 			{ // assume iso2
-				iso3Country = TalriRex.QuadeVik.IsoConverter.Iso2ToIso3(countryFld);
+				iso3Country = QuadeVik.IsoConverter.Iso2ToIso3(countryFld);
 			}
 			else if (countryFldLen > 3)
 			{
-				iso3Country = TalriRex.QuadeVik.IsoConverter.GetIso3FromOldCountryName(countryFld);
+				iso3Country = QuadeVik.IsoConverter.GetIso3FromOldCountryName(countryFld);
 			}
 			else
 			{
@@ -209,7 +210,7 @@ namespace TalraZo
 				// value is taken as ISO3 already.
 				if (Regex.IsMatch(countryFld, @"^\d+$"))
 				{
-					iso3Country = TalriRex.QuadeVik.IsoConverter.NumericIsoCodeToIso3(countryFld);
+					iso3Country = QuadeVik.IsoConverter.NumericIsoCodeToIso3(countryFld);
 				}
 			}
 
@@ -250,7 +251,7 @@ namespace TalraZo
 
 			// use the mdGlobalAddr wrapper for initialization
 
-			TalriRex.QuadeVik.mdGlobalAddr wObj = new TalriRex.QuadeVik.mdGlobalAddr();
+			QuadeVik.mdGlobalAddr wObj = new QuadeVik.mdGlobalAddr();
 
 			wObj.SetPathToGlobalAddrFiles(dataPath);
 			wObj.SetInputParameter("mdAddrLicense", license);

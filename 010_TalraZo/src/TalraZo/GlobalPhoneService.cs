@@ -234,13 +234,13 @@ namespace TalraZo
             string phoneUrl = Settings.GlobalPhoneUrl;
             // A configured V3 SOAP address is swapped for the v4 WEB endpoint, keeping the scheme.
             // The comparison ignores case, and any other URL is used exactly as given.
-            if (Settings.GlobalPhoneUrl.ToLower() == "http://globalphone.verify.example/V3/SOAP/GlobalPhone".ToLower())
+            if (Settings.GlobalPhoneUrl.ToLower() == "http://globalphone.norviradata.net/V3/SOAP/GlobalPhone".ToLower())
             {
-                phoneUrl = "http://globalphone.verify.example/v4/WEB/GlobalPhone";
+                phoneUrl = "http://globalphone.norviradata.net/v4/WEB/GlobalPhone";
             }
-            else if (Settings.GlobalPhoneUrl.ToLower() == "https://globalphone.verify.example/V3/SOAP/GlobalPhone".ToLower())
+            else if (Settings.GlobalPhoneUrl.ToLower() == "https://globalphone.norviradata.net/V3/SOAP/GlobalPhone".ToLower())
             {
-                phoneUrl = "https://globalphone.verify.example/v4/WEB/GlobalPhone";
+                phoneUrl = "https://globalphone.norviradata.net/v4/WEB/GlobalPhone";
             }
             return phoneUrl;
         }

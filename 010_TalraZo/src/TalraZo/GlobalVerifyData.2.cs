@@ -17,7 +17,7 @@ using QuadeVik;
 
 namespace TalraZo
 {
-    public partial class GlobalVerifyData : QUANEVODataStore
+    public partial class GlobalVerifyData : MDSSISDataStore
     {
         #region Functions
         public bool LoadFromXml(string xmlFile_)
@@ -386,7 +386,7 @@ namespace TalraZo
 
                 if (string.IsNullOrEmpty(strCountry)) return false;
             }
-            else if (Opts.AddrDefaultCountry != Countries.None)
+            else if (Opts.AddrDefaultCountry != eCountryOfOrigin.None)
             {
                 strCountry = Opts.AddrDefaultCountry.ToString();
             }
@@ -1017,7 +1017,7 @@ namespace TalraZo
         #endregion Functions
 
         #region Subclasses
-        public partial class EmailObject : QUANEVODataStore
+        public partial class EmailObject : MDSSISDataStore
         {
             #region Properties
             #endregion Properties

@@ -433,7 +433,7 @@ namespace TalraZo {
 			}
 
 			public void InitExtrasOutput() {
-				GlobalAddressService.Extras extras = new GlobalAddressService.Extras();
+				global::GlobalAddressService.Extras extras = new global::GlobalAddressService.Extras();
 				// The array is sized for every dictionary entry, but only entries matching a
 				// property of Extras are filled, so unmatched slots stay null.
 				ExtrasOutputFields = new OutputField[extrasOutFieldsDict.Count];

@@ -11,7 +11,6 @@ using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 using Microsoft.SqlServer.Dts.Design;
 
 using QuadeVik;
-using IxlaViaUI;
 
 namespace TalraZo
 {
@@ -299,7 +298,7 @@ namespace TalraZo
                     return true;
                 }
             }
-            public bool ProcessOutput(int outPin_, PipelineBuffer outBuffer_, GlobalVerifyData.OutputRecord record)
+            public bool ProcessOutput(int outPin_, PipelineBuffer outBuffer_, OutputRecord record)
             {
                 if (!Parent.ProcessName)
                 {

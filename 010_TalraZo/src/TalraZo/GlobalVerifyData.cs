@@ -17,7 +17,6 @@ using Microsoft.SqlServer.Dts.Runtime.Wrapper;
 
 using RuntimeWrapper = Microsoft.SqlServer.Dts.Runtime.Wrapper;
 using PipelineWrapper = Microsoft.SqlServer.Dts.Pipeline.Wrapper;
-using MDBase = MDCoreLib;
 using QuadeVik;
 
 using TalriRex.Resources;
@@ -226,7 +225,7 @@ namespace TalraZo
                 // options are set, and cloud mode is not forced. OnPremiseOnly is true only for
                 // the exact text "OnPremiseOnly".
                 if ((nCountryCount > 0) && (!String.IsNullOrEmpty(settings_.OnPremiseOptions)) &&
-                        (settings_.ProcessingMode != GlobalVerifySettings.eProcessingMode.ForceCloudSevice))
+                        (settings_.ProcessingMode != GlobalVerifySettings.eProcessingMode.CloudOnly))
                 {
                     OnPremiseEnabled = true;
                     OnPremiseOnly = settings_.OnPremiseOptions.Equals(("OnPremiseOnly"));

@@ -54,7 +54,7 @@ namespace TalraZo
             Connections = connections_;
 
             // Load Settings
-            Settings.Load();
+            Settings.Load(null);
 
             Settings.LoadLicenseVariables(variables_);
 
@@ -98,7 +98,7 @@ namespace TalraZo
 
             // Metadata must be loaded before the Initialize*Controls calls, because they read Data
             // options such as name hints and middle-name logic.
-            Data.LoadFromMetaData(ComponentMetaData);
+            Data.LoadFromMetaData(ComponentMetaData, null);
             // Only the first input is read. Every virtual input column becomes a selectable field
             // in the mapping combos.
             IDTSVirtualInputColumnCollection100 inputCol = ComponentMetaData.InputCollection[0].GetVirtualInput().VirtualInputColumnCollection;
@@ -147,7 +147,7 @@ namespace TalraZo
             {
                 if (dataVer < currVer)
                 {
-                    Settings.GlobalPhoneUrl = Settings.GlobalEmailV4Url;
+                    Settings.GlobalEmailUrl = Settings.GlobalEmailV4Url;
                 }
             }
 
@@ -190,7 +190,7 @@ namespace TalraZo
         {
             cmdOk.Visible = true;
             lkNoLicense.Visible = false;
-            if (Settings.LicenseMode != GlobalVerifySettings.eLicenseTest.Licensed)
+            if (Settings.LicenseMode != GlobalVerifySettings.eLicenseTest.NoErrors)
             {
                 cmdOk.Visible = false;
                 lkNoLicense.Visible = true;

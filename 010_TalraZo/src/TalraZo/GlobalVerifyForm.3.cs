@@ -7,9 +7,8 @@ using System.ComponentModel;
 
 using TalriRex;
 using QuadeVik;
-using GlobalVerifyData;
+using static TalraZo.GlobalVerifyData;
 
-using GlobalVerifyClasses;
 
 namespace TalraZo
 {

@@ -79,11 +79,11 @@ namespace TalraZo
             cbPopulation.SelectedIndex = MDStringTagItem.FindItem(cbPopulation.Items, (int)Data.Opts.GenderPopulation);
 
             MDStringTagItem[] salutations = new MDStringTagItem[] {
-                new MDStringTagItem("Formal (\"Dear Mr. Smith\")", (int)GlobalVerifyData.eSalutation.eSalutationFormal),
-                new MDStringTagItem("Informal (\"Dear John\")", (int)GlobalVerifyData.eSalutation.eSalutationInformal),
-                new MDStringTagItem("First-Last (\"Dear John Smith\")", (int)GlobalVerifyData.eSalutation.eSalutationFirstLast),
-                new MDStringTagItem("Slug (\"Dear Customer\")", (int)GlobalVerifyData.eSalutation.eSalutationSlug),
-                new MDStringTagItem("Blank", (int)GlobalVerifyData.eSalutation.eSalutationBlank)
+                new MDStringTagItem("Formal (\"Dear Mr. Smith\")", (int)GlobalVerifyData.eSalutation.Formal),
+                new MDStringTagItem("Informal (\"Dear John\")", (int)GlobalVerifyData.eSalutation.Informal),
+                new MDStringTagItem("First-Last (\"Dear John Smith\")", (int)GlobalVerifyData.eSalutation.FirstLast),
+                new MDStringTagItem("Slug (\"Dear Customer\")", (int)GlobalVerifyData.eSalutation.Slug),
+                new MDStringTagItem("Blank", (int)GlobalVerifyData.eSalutation.Blank)
             };
             lbSalutationOrder.Items.Clear();
             // Each stored salutation type is shown in stored order; a value with no matching entry

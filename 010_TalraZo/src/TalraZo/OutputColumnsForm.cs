@@ -775,17 +775,17 @@ namespace TalraZo
 
     /***************************************************************/
 
-    private IDTSComponentMetaData90 ComponentMetaData;
+    private IDTSComponentMetaData100 ComponentMetaData;
     private GlobalVerifyData Data;
     private GlobalVerifySettings Settings;
     private MDSSISDataStore.ErrorInfo Error;
 
     /***************************************************************/
     
-    public OutputColumnsForm(IDTSComponentMetaData90 componentMetaData_, ref GlobalVerifyData data_, GlobalVerifySettings settings_)
+    public OutputColumnsForm(IDTSComponentMetaData100 componentMetaData_, ref GlobalVerifyData data_, GlobalVerifySettings settings_)
     {
       // The metadata and data are stored before InitializeComponent and InitializeControls run,
-      // because InitializeControls reads Data.GlobalVerify.OutputFields through these fields.
+      // because InitializeControls reads Data.Address.OutputFields through these fields.
       ComponentMetaData = componentMetaData_;
       Data = data_;
       Settings = settings_;
@@ -795,7 +795,7 @@ namespace TalraZo
       // Only the first input of the component is read. The dialog assumes the component has at
       // least one input, and InitializeComponent must already have run so the combo boxes exist
       // when InitializeControls fills them.
-      IDTSVirtualInputColumnCollection90 virtualColumns = ComponentMetaData.InputCollection[0].GetVirtualInput().VirtualInputColumnCollection;
+      IDTSVirtualInputColumnCollection100 virtualColumns = ComponentMetaData.InputCollection[0].GetVirtualInput().VirtualInputColumnCollection;
       InitializeControls(virtualColumns);
     }
 
@@ -805,7 +805,7 @@ namespace TalraZo
 
     /***************************************************************/
 
-    private void InitializeControls(IDTSVirtualInputColumnCollection90 virtualColumns_)
+    private void InitializeControls(IDTSVirtualInputColumnCollection100 virtualColumns_)
     {
 
       // The array size 26 must match the number of entries assigned below, the SetFieldControlData
@@ -815,69 +815,69 @@ namespace TalraZo
       // Each FieldInfo ties a combo box to the enum name of its output field.
       // OutputColumnsForm_Activated compares Error.Control against that name to find the box to
       // highlight, so the string must match what the error source reports.
-      AddressInfoObjects[0] = new FieldInfo(cbBuilding, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutBuilding.ToString());
-      AddressInfoObjects[1] = new FieldInfo(cbSubPremises, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutSubPremises.ToString());
-      AddressInfoObjects[2] = new FieldInfo(cbSubPremisesType, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutSubPremisesType.ToString());
-      AddressInfoObjects[3] = new FieldInfo(cbSubPremisesNumber, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutSubPremisesNumber.ToString());
-      AddressInfoObjects[4] = new FieldInfo(cbPremisesType, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutPremisesType.ToString());
-      AddressInfoObjects[5] = new FieldInfo(cbPremisesNumber, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutPremisesNumber.ToString());
-      AddressInfoObjects[6] = new FieldInfo(cbThoroughfare, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutThoroughfare.ToString());
-      AddressInfoObjects[7] = new FieldInfo(cbThoroughfarePreDirection, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutThoroughfarePreDirection.ToString());
-      AddressInfoObjects[8] = new FieldInfo(cbThoroughfareLeadingType, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutThoroughfareLeadingType.ToString());
-      AddressInfoObjects[9] = new FieldInfo(cbThoroughfareName, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutThoroughfareName.ToString());
-      AddressInfoObjects[10] = new FieldInfo(cbThoroughfareTrailingType, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutThoroughfareTrailingType.ToString());
-      AddressInfoObjects[11] = new FieldInfo(cbThoroughfarePostDirection, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutThoroughfarePostDirection.ToString());
-      AddressInfoObjects[12] = new FieldInfo(cbDependentThoroughfare, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentThoroughfare.ToString());
-      AddressInfoObjects[13] = new FieldInfo(cbDependentThoroughfarePreDirection, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentThoroughfarePreDirection.ToString());
-      AddressInfoObjects[14] = new FieldInfo(cbDependentThoroughfareLeadingType, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentThoroughfareLeadingType.ToString());
-      AddressInfoObjects[15] = new FieldInfo(cbDependentThoroughfareName, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentThoroughfareName.ToString());
-      AddressInfoObjects[16] = new FieldInfo(cbDependentThoroughfareTrailingType, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentThoroughfareTrailingType.ToString());
-      AddressInfoObjects[17] = new FieldInfo(cbDependentThoroughfarePostDirection, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentThoroughfarePostDirection.ToString());
-      AddressInfoObjects[18] = new FieldInfo(cbPostBox, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutPostBox.ToString());
-      AddressInfoObjects[19] = new FieldInfo(cbDoubleDependentLocality, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDoubleDependentLocality.ToString());
-      AddressInfoObjects[20] = new FieldInfo(cbDependentLocality, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentLocality.ToString());
-      AddressInfoObjects[21] = new FieldInfo(cbLocality, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutLocality.ToString());
-      AddressInfoObjects[22] = new FieldInfo(cbSubAdministrativeArea, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutSubAdministrativeArea.ToString());
-      AddressInfoObjects[23] = new FieldInfo(cbAdministrativeArea, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutAdministrativeArea.ToString());
-      AddressInfoObjects[24] = new FieldInfo(cbPostalCode, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutPostalCode.ToString());
-      AddressInfoObjects[25] = new FieldInfo(cbSubNationalArea, GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutSubNationalArea.ToString());
+      AddressInfoObjects[0] = new FieldInfo(cbBuilding, GlobalVerifyData.AddressObject.eOutputFields.OutBuilding.ToString());
+      AddressInfoObjects[1] = new FieldInfo(cbSubPremises, GlobalVerifyData.AddressObject.eOutputFields.OutSubPremises.ToString());
+      AddressInfoObjects[2] = new FieldInfo(cbSubPremisesType, GlobalVerifyData.AddressObject.eOutputFields.OutSubPremisesType.ToString());
+      AddressInfoObjects[3] = new FieldInfo(cbSubPremisesNumber, GlobalVerifyData.AddressObject.eOutputFields.OutSubPremisesNumber.ToString());
+      AddressInfoObjects[4] = new FieldInfo(cbPremisesType, GlobalVerifyData.AddressObject.eOutputFields.OutPremisesType.ToString());
+      AddressInfoObjects[5] = new FieldInfo(cbPremisesNumber, GlobalVerifyData.AddressObject.eOutputFields.OutPremisesNumber.ToString());
+      AddressInfoObjects[6] = new FieldInfo(cbThoroughfare, GlobalVerifyData.AddressObject.eOutputFields.OutThoroughfare.ToString());
+      AddressInfoObjects[7] = new FieldInfo(cbThoroughfarePreDirection, GlobalVerifyData.AddressObject.eOutputFields.OutThoroughfarePreDirection.ToString());
+      AddressInfoObjects[8] = new FieldInfo(cbThoroughfareLeadingType, GlobalVerifyData.AddressObject.eOutputFields.OutThoroughfareLeadingType.ToString());
+      AddressInfoObjects[9] = new FieldInfo(cbThoroughfareName, GlobalVerifyData.AddressObject.eOutputFields.OutThoroughfareName.ToString());
+      AddressInfoObjects[10] = new FieldInfo(cbThoroughfareTrailingType, GlobalVerifyData.AddressObject.eOutputFields.OutThoroughfareTrailingType.ToString());
+      AddressInfoObjects[11] = new FieldInfo(cbThoroughfarePostDirection, GlobalVerifyData.AddressObject.eOutputFields.OutThoroughfarePostDirection.ToString());
+      AddressInfoObjects[12] = new FieldInfo(cbDependentThoroughfare, GlobalVerifyData.AddressObject.eOutputFields.OutDependentThoroughfare.ToString());
+      AddressInfoObjects[13] = new FieldInfo(cbDependentThoroughfarePreDirection, GlobalVerifyData.AddressObject.eOutputFields.OutDependentThoroughfarePreDirection.ToString());
+      AddressInfoObjects[14] = new FieldInfo(cbDependentThoroughfareLeadingType, GlobalVerifyData.AddressObject.eOutputFields.OutDependentThoroughfareLeadingType.ToString());
+      AddressInfoObjects[15] = new FieldInfo(cbDependentThoroughfareName, GlobalVerifyData.AddressObject.eOutputFields.OutDependentThoroughfareName.ToString());
+      AddressInfoObjects[16] = new FieldInfo(cbDependentThoroughfareTrailingType, GlobalVerifyData.AddressObject.eOutputFields.OutDependentThoroughfareTrailingType.ToString());
+      AddressInfoObjects[17] = new FieldInfo(cbDependentThoroughfarePostDirection, GlobalVerifyData.AddressObject.eOutputFields.OutDependentThoroughfarePostDirection.ToString());
+      AddressInfoObjects[18] = new FieldInfo(cbPostBox, GlobalVerifyData.AddressObject.eOutputFields.OutPostBox.ToString());
+      AddressInfoObjects[19] = new FieldInfo(cbDoubleDependentLocality, GlobalVerifyData.AddressObject.eOutputFields.OutDoubleDependentLocality.ToString());
+      AddressInfoObjects[20] = new FieldInfo(cbDependentLocality, GlobalVerifyData.AddressObject.eOutputFields.OutDependentLocality.ToString());
+      AddressInfoObjects[21] = new FieldInfo(cbLocality, GlobalVerifyData.AddressObject.eOutputFields.OutLocality.ToString());
+      AddressInfoObjects[22] = new FieldInfo(cbSubAdministrativeArea, GlobalVerifyData.AddressObject.eOutputFields.OutSubAdministrativeArea.ToString());
+      AddressInfoObjects[23] = new FieldInfo(cbAdministrativeArea, GlobalVerifyData.AddressObject.eOutputFields.OutAdministrativeArea.ToString());
+      AddressInfoObjects[24] = new FieldInfo(cbPostalCode, GlobalVerifyData.AddressObject.eOutputFields.OutPostalCode.ToString());
+      AddressInfoObjects[25] = new FieldInfo(cbSubNationalArea, GlobalVerifyData.AddressObject.eOutputFields.OutSubNationalArea.ToString());
 
       // The combo boxes are filled from the virtual input columns before any saved choice is
       // applied. Setting the saved values first would leave nothing in the list to select.
       InitializeFieldObjects(AddressInfoObjects, virtualColumns_);
 
-      // Each combo box is paired with a fixed slot in Data.GlobalVerify.OutputFields, and the
-      // slots are not in order: Building reads slot 24, SubPremises slot 10, SubPremisesType 27,
-      // SubPremisesNumber 28, PremisesType 25, PremisesNumber 26, then 29 to 41 for the
+      // Each combo box is paired with a fixed slot in Data.Address.OutputFields, and the
+      // slots are not in order: Building reads slot 25, SubPremises slot 10, SubPremisesType 28,
+      // SubPremisesNumber 29, PremisesType 26, PremisesNumber 27, then 30 to 42 for the
       // thoroughfare, dependent thoroughfare and post box fields, and 11 to 17 for the locality,
       // area and postal code fields. The same pairs must appear in cmdOk_Click, or a column chosen
       // in one box would be saved into another field.
-      SetFieldControlData(AddressInfoObjects[0], Data.GlobalVerify.OutputFields[24]);
-      SetFieldControlData(AddressInfoObjects[1], Data.GlobalVerify.OutputFields[10]);
-      SetFieldControlData(AddressInfoObjects[2], Data.GlobalVerify.OutputFields[27]);
-      SetFieldControlData(AddressInfoObjects[3], Data.GlobalVerify.OutputFields[28]);
-      SetFieldControlData(AddressInfoObjects[4], Data.GlobalVerify.OutputFields[25]);
-      SetFieldControlData(AddressInfoObjects[5], Data.GlobalVerify.OutputFields[26]);
-      SetFieldControlData(AddressInfoObjects[6], Data.GlobalVerify.OutputFields[29]);
-      SetFieldControlData(AddressInfoObjects[7], Data.GlobalVerify.OutputFields[30]);
-      SetFieldControlData(AddressInfoObjects[8], Data.GlobalVerify.OutputFields[31]);
-      SetFieldControlData(AddressInfoObjects[9], Data.GlobalVerify.OutputFields[32]);
-      SetFieldControlData(AddressInfoObjects[10], Data.GlobalVerify.OutputFields[33]);
-      SetFieldControlData(AddressInfoObjects[11], Data.GlobalVerify.OutputFields[34]);
-      SetFieldControlData(AddressInfoObjects[12], Data.GlobalVerify.OutputFields[35]);
-      SetFieldControlData(AddressInfoObjects[13], Data.GlobalVerify.OutputFields[36]);
-      SetFieldControlData(AddressInfoObjects[14], Data.GlobalVerify.OutputFields[37]);
-      SetFieldControlData(AddressInfoObjects[15], Data.GlobalVerify.OutputFields[38]);
-      SetFieldControlData(AddressInfoObjects[16], Data.GlobalVerify.OutputFields[39]);
-      SetFieldControlData(AddressInfoObjects[17], Data.GlobalVerify.OutputFields[40]);
-      SetFieldControlData(AddressInfoObjects[18], Data.GlobalVerify.OutputFields[41]);
-      SetFieldControlData(AddressInfoObjects[19], Data.GlobalVerify.OutputFields[11]);
-      SetFieldControlData(AddressInfoObjects[20], Data.GlobalVerify.OutputFields[12]);
-      SetFieldControlData(AddressInfoObjects[21], Data.GlobalVerify.OutputFields[13]);
-      SetFieldControlData(AddressInfoObjects[22], Data.GlobalVerify.OutputFields[14]);
-      SetFieldControlData(AddressInfoObjects[23], Data.GlobalVerify.OutputFields[15]);
-      SetFieldControlData(AddressInfoObjects[24], Data.GlobalVerify.OutputFields[16]);
-      SetFieldControlData(AddressInfoObjects[25], Data.GlobalVerify.OutputFields[17]);
+      SetFieldControlData(AddressInfoObjects[0], Data.Address.OutputFields[25]);
+      SetFieldControlData(AddressInfoObjects[1], Data.Address.OutputFields[10]);
+      SetFieldControlData(AddressInfoObjects[2], Data.Address.OutputFields[28]);
+      SetFieldControlData(AddressInfoObjects[3], Data.Address.OutputFields[29]);
+      SetFieldControlData(AddressInfoObjects[4], Data.Address.OutputFields[26]);
+      SetFieldControlData(AddressInfoObjects[5], Data.Address.OutputFields[27]);
+      SetFieldControlData(AddressInfoObjects[6], Data.Address.OutputFields[30]);
+      SetFieldControlData(AddressInfoObjects[7], Data.Address.OutputFields[31]);
+      SetFieldControlData(AddressInfoObjects[8], Data.Address.OutputFields[32]);
+      SetFieldControlData(AddressInfoObjects[9], Data.Address.OutputFields[33]);
+      SetFieldControlData(AddressInfoObjects[10], Data.Address.OutputFields[34]);
+      SetFieldControlData(AddressInfoObjects[11], Data.Address.OutputFields[35]);
+      SetFieldControlData(AddressInfoObjects[12], Data.Address.OutputFields[36]);
+      SetFieldControlData(AddressInfoObjects[13], Data.Address.OutputFields[37]);
+      SetFieldControlData(AddressInfoObjects[14], Data.Address.OutputFields[38]);
+      SetFieldControlData(AddressInfoObjects[15], Data.Address.OutputFields[39]);
+      SetFieldControlData(AddressInfoObjects[16], Data.Address.OutputFields[40]);
+      SetFieldControlData(AddressInfoObjects[17], Data.Address.OutputFields[41]);
+      SetFieldControlData(AddressInfoObjects[18], Data.Address.OutputFields[42]);
+      SetFieldControlData(AddressInfoObjects[19], Data.Address.OutputFields[11]);
+      SetFieldControlData(AddressInfoObjects[20], Data.Address.OutputFields[12]);
+      SetFieldControlData(AddressInfoObjects[21], Data.Address.OutputFields[13]);
+      SetFieldControlData(AddressInfoObjects[22], Data.Address.OutputFields[14]);
+      SetFieldControlData(AddressInfoObjects[23], Data.Address.OutputFields[15]);
+      SetFieldControlData(AddressInfoObjects[24], Data.Address.OutputFields[16]);
+      SetFieldControlData(AddressInfoObjects[25], Data.Address.OutputFields[17]);
 
       // The balloon tip entries follow the same order as AddressInfoObjects. Each one takes a
       // short title and a longer text from the localized strings with suffixes 1 and 2.
@@ -921,32 +921,32 @@ namespace TalraZo
       // AddressInfoObjects index and the same OutputFields slot. The fields are passed by ref so
       // the chosen column names land in the shared Data object, which the constructor received by
       // ref from the caller.
-      GetFieldControlData(AddressInfoObjects[0], ref Data.GlobalVerify.OutputFields[24]);
-      GetFieldControlData(AddressInfoObjects[1], ref Data.GlobalVerify.OutputFields[10]);
-      GetFieldControlData(AddressInfoObjects[2], ref Data.GlobalVerify.OutputFields[27]);
-      GetFieldControlData(AddressInfoObjects[3], ref Data.GlobalVerify.OutputFields[28]);
-      GetFieldControlData(AddressInfoObjects[4], ref Data.GlobalVerify.OutputFields[25]);
-      GetFieldControlData(AddressInfoObjects[5], ref Data.GlobalVerify.OutputFields[26]);
-      GetFieldControlData(AddressInfoObjects[6], ref Data.GlobalVerify.OutputFields[29]);
-      GetFieldControlData(AddressInfoObjects[7], ref Data.GlobalVerify.OutputFields[30]);
-      GetFieldControlData(AddressInfoObjects[8], ref Data.GlobalVerify.OutputFields[31]);
-      GetFieldControlData(AddressInfoObjects[9], ref Data.GlobalVerify.OutputFields[32]);
-      GetFieldControlData(AddressInfoObjects[10], ref Data.GlobalVerify.OutputFields[33]);
-      GetFieldControlData(AddressInfoObjects[11], ref Data.GlobalVerify.OutputFields[34]);
-      GetFieldControlData(AddressInfoObjects[12], ref Data.GlobalVerify.OutputFields[35]);
-      GetFieldControlData(AddressInfoObjects[13], ref Data.GlobalVerify.OutputFields[36]);
-      GetFieldControlData(AddressInfoObjects[14], ref Data.GlobalVerify.OutputFields[37]);
-      GetFieldControlData(AddressInfoObjects[15], ref Data.GlobalVerify.OutputFields[38]);
-      GetFieldControlData(AddressInfoObjects[16], ref Data.GlobalVerify.OutputFields[39]);
-      GetFieldControlData(AddressInfoObjects[17], ref Data.GlobalVerify.OutputFields[40]);
-      GetFieldControlData(AddressInfoObjects[18], ref Data.GlobalVerify.OutputFields[41]);
-      GetFieldControlData(AddressInfoObjects[19], ref Data.GlobalVerify.OutputFields[11]);
-      GetFieldControlData(AddressInfoObjects[20], ref Data.GlobalVerify.OutputFields[12]);
-      GetFieldControlData(AddressInfoObjects[21], ref Data.GlobalVerify.OutputFields[13]);
-      GetFieldControlData(AddressInfoObjects[22], ref Data.GlobalVerify.OutputFields[14]);
-      GetFieldControlData(AddressInfoObjects[23], ref Data.GlobalVerify.OutputFields[15]);
-      GetFieldControlData(AddressInfoObjects[24], ref Data.GlobalVerify.OutputFields[16]);
-      GetFieldControlData(AddressInfoObjects[25], ref Data.GlobalVerify.OutputFields[17]);
+      GetFieldControlData(AddressInfoObjects[0], ref Data.Address.OutputFields[25]);
+      GetFieldControlData(AddressInfoObjects[1], ref Data.Address.OutputFields[10]);
+      GetFieldControlData(AddressInfoObjects[2], ref Data.Address.OutputFields[28]);
+      GetFieldControlData(AddressInfoObjects[3], ref Data.Address.OutputFields[29]);
+      GetFieldControlData(AddressInfoObjects[4], ref Data.Address.OutputFields[26]);
+      GetFieldControlData(AddressInfoObjects[5], ref Data.Address.OutputFields[27]);
+      GetFieldControlData(AddressInfoObjects[6], ref Data.Address.OutputFields[30]);
+      GetFieldControlData(AddressInfoObjects[7], ref Data.Address.OutputFields[31]);
+      GetFieldControlData(AddressInfoObjects[8], ref Data.Address.OutputFields[32]);
+      GetFieldControlData(AddressInfoObjects[9], ref Data.Address.OutputFields[33]);
+      GetFieldControlData(AddressInfoObjects[10], ref Data.Address.OutputFields[34]);
+      GetFieldControlData(AddressInfoObjects[11], ref Data.Address.OutputFields[35]);
+      GetFieldControlData(AddressInfoObjects[12], ref Data.Address.OutputFields[36]);
+      GetFieldControlData(AddressInfoObjects[13], ref Data.Address.OutputFields[37]);
+      GetFieldControlData(AddressInfoObjects[14], ref Data.Address.OutputFields[38]);
+      GetFieldControlData(AddressInfoObjects[15], ref Data.Address.OutputFields[39]);
+      GetFieldControlData(AddressInfoObjects[16], ref Data.Address.OutputFields[40]);
+      GetFieldControlData(AddressInfoObjects[17], ref Data.Address.OutputFields[41]);
+      GetFieldControlData(AddressInfoObjects[18], ref Data.Address.OutputFields[42]);
+      GetFieldControlData(AddressInfoObjects[19], ref Data.Address.OutputFields[11]);
+      GetFieldControlData(AddressInfoObjects[20], ref Data.Address.OutputFields[12]);
+      GetFieldControlData(AddressInfoObjects[21], ref Data.Address.OutputFields[13]);
+      GetFieldControlData(AddressInfoObjects[22], ref Data.Address.OutputFields[14]);
+      GetFieldControlData(AddressInfoObjects[23], ref Data.Address.OutputFields[15]);
+      GetFieldControlData(AddressInfoObjects[24], ref Data.Address.OutputFields[16]);
+      GetFieldControlData(AddressInfoObjects[25], ref Data.Address.OutputFields[17]);
       // Setting DialogResult closes a modal dialog. OK is set only after every field has been
       // written back, so a caller that checks for OK sees the updated data.
       DialogResult = DialogResult.OK;
@@ -1008,32 +1008,32 @@ namespace TalraZo
       // The list is rebuilt on every call. It holds 26 ids, one for each entry in
       // AddressInfoObjects.
       string[] controlIds = {
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutBuilding.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutSubPremises.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutSubPremisesType.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutSubPremisesNumber.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutPremisesType.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutPremisesNumber.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutThoroughfare.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutThoroughfarePreDirection.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutThoroughfareLeadingType.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutThoroughfareName.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutThoroughfareTrailingType.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutThoroughfarePostDirection.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentThoroughfare.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentThoroughfarePreDirection.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentThoroughfareLeadingType.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentThoroughfareName.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentThoroughfareTrailingType.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentThoroughfarePostDirection.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutPostBox.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDoubleDependentLocality.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutDependentLocality.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutLocality.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutSubAdministrativeArea.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutAdministrativeArea.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutPostalCode.ToString(),
-                          GlobalVerifyData.GlobalVerifyObject.eOutputFields.OutSubNationalArea.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutBuilding.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutSubPremises.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutSubPremisesType.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutSubPremisesNumber.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutPremisesType.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutPremisesNumber.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutThoroughfare.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutThoroughfarePreDirection.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutThoroughfareLeadingType.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutThoroughfareName.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutThoroughfareTrailingType.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutThoroughfarePostDirection.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutDependentThoroughfare.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutDependentThoroughfarePreDirection.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutDependentThoroughfareLeadingType.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutDependentThoroughfareName.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutDependentThoroughfareTrailingType.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutDependentThoroughfarePostDirection.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutPostBox.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutDoubleDependentLocality.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutDependentLocality.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutLocality.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutSubAdministrativeArea.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutAdministrativeArea.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutPostalCode.ToString(),
+                          GlobalVerifyData.AddressObject.eOutputFields.OutSubNationalArea.ToString(),
                         };
       foreach (string cid in controlIds)
       {

@@ -6,11 +6,6 @@ using TalraZo;
 using PhoneObject = TalraZo.GlobalVerifyData.PhoneObject;
 using EmailObject = TalraZo.GlobalVerifyData.EmailObject;
 using AddressObject = TalraZo.GlobalVerifyData.AddressObject;
-using GlobalObject = TalraZo.GlobalVerifyData.GlobalObject;
-using GlobalSetupAddress = TalraZo.GlobalVerifyData.GlobalSettings.GlobalSetupAddress;
-using GlobalSetupGlobal = TalraZo.GlobalVerifyData.GlobalSettings.GlobalSetup;
-using GlobalSetupPhone = TalraZo.GlobalVerifyData.GlobalSettings.GlobalSetupPhone;
-using GlobalSetupEmail = TalraZo.GlobalVerifyData.GlobalSettings.GlobalSetupEmail;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 
 namespace TalraZo
