@@ -4,4 +4,4 @@ set -e
 cd "$(dirname "$0")"
 dotnet build Program.sln -nologo -v:q
 export MONO_IOMAP=all
-mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" bin/Tests.dll -parallel none
+mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" bin/Tests.dll -parallel none -noshadow

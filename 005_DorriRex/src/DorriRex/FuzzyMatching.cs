@@ -135,16 +135,13 @@ namespace DorriRex
 		public override void ProcessInput( int inputID_, PipelineBuffer buffer_ )
 			{
 			base.ProcessInput( inputID_, buffer_ );
-			// The end-of-rowset buffer only finalizes that input; ordinary buffers are passed to
-			// Data one row at a time.
-			if( !buffer_.EndOfRowset )
+			// Every buffer's rows are passed to Data one row at a time; the end-of-rowset buffer,
+			// which can hold rows too, then finalizes that input.
+			while( buffer_.NextRow( ) )
 				{
-				while( buffer_.NextRow( ) )
-					{
-					Data.ProcessInput( ComponentMetaData, inputID_, buffer_ );
-					}
+				Data.ProcessInput( ComponentMetaData, inputID_, buffer_ );
 				}
-			else
+			if( buffer_.EndOfRowset )
 				{
 				Data.FinalizeInput( inputID_, ComponentMetaData, buffer_ );
 				}

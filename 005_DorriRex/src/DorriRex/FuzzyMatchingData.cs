@@ -29,7 +29,7 @@ namespace DorriRex
 		public PassThrough ComparePassThru;
 
 		// metadata access stuff
-		private DorriRex.QuadeVik.MDSSISDataStore.PropertyField[] PropertyFields;
+		private QuadeVik.MDSSISDataStore.PropertyField[] PropertyFields;
 
 		/// <summary>
 		/// These hold indexes into InputCollection, not IDs. A value of -1 means no input with that
@@ -2450,7 +2450,7 @@ namespace DorriRex
 				// check for prefix fields
 				if (PassThroughFields != null && PassThroughPrefix == "")
 				{
-					errors = QuadeVik.MDSSISDataStore.AppendErrorInfo(errors, new QuadeVik.MDSSISDataStore.ErrorInfo(QuadeVik.MDSSISDataStore.eErrorType.Warning, String.Format("{0} Pass-Through Fields", PassThroughName), String.Format("ed{0}PTPrefix", PassThroughName), String.Format("No Pass-Through Prefix was specified for the {0} Pass-Through", PassThroughName), "Pass-Through Prefix Not Specified"));
+					errors = QuadeVik.MDSSISDataStore.AppendErrorInfo(errors, new QuadeVik.MDSSISDataStore.ErrorInfo(QuadeVik.MDSSISDataStore.eErrorType.Warning, String.Format("{0} Pass-Through Columns", PassThroughName), String.Format("ed{0}PTPrefix", PassThroughName), String.Format("No Pass-Through Prefix was specified for the {0} Pass-Through", PassThroughName), "Pass-Through Prefix Not Specified"));
 				}
 
 				// check against any possible conflict in the other PassThrough class
@@ -2465,7 +2465,7 @@ namespace DorriRex
 							// row.
 							if (String.Compare(PassThroughPrefix + PassThroughFields[left].FieldName, otherPassThru_.PassThroughPrefix + otherPassThru_.PassThroughFields[right].FieldName, true) == 0)
 							{
-								errors = QuadeVik.MDSSISDataStore.AppendErrorInfo(errors, new QuadeVik.MDSSISDataStore.ErrorInfo(QuadeVik.MDSSISDataStore.eErrorType.Error, String.Format("{0} Pass-Through Fields", otherPassThru_.PassThroughName), String.Format("dg{0}PT:{1}:0", otherPassThru_.PassThroughName, right), String.Format("The pass-through field \"{0}\" is being used by both the Source and Compare pins. The \"Pass Through Prefix\" can be used to differentiate same-named input fields.", PassThroughPrefix + PassThroughFields[left].FieldName), "Duplicate Pass-Through Fields Specified"));
+								errors = QuadeVik.MDSSISDataStore.AppendErrorInfo(errors, new QuadeVik.MDSSISDataStore.ErrorInfo(QuadeVik.MDSSISDataStore.eErrorType.Error, String.Format("{0} Pass-Through Columns", otherPassThru_.PassThroughName), String.Format("dg{0}PT:{1}:0", otherPassThru_.PassThroughName, right), String.Format("The pass-through field \"{0}\" is being used by both the Source and Compare pins. The \"Pass Through Prefix\" can be used to differentiate same-named input fields.", PassThroughPrefix + PassThroughFields[left].FieldName), "Duplicate Pass-Through Fields Specified"));
 							}
 						}
 					}

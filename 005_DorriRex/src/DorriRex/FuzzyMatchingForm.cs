@@ -1587,11 +1587,10 @@ namespace DorriRex
             // Set the Menu Bar Controls
             SetMenuControlData();
 
-            // The rest of the setup runs in SecondaryInitialization after the constructor returns:
-            // pin checks, version label, the option and pass-through tabs, the license prompt and
-            // the defaults file.
-            System.Threading.Thread thread = new System.Threading.Thread( new System.Threading.ThreadStart(SecondaryInitialization) );
-            thread.Start();
+            // The rest of the setup runs in SecondaryInitialization once the form is shown, on the
+            // form's own thread: pin checks, version label, the option and pass-through tabs, the
+            // license prompt and the defaults file.
+            Shown += delegate { SecondaryInitialization(); };
         } // Constructor
 
         private void SecondaryInitialization()
@@ -1814,9 +1813,8 @@ namespace DorriRex
         private void SetMatchControlError( QuadeVik.MDSSISDataStore.ErrorInfo error_ )
         { // Move to the control that has an error and show the balloon tip.
             tcTabControl.SelectedIndex = 0;		// Matches tab.
-            // The grid error key has the form "dgMatchFields:row:col". Substring(0, 13) requires
-            // the key to be at least 13 characters long.
-            if( error_.Control.Substring( 0, 13 ) == "dgMatchFields" )
+            // The grid error key has the form "dgMatchFields:row:col".
+            if( error_.Control.StartsWith( "dgMatchFields" ) )
             {
                 string[] s = error_.Control.Split( new char[] {':'} );
                 dgMatchFields.Focus();
@@ -2074,9 +2072,9 @@ namespace DorriRex
             {
                 if( e_.ColumnIndex == 6 || e_.ColumnIndex == 7 )
                 {
-                    // Double-click editing opens only for InLine patterns. Table patterns use the
+                    // Double-click editing opens only for Expression patterns. Table patterns use the
                     // edit button.
-                    if( ((QuadeVik.MDSSISSettings.RegularExpression)RegExRows[e_.RowIndex]).Type == QuadeVik.MDSSISSettings.RegularExpression.eType.InLine )
+                    if( ((QuadeVik.MDSSISSettings.RegularExpression)RegExRows[e_.RowIndex]).Type == QuadeVik.MDSSISSettings.RegularExpression.eType.Expression )
                     {
                         QuadeVik.MDRegExBuilderForm regExBuilder = new QuadeVik.MDRegExBuilderForm( Connections, Settings );
                         regExBuilder.SetRegularExpression( (QuadeVik.MDSSISSettings.RegularExpression)RegExRows[e_.RowIndex] );
@@ -2617,10 +2615,8 @@ namespace DorriRex
             if( configuration.ShowDialog() == DialogResult.OK )
             {
                 // The placeholder row is replaced so it picks up any new default thresholds,
-                // whitespace or pattern. The last grid row must be the placeholder, and this
-                // removal leaves its RegExRows entry in place while AddMatchControlRow appends a
-                // new one.
-                dgMatchFields.Rows.RemoveAt( dgMatchFields.RowCount-1 );
+                // whitespace or pattern. The last grid row must be the placeholder.
+                RemoveMatchcodeControlRow( dgMatchFields.RowCount-1 );
                 AddMatchControlRow( EMPTY_FIELD, "", FuzzyMatchingData.MatchObject.eCompareFunction.None, Settings.DefaultUpperThreshold, Settings.DefaultLowerThreshold, Settings.DefaultWhiteSpace, Settings.DefaultRegEx );
 
                 if( origLicense != Settings.License )

@@ -40,7 +40,7 @@ namespace DorriRex
             {
                 // Errors from building or showing the form are shown to the user here instead of
                 // reaching the designer.
-                QuadeVik.MDMessageBox.Show(string.Format("Error in configuration control: \"{0}\"", EX.Message, "Unexpected Error"));
+                QuadeVik.MDMessageBox.Show(string.Format("Error in configuration control: \"{0}\"", EX.Message), "Unexpected Error");
             }
             return false;
         }

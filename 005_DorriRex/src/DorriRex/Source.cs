@@ -267,8 +267,8 @@ namespace DorriRex
 
         /// <summary>
         /// Returns 0..1. For "MARTHA" and "MARHTA" the window is 3, both match lists are 6 long,
-        /// the mismatches at positions 3 and 4 halve to 1 transposition, giving (1 + 1 + 5/12) / 3
-        /// ≈ 0.806.
+        /// the mismatches at positions 3 and 4 halve to 1 transposition, giving (1 + 1 + 5/6) / 3
+        /// ≈ 0.944.
         /// </summary>
         public double JaroDistance(string str1_, string str2_)
         {
@@ -294,10 +294,9 @@ namespace DorriRex
             // Integer division, so a single mismatched pair counts as 0.
             intTranspositionsPartD /= 2;
 
-            // The third term divides by 2 * matches, so it ranges from 0.5 to 1, not 0 to 1.
             return (((matching1.Length / (double)str1_.Length) +
                 (matching2.Length / (double)str2_.Length) +
-                ((matching1.Length - intTranspositionsPartD) / (2d * matching1.Length))) / 3);
+                ((matching1.Length - intTranspositionsPartD) / (double)matching1.Length)) / 3);
         }
 
         /// <summary>
@@ -661,6 +660,8 @@ namespace DorriRex
     }
 }
 
+// A second copy of QuadeVik.MDDSNUserForm: the shared library builds it, so this one stays out.
+#if false
 namespace QuadeVik
 {
     public class MDDSNUserForm : QuadeVik.MDSSISForm
@@ -791,3 +792,4 @@ namespace QuadeVik
         }
     }
 }
+#endif
