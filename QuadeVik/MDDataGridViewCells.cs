@@ -1,6 +1,7 @@
 // Written for the shared library: grid cells that the parts' forms use but that are in no folder
 // of the first commit. MDDataGridViewNumericUpDownCell (003, 005) edits a number between Minimum
-// and Maximum with DecimalPlaces decimals; MDDataGridViewWarningTextBoxColumn/Cell (004) is a
+// and Maximum with DecimalPlaces decimals (in the grid's own text box, which Mono's grid always
+// uses for text cells); MDDataGridViewWarningTextBoxColumn/Cell (004) is a
 // text cell whose ErrorText is shown with a warning icon instead of the error icon.
 using System;
 using System.ComponentModel;
@@ -15,11 +16,6 @@ namespace QuadeVik
 		public int		DecimalPlaces	{ get; set; }
 		public decimal	Minimum			{ get; set; }
 		public decimal	Maximum			{ get; set; } = 100;
-
-		public override Type EditType
-		{
-			get { return typeof(MDNumericUpDownEditingControl); }
-		}
 
 		public override object Clone()
 		{
@@ -39,84 +35,17 @@ namespace QuadeVik
 			return base.GetFormattedValue(value_, rowIndex_, ref cellStyle_, valueTypeConverter_, formattedValueTypeConverter_, context_);
 		}
 
-		public override void InitializeEditingControl(int rowIndex_, object initialFormattedValue_, DataGridViewCellStyle dataGridViewCellStyle_)
+		/// <summary>
+		/// The typed text becomes a number kept between Minimum and Maximum and rounded to
+		/// DecimalPlaces; text that is no number leaves the value as it was.
+		/// </summary>
+		public override object ParseFormattedValue(object formattedValue_, DataGridViewCellStyle cellStyle_, TypeConverter formattedValueTypeConverter_, TypeConverter valueTypeConverter_)
 		{
-			base.InitializeEditingControl(rowIndex_, initialFormattedValue_, dataGridViewCellStyle_);
-
-			MDNumericUpDownEditingControl control_ = (MDNumericUpDownEditingControl)DataGridView.EditingControl;
-			control_.DecimalPlaces	= DecimalPlaces;
-			control_.Minimum		= Minimum;
-			control_.Maximum		= Maximum;
-
 			decimal number_;
-			if (!decimal.TryParse(Convert.ToString(initialFormattedValue_, CultureInfo.CurrentCulture), NumberStyles.Number, CultureInfo.CurrentCulture, out number_))
-				number_ = Minimum;
-			control_.Value = Math.Max(Minimum, Math.Min(Maximum, number_));
-		}
-	}
+			if (decimal.TryParse(Convert.ToString(formattedValue_, CultureInfo.CurrentCulture), NumberStyles.Number, CultureInfo.CurrentCulture, out number_))
+				return Math.Round(Math.Max(Minimum, Math.Min(Maximum, number_)), DecimalPlaces, MidpointRounding.AwayFromZero);
 
-	/// <summary>
-	/// The NumericUpDown that edits an MDDataGridViewNumericUpDownCell.
-	/// </summary>
-	public class MDNumericUpDownEditingControl : NumericUpDown, IDataGridViewEditingControl
-	{
-		public DataGridView	EditingControlDataGridView		{ get; set; }
-		public int			EditingControlRowIndex			{ get; set; }
-		public bool			EditingControlValueChanged		{ get; set; }
-		public Cursor		EditingPanelCursor				{ get { return Cursor; } }
-		public bool			RepositionEditingControlOnValueChange { get { return false; } }
-
-		public object EditingControlFormattedValue
-		{
-			get { return Value.ToString("F" + DecimalPlaces, CultureInfo.CurrentCulture); }
-			set
-			{
-				decimal number_;
-				if (decimal.TryParse(Convert.ToString(value, CultureInfo.CurrentCulture), NumberStyles.Number, CultureInfo.CurrentCulture, out number_))
-					Value = Math.Max(Minimum, Math.Min(Maximum, number_));
-			}
-		}
-
-		public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context_)
-		{
-			return EditingControlFormattedValue;
-		}
-
-		public void ApplyCellStyleToEditingControl(DataGridViewCellStyle style_)
-		{
-			Font		= style_.Font;
-			ForeColor	= style_.ForeColor;
-			BackColor	= style_.BackColor;
-		}
-
-		public bool EditingControlWantsInputKey(Keys keyData_, bool dataGridViewWantsInputKey_)
-		{
-			switch (keyData_ & Keys.KeyCode)
-			{
-				case Keys.Up:
-				case Keys.Down:
-				case Keys.Left:
-				case Keys.Right:
-				case Keys.Home:
-				case Keys.End:
-					return true;
-				default:
-					return !dataGridViewWantsInputKey_;
-			}
-		}
-
-		public void PrepareEditingControlForEdit(bool selectAll_)
-		{
-			if (selectAll_)
-				Select(0, Text.Length);
-		}
-
-		protected override void OnValueChanged(EventArgs e_)
-		{
-			EditingControlValueChanged = true;
-			if (EditingControlDataGridView != null)
-				EditingControlDataGridView.NotifyCurrentCellDirty(true);
-			base.OnValueChanged(e_);
+			return Value;
 		}
 	}
 

@@ -471,6 +471,10 @@ public partial class ResponseArrayRecordIPCountry {
 
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+public delegate void doIPLocationCompletedEventHandler(object sender, doIPLocationCompletedEventArgs e);
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public partial class doIPLocationCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {

@@ -60,12 +60,12 @@ namespace ZensaNo
                 {
                     r = AppendErrorInfo(r, new ErrorInfo(eErrorType.Error, "Matchcode", "cbMatchcode", string.Format("Matchcode {0} does not exist.", MatchcodeName), "Invalid Matchcode Name"));
                 }
-                else if (pStat != QuadeVik.mdHybrid.ProgramStatus.NoError)
+                else if (pStat != QuadeVik.mdHybrid.ProgramStatus.Success)
                 {
                     r = AppendErrorInfo(r, new ErrorInfo(eErrorType.Error, "Advanced Configuration", "edDataPath", string.Format("MatchUP Object Initialize error: {0}", mdmp.GetInitializeErrorString()), "Initialization Error"));
                 }
 
-                if (pStat != QuadeVik.mdHybrid.ProgramStatus.NoError)
+                if (pStat != QuadeVik.mdHybrid.ProgramStatus.Success)
                 {
                     mdmp.Dispose();
                     return r;
@@ -73,7 +73,7 @@ namespace ZensaNo
 
                 mdmc.SetPathToMatchUpFiles(settings_.DataPath);
                 QuadeVik.mdMatchcode.ProgramStatus pStatmc = mdmc.InitializeDataFiles();
-                if (pStatmc != QuadeVik.mdMatchcode.ProgramStatus.NoError)
+                if (pStatmc != QuadeVik.mdMatchcode.ProgramStatus.Success)
                 {
                     r = AppendErrorInfo(r, new ErrorInfo(eErrorType.Error, "Advanced Configuration", "edDataPath", "MatchUP Object Initialize error: Could not Initialize mdMatchcode.", "Initialization Error"));
                     mdmp.Dispose();
@@ -213,7 +213,7 @@ namespace ZensaNo
                     DataType dType;
                     if (FieldDataType(OutputFields[i].FieldName, metaData_.OutputCollection[0].OutputColumnCollection, out dType))
                     {
-                        if ((i == (int)eOutputFields.GroupKey || i == (int)eOutputFields.DupeCount) &&
+                        if ((i == (int)eOutputFields.OutDupeGroup || i == (int)eOutputFields.OutDupeCount) &&
                             ( dType != DataType.DT_STR && dType != DataType.DT_WSTR && dType != DataType.DT_TEXT && dType != DataType.DT_NTEXT &&
                               dType != DataType.DT_DECIMAL && dType != DataType.DT_NUMERIC &&
                               dType != DataType.DT_R4 && dType != DataType.DT_R8 &&
@@ -223,7 +223,7 @@ namespace ZensaNo
                         {
                             r = AppendErrorInfo(r, new ErrorInfo(eErrorType.Error, "Options", Enum.GetNames(typeof(eOutputFields))[i], string.Format("Output \"{0}\" has a {1} data type, which cannot store Dupe Group or Dupe Count information.", OutputFields[i].FieldName, dType.ToString()), "Incorrect Column Data Type"));
                         }
-                        else if (i != (int)eOutputFields.GroupKey && i != (int)eOutputFields.DupeCount &&
+                        else if (i != (int)eOutputFields.OutDupeGroup && i != (int)eOutputFields.OutDupeCount &&
                                 ( dType != DataType.DT_STR && dType != DataType.DT_WSTR && 
                                   dType != DataType.DT_TEXT && dType != DataType.DT_NTEXT ))
                         {
@@ -460,7 +460,7 @@ namespace ZensaNo
             {
                 bool hasDeductions = false;
                 double total = 0.0;
-                if (rule == eGRQualityRules.DataQuality)
+                if (rule == eGRQualityRules.Data)
                 {
                     total = CalculateConfidence(resultCode, eGRQualityRules.Name);
                     total += CalculateConfidence(resultCode, eGRQualityRules.Address);

@@ -3,8 +3,8 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics;
-using MatchUPSettings;
 using QuadeVik;
+using static ZensaNo.MatchUPSettings;
 
 namespace ZensaNo
 {
@@ -165,7 +165,7 @@ namespace ZensaNo
                          stLicenseMode.Text = GetLocalizedString("LiteEdMode");
                          stModeDescription.Text = GetLocalizedString("LiteEditionText");
                          break;
-                    case eMatchUPVersion.None:
+                    case eMatchUPVersion.NoLicense:
                     // Any value not listed above falls through to the no-license text.
                     default:
                          stLicenseMode.Text = GetLocalizedString("NoLicenseMode");

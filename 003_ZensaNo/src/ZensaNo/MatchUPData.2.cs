@@ -407,7 +407,7 @@ namespace ZensaNo
                 // If the data files fail to initialize, the method returns false instead of
                 // raising an error, so callers cannot tell that failure apart from a domestic
                 // match key.
-                if (matchcode.InitializeDataFiles() != mdMatchcode.eResult.NoError)
+                if (matchcode.InitializeDataFiles() != mdMatchcode.ProgramStatus.Success)
                 {
                     return isGlobal;
                 }

@@ -54,7 +54,7 @@ public partial class MatchUPData
         }
       }
 
-      MapOutputFieldsFromMetaData(componentMetaData_, bufferManager_, OutputFields, out OutputMappings);
+      MapOutputFieldsFromMetaData(componentMetaData_, bufferManager_, OutputFields, ref OutputMappings);
 
       ReadWrite = new QuadeVik.mdReadWrite();
 
@@ -96,7 +96,7 @@ public partial class MatchUPData
         String.Format("MatchUp build: {0}", (string)ReadWrite.GetBuildNumber()), "", 0, ref fireAgain);
 
       RecordLimit = 0;
-      if (settings_.MatchUPVersion == MatchUPSettings.eMatchUPVersion.Community)
+      if (settings_.MatchUPVersion == MatchUPSettings.eMatchUPVersion.Community || settings_.MatchUPVersion == MatchUPSettings.eMatchUPVersion.NoLicense)
         RecordLimit = 50000;
       else if (settings_.MatchUPVersion == MatchUPSettings.eMatchUPVersion.Lite)
         RecordLimit = 1000000;
@@ -373,10 +373,10 @@ public partial class MatchUPData
         }
 
       // We don't need to sort if we're not golden-recording.
-      if (this.GRAlgorithmEnabled[(int)mdGoldenRecord.eSurvivor.Largest] ||
-          this.GRAlgorithmEnabled[(int)mdGoldenRecord.eSurvivor.Smallest] ||
-          this.GRAlgorithmEnabled[(int)mdGoldenRecord.eSurvivor.Scoring] ||
-          this.GRAlgorithmEnabled[(int)mdGoldenRecord.eSurvivor.Custom])
+      if (this.GRAlgorithmEnabled[(int)eGRAlgorithm.LastUpdated] ||
+          this.GRAlgorithmEnabled[(int)eGRAlgorithm.MostComplete] ||
+          this.GRAlgorithmEnabled[(int)eGRAlgorithm.QualityScore] ||
+          this.GRAlgorithmEnabled[(int)eGRAlgorithm.CustomExpression])
         DupeBuffer.Sort();
 
       if (!UsingLookup)

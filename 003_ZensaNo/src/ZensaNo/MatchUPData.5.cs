@@ -99,8 +99,8 @@ namespace ZensaNo {
                     }
                     catch (Exception e_) {
                         // Control names are 1-based. For example, slot 0 reports against
-                        // edOFCustom1.
-                        ret = AppendErrorInfo(ret, new QuadeVik.MDSSISDataStore.ErrorInfo(eErrorType.Error, "Output Filter", string.Format("edOFCustom{0}", i + 1), string.Format("Expression \"{0}\" has an error: {1}", CustomFilters[i], e_.Message), "Invalid Expression"));
+                        // edSourceCustom1; the last slot is the lookup filter's edLookUpCustom.
+                        ret = AppendErrorInfo(ret, new QuadeVik.MDSSISDataStore.ErrorInfo(eErrorType.Error, "Output Filter", i < FilterTypes.Length - 1 ? string.Format("edSourceCustom{0}", i + 1) : "edLookUpCustom", string.Format("Expression \"{0}\" has an error: {1}", CustomFilters[i], e_.Message), "Invalid Expression"));
                     }
                 }
                 // This check and the (No Filter) check below leave out the last slot. That matches
@@ -112,7 +112,7 @@ namespace ZensaNo {
                         // control.
                         for (int j = i + 1; j != FilterTypes.Length - 1; ++j) {
                             if (FilterTypes[j] != eFilterTypes.NoFilter) {
-                                ret = AppendErrorInfo(ret, new QuadeVik.MDSSISDataStore.ErrorInfo(eErrorType.Error, "Output Filter", string.Format("cbOFPreBuilt{0}", i + 1), string.Format("You have specified to use no filter for the {0} output pin, but then specified to use a filter on a later output pin. Filters are evaluated in order, the later filter will never be evaluated.", Cardinal(i + 1)), "Invalid Filter Placement"));
+                                ret = AppendErrorInfo(ret, new QuadeVik.MDSSISDataStore.ErrorInfo(eErrorType.Error, "Output Filter", string.Format("cbSourcePreBuilt{0}", i + 1), string.Format("You have specified to use no filter for the {0} output pin, but then specified to use a filter on a later output pin. Filters are evaluated in order, the later filter will never be evaluated.", Cardinal(i + 1)), "Invalid Filter Placement"));
                             }
                         }
                     }
@@ -125,8 +125,8 @@ namespace ZensaNo {
                 }
                 if (!filter) {
                     // The format string has no placeholder, so the control name is always
-                    // cbOFPreBuilt1.
-                    ret = AppendErrorInfo(ret, new ErrorInfo(eErrorType.Warning, "Output Filter", string.Format("cbOFPreBuilt1", 1), "You haven't specified '(No Filter)' for any of your output pins. Records that do not satisfy any of the specified filters will not be output (this may be your intention).", "Invalid Filter Placement"));
+                    // cbSourcePreBuilt1.
+                    ret = AppendErrorInfo(ret, new ErrorInfo(eErrorType.Warning, "Output Filter", string.Format("cbSourcePreBuilt1", 1), "You haven't specified '(No Filter)' for any of your output pins. Records that do not satisfy any of the specified filters will not be output (this may be your intention).", "Invalid Filter Placement"));
                 }
                 return ret;
             }

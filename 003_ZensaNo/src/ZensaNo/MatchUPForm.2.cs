@@ -314,7 +314,7 @@ namespace ZensaNo
                 }
                 hybridExpression.SetPathToMatchUpFiles(this.Settings.DataPath);
                 hybridExpression.SetMatchcodeName(this.cbMatchcode.Text);
-                if (hybridExpression.InitializeDataFiles() == mdHybrid.HybridResults.NoErrors)
+                if (hybridExpression.InitializeDataFiles() == mdHybrid.ProgramStatus.Success)
                 {
                     this.Data.MatchUP.OutputFields[3].Size = hybridExpression.GetKeySize();
                 }

@@ -131,7 +131,7 @@ namespace ZensaNo
             switch(algorithm_)
             {
                 case MatchUPData.MatchUPObject.eGRAlgorithm.LastUpdated:
-                return string.Format("{0} {1}", Data.MatchUP.GRLastUpdatedOrder == MatchUPData.MatchUPObject.eGRLastUpdatedOrder.Earliest ? "Earliest" : "Latest", Data.MatchUP.GRLastUpdatedColumn);
+                return string.Format("{0} {1}", Data.MatchUP.GRLastUpdatedOrder == MatchUPData.MatchUPObject.eGRSortOrder.Ascending ? "Earliest" : "Latest", Data.MatchUP.GRLastUpdatedColumn);
 
                 case MatchUPData.MatchUPObject.eGRAlgorithm.MostComplete:
                 // Builds a comma-separated list; the separator goes only before the second and
@@ -157,7 +157,7 @@ namespace ZensaNo
                 return txt;
 
                 case MatchUPData.MatchUPObject.eGRAlgorithm.CustomExpression:
-                return string.Format("{0} {1}", Data.MatchUP.GRCustomOrder == MatchUPData.MatchUPObject.eGRCustomOrder.Lowest ? "Lowest" : "Highest", Data.MatchUP.GRCustomExpression.Expression);
+                return string.Format("{0} {1}", Data.MatchUP.GRCustomOrder == QuadeVik.MDExpressionBuilderForm.eOrder.Ascending ? "Lowest" : "Highest", Data.MatchUP.GRCustomExpression.Expression);
 
                 default:
                 return "";
@@ -165,7 +165,7 @@ namespace ZensaNo
         }
 
         /// <summary>
-        /// Runs off the UI thread, so every control change is marshalled through Invoke. Every
+        /// Control changes go through Invoke. Every
         /// column gets a survivorship row, but only columns that exist in the upstream input get a
         /// pass-through row.
         /// </summary>

@@ -7,7 +7,7 @@ using Microsoft.SqlServer.Dts.Pipeline;
 using Microsoft.SqlServer.Dts.Runtime;
 using Microsoft.SqlServer.Dts.Design;
 using QuadeVik;
-using MatchUPData;
+using static ZensaNo.MatchUPData;
 
 namespace ZensaNo
 {
@@ -47,13 +47,13 @@ namespace ZensaNo
             // Stack group columns after the first one (StackPosition above zero) for the First to
             // All consolidations take their settings from the first column of the group, so only a
             // placeholder is shown.
-            if (column_.Consolidation >= Survivorship.ColumnConsolidations.First && column_.Consolidation <= Survivorship.ColumnConsolidations.All && column_.StackPosition > 0)
+            if (column_.Consolidation >= Survivorship.eConsolidation.StackGroupA && column_.Consolidation <= Survivorship.eConsolidation.StackGroupH && column_.StackPosition > 0)
             {
                 return String.Format("[Same as first {0} column]", Survivorship.ConsolidationName(column_.Consolidation));
             }
             else
             {
-                return (column_.SurvivorshipSource == Survivorship.SurvivorshipSourceSettings.VirtualInputColumn) ? column_.SourceColumn : column_.SourceExpression.Expression;
+                return (column_.SurvivorshipSource == Survivorship.eOutputSource.Column) ? column_.SourceColumn : column_.SourceExpression.Expression;
             }
         }
 
@@ -61,16 +61,16 @@ namespace ZensaNo
         {
             // Same rule as for the source text: secondary stack group columns show a placeholder
             // instead of their own prioritization.
-            if (column_.Consolidation >= Survivorship.ColumnConsolidations.First && column_.Consolidation <= Survivorship.ColumnConsolidations.All && column_.StackPosition > 0)
+            if (column_.Consolidation >= Survivorship.eConsolidation.StackGroupA && column_.Consolidation <= Survivorship.eConsolidation.StackGroupH && column_.StackPosition > 0)
             {
                 return String.Format("[Same as first {0} column]", Survivorship.ConsolidationName(column_.Consolidation));
             }
             else
             {
-                if (column_.Prioritization == Survivorship.PrioritizationSettings.None)
+                if (column_.Prioritization == Survivorship.ePrioritization.Default)
                     return "Default (use Golden Record Selection order)";
                 else
-                    return String.Format("{0} {1}", (column_.PrioritizationOrder == Survivorship.PrioritizationOrderSettings.LowestToHighest) ? "Lowest to Highest" : "Highest to Lowest", column_.PrioritizationExpression.Expression);
+                    return String.Format("{0} {1}", (column_.PrioritizationOrder == QuadeVik.MDExpressionBuilderForm.eOrder.Ascending) ? "Lowest to Highest" : "Highest to Lowest", column_.PrioritizationExpression.Expression);
             }
         }
         #endregion
@@ -80,7 +80,7 @@ namespace ZensaNo
         {
             // Secondary stack group columns cannot be edited on their own; only the top column of
             // the group holds the settings.
-            if (survivorshipColumn_.Consolidation >= Survivorship.ColumnConsolidations.First && survivorshipColumn_.Consolidation <= Survivorship.ColumnConsolidations.All && survivorshipColumn_.StackPosition > 0)
+            if (survivorshipColumn_.Consolidation >= Survivorship.eConsolidation.StackGroupA && survivorshipColumn_.Consolidation <= Survivorship.eConsolidation.StackGroupH && survivorshipColumn_.StackPosition > 0)
             {
                 MDMessageBox.Show("The survivorship settings for all secondary Stack Group columns must match the settings of the primary one.\n\nIf you want to need to alter the settings, locate the first (top) output column of this Stack Group and modify its settings.", "Cannot Edit Secondary Column Settings", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -235,7 +235,6 @@ namespace ZensaNo
         #endregion
 
         #region Methods: Lookup Pass Through
-        private delegate void MyAction();
 
         // Populates the form with the lookup pass-through values
         private void InitializeLookupPassThroughControls(IDTSVirtualInputColumnCollection100 virtualColumns_)
@@ -670,7 +669,7 @@ namespace ZensaNo
                         // Combo index 0 is "(none)", so the pre-built rule at combo index k is
                         // Settings.Filters[k - 1]; with three saved rules, indices 1 to 3 map to
                         // Filters[0] to Filters[2] and index 4 is "Custom Rule...".
-                        edOFCustoms[i].Text = Settings.Filters[cbOFPreBuilts[i].SelectedIndex - 1].DisplayExpression;
+                        edOFCustoms[i].Text = Settings.Filters[cbOFPreBuilts[i].SelectedIndex - 1].Expression;
                     };
 
                     // The three cases are told apart by position only: 0 is "(none)", the last

@@ -560,18 +560,6 @@ namespace ZensaNo
 
 		#region Mapping Fixup
 
-		/// <summary>
-		/// Snapshot of one mapping slot under the previous matchcode: the item label, the data type
-		/// chosen for the input, the item type the matchcode expects, and the mapped input column.
-		/// </summary>
-		struct sHISTORICALMAPPING
-		{
-			public string Label;
-			public QuadeVik.mdMatchcode.MatchcodeMapping MapSource;
-			public QuadeVik.mdMatchcode.MatchcodeMapping MapTarget;
-			public string Field;
-		}
-
 		private void SetMatchcodeMappings(string oldMatchcode_, string newMatchcode_)
 		{
 			// Skips the rebuild only when a previous matchcode exists and the name is unchanged.

@@ -12,6 +12,22 @@ namespace ZensaNo
             int[] intMatched = Array.ConvertAll(urList, s_ => Int32.Parse(s_));
             QuadeVik.mdMatchcode.MatchcodeMappingTarget targetItem = matchcode_.GetMappingItemType(mcPos_);
             string strItem = matchcode_.GetMappingItemLabel(mcPos_);
+            // A field mapped to the same kind of item under the previous matchcode is kept.
+            for (int h = 0; history_ != null && h < history_.Length; ++h)
+            {
+                if (history_[h].MapTarget == targetItem && !string.IsNullOrEmpty(history_[h].Field))
+                {
+                    foreach (Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSVirtualInputColumn100 vc in columns_)
+                    {
+                        if (vc.Name == history_[h].Field)
+                        {
+                            mapping_.InputField = vc.Name;
+                            mapping_.DataType = history_[h].MapSource;
+                            return;
+                        }
+                    }
+                }
+            }
             foreach (Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSVirtualInputColumn100 vc in columns_)
             {
                 if (vc.Name == strItem)

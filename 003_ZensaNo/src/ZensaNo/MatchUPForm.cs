@@ -107,8 +107,7 @@ namespace ZensaNo
             SourcePin = -1;
             LookupPin = -1;
             // SourcePin and LookupPin stay -1 when no input carries the exact name; later code
-            // tests for -1 before indexing InputCollection, except the lookup read in
-            // SecondaryInitialization.
+            // tests for -1 before indexing InputCollection.
             for (int p = 0; p < ComponentMetaData.InputCollection.Count; ++p)
             {
                 if (ComponentMetaData.InputCollection[p].Name == "MatchUP Source Input") SourcePin = p;
@@ -129,11 +128,9 @@ namespace ZensaNo
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void MatchUPForm_Load(object sender, EventArgs e)
         {
-            // Start a thread to initialize the rest of the dialog
-            Thread initThread = new Thread(new ThreadStart(SecondaryInitialization));
-            // The work below runs off the UI thread so the form can paint first; every control
-            // change in it must therefore go through Invoke.
-            initThread.Start();
+            // Initialize the rest of the dialog once the form is up. It runs on the UI thread
+            // (queued, so the form can paint first), since it also sets controls directly.
+            BeginInvoke(new MyAction(SecondaryInitialization));
         }
 
         /// <summary>
@@ -199,11 +196,14 @@ namespace ZensaNo
                 col.PrioritizationExpression.AddVariables(((DtsContainer)pipelineService.PipelineTaskHost).Variables);
             }
 
-            // Get the lookup pass through columns from the pipeline
-            virtCols = ComponentMetaData.InputCollection[LookupPin].GetVirtualInput().VirtualInputColumnCollection;
+            // Get the lookup pass through columns from the pipeline, when there is a lookup input
+            if (LookupPin != -1)
+            {
+                virtCols = ComponentMetaData.InputCollection[LookupPin].GetVirtualInput().VirtualInputColumnCollection;
 
-            // Initialize the lookup pass through controls
-            InitializeLookupPassThroughControls(virtCols);
+                // Initialize the lookup pass through controls
+                InitializeLookupPassThroughControls(virtCols);
+            }
 
             // Initialize the filter controls
             InitializeFilterControls();
@@ -312,7 +312,7 @@ namespace ZensaNo
             matchcodeList.SetPathToMatchUpFiles(Settings.DataPath);
             // If the data files fail to initialize, the combo stays empty and any saved matchcode
             // is reported as missing by SetMatchcodeControlData.
-            if (matchcodeList.InitializeDataFiles() == QuadeVik.mdMatchcodeList.mdInitResult.mdSuccess)
+            if (matchcodeList.InitializeDataFiles() == QuadeVik.mdMatchcodeList.ProgramStatus.Success)
             {
                 // Limit list in trial mode
                 string[] allowed = MatchcodeEditorForm.GetAllowedMatchcodes(Settings.MatchUPVersion);
@@ -390,7 +390,7 @@ namespace ZensaNo
             matchcode.SetPathToMatchUpFiles(Settings.DataPath);
 
             // Set the description and rules
-            if ((matchcode.InitializeDataFiles() == QuadeVik.mdMatchcode.mdInitResult.mdSuccess) && (matchcode.FindMatchcode(cbMatchcode.Text) != QuadeVik.mdMatchcode.mdFindResult.mdNotFound))
+            if ((matchcode.InitializeDataFiles() == QuadeVik.mdMatchcode.ProgramStatus.Success) && (matchcode.FindMatchcode(cbMatchcode.Text) != 0))
             {
                 stMatchcodeDesc2.Text = matchcode.GetDescription();
                 stRules2.Text = "";
@@ -490,7 +490,7 @@ namespace ZensaNo
             // Get details from the matchcode object
             QuadeVik.mdMatchcode matchcode = new QuadeVik.mdMatchcode();
             matchcode.SetPathToMatchUpFiles(Settings.DataPath);
-            if ((matchcode.InitializeDataFiles() == QuadeVik.mdMatchcode.mdInitResult.mdSuccess) && (matchcode.FindMatchcode(cbMatchcode.Text) != QuadeVik.mdMatchcode.mdFindResult.mdNotFound))
+            if ((matchcode.InitializeDataFiles() == QuadeVik.mdMatchcode.ProgramStatus.Success) && (matchcode.FindMatchcode(cbMatchcode.Text) != 0))
             {
                 // Get mappings from map-up config
                 for (int i = matchcode.GetMappingItemCount(), j = 1; j <= i; ++j)

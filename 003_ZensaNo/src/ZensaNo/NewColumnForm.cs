@@ -366,9 +366,9 @@ private bool SaveChanges() {
         // 65001 is the UTF-8 code page. Every other type gets 0.
         Column.CodePage = (dt == Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_STR || dt == Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_TEXT) ? 65001 : 0;
         Column.Consolidation = MatchUPData.Survivorship.eConsolidation.Copy;
-        // A new column named like an input column takes its value from that column
-        // (FirstAvailable). Otherwise it uses Input with an empty source column.
-        Column.SurvivorshipSource = exists ? MatchUPData.Survivorship.eOutputSource.FirstAvailable : MatchUPData.Survivorship.eOutputSource.Input;
+        // A new column named like an input column takes its value from that column. Otherwise
+        // its source column is left empty.
+        Column.SurvivorshipSource = MatchUPData.Survivorship.eOutputSource.Column;
         Column.SourceColumn = exists ? edName.Text.Trim() : "";
         Column.SourceExpression = new MatchUPEvaluator();
         Column.Prioritization = MatchUPData.Survivorship.ePrioritization.Default;

@@ -89,23 +89,24 @@ namespace ZensaNo {
             public bool ProcessOutput(List<MatchUPObject.DupeRecord> dupeBuffer_) {
                 bool firstSurvivorRecord = true;
                 for (int i = 0; i < dupeBuffer_.Count; i ++) {
-				    if (dupeBuffer_[i].RecordType == MatchUPObject.eRecordType.Normal) {
+				    if (dupeBuffer_[i].RecordType == MatchUPObject.eRecordType.Source) {
                         int output = Parent.Filter.FilterOutput(Parent.MatchUP.CalculateResultCode(dupeBuffer_[i]));
 
 					    // A negative pin means that output is not attached, so the record is
 					    // dropped without adding a row.
-					    if (Parent.OutputPins[output] >= 0) {
-                            Parent.OutputBuffers[output].AddRow();
+					    int pin = Parent.OutputPins[output];
+					    if (pin >= 0) {
+                            Parent.OutputBuffers[pin].AddRow();
 
 						    // Only the first Normal record routed to an output gets the
 						    // consolidated values, unless SurvivorshipToAll is set. Every other
 						    // record passes its own stored values through.
 						    if (firstSurvivorRecord && UseSurvivorship) {
-                                ProcessSurvivorRecord(dupeBuffer_, i, output);
+                                ProcessSurvivorRecord(dupeBuffer_, i, pin);
                                 firstSurvivorRecord = false;
 
                             } else if (SurvivorshipToAll && UseSurvivorship) {
-                                ProcessSurvivorRecord(dupeBuffer_, i, output);
+                                ProcessSurvivorRecord(dupeBuffer_, i, pin);
 
                             } else {
 						        PassThroughColumn col = new PassThroughColumn();
@@ -123,14 +124,14 @@ namespace ZensaNo {
 							        Column colInfo = Columns.Find(r => { return String.Compare(r.Name, field.FieldName, true) == 0; });
 							        if (colInfo != null) {
 								        //pass through data to output buffer
-								        PassThroughField(col, Parent.OutputBuffers[output], colInfo.OutputPosition);
+								        PassThroughField(col, Parent.OutputBuffers[pin], colInfo.OutputPosition);
 							        }
 						        }
 					        }
 
 					        // Result-code output runs for every routed record, whether or not
 					        // survivorship was applied to it.
-					        Parent.MatchUP.ProcessOutput(output, Parent.OutputBuffers[output], dupeBuffer_[i], Parent.MatchUP.CalculateResultCode(dupeBuffer_[i]));
+					        Parent.MatchUP.ProcessOutput(pin, Parent.OutputBuffers[pin], dupeBuffer_[i], Parent.MatchUP.CalculateResultCode(dupeBuffer_[i]));
                         }
 				    }
 			    }

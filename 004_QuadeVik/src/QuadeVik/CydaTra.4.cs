@@ -80,8 +80,7 @@ namespace QuadeVik
             if (param1.IsString() == false)
                 throw new Exception("Type error: ISIBAN(<stringExp>)");
 
-            // The result is the string "TRUE" or "FALSE" tagged as DT_BOOL, not a bool value.
-            return new EvalItem(IsIban(param1.ToString()) ? "TRUE" : "FALSE", DataType.DT_BOOL);
+            return new EvalItem(IsIban((string)param1.Value), DataType.DT_BOOL);
         }
 
         static EvalItem EvalHex(EvalItem param1, EvalItem param2, EvalItem param3, EvalItem param4)

@@ -37,6 +37,7 @@ namespace QuadeVik
                                             { _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, t, t, t, t, t, _r, _r, t },
                                             { _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, t, t, t, t, t, _r, _r, t },
                                             { _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, t, t, t, t, _r, _r, t },
+                                            { _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, t, t, t, _r, _r, t },
                                             { _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, t, t, _r, _r, t },
                                             { _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, _r, t, _r, _r, t },
                                             { t, t, t, t, _r, t, t, t, t, t, t, t, t, t, t, t, t, t, t, t, t, t, _d, _e, t },

@@ -168,7 +168,7 @@ namespace SolmeZo
             cl.SetOperationMode(ixdaLin.CleanseOperation.OperationCase);
             cl.SetFieldDataType(ixdaLin.FieldDataType.DataTypeGeneral);
             cl.SetCasingMode(ixdaLin.CasingMode.CaseUpper);
-            if (cl.InitializeDataFiles() != ixdaLin.InitResult.ErrorNone)
+            if (cl.InitializeDataFiles() != ixdaLin.ProgramStatus.ErrorNone)
             {
                 DisplayStatus(string.Format("Generalized Cleanser Initialization Error: {0}", cl.GetInitializeErrorString()), 70, true, true);
                 return false;

@@ -13,7 +13,6 @@ using Microsoft.SqlServer.Dts.Runtime.Wrapper;
 
 using QuadeVik;
 using TalriRex.Resources;
-using CalmeRen;
 
 namespace SolmeZo
 {
@@ -76,15 +75,11 @@ namespace SolmeZo
 		public override void ProcessInput(int inputID_, PipelineBuffer buffer_)
 		{
 			base.ProcessInput(inputID_, buffer_);
-			// The end-of-rowset buffer is handed to FinalizeInput without reading any of its rows.
-			if (!buffer_.EndOfRowset)
+			while (buffer_.NextRow())
 			{
-				while (buffer_.NextRow())
-				{
-					Data.ProcessInput(ComponentMetaData, buffer_);
-				}
+				Data.ProcessInput(ComponentMetaData, buffer_);
 			}
-			else
+			if (buffer_.EndOfRowset)
 			{
 				Data.FinalizeInput(ComponentMetaData, buffer_);
 			}

@@ -246,7 +246,7 @@ namespace SolmeZo
 		#region Run-time support
 		/// <summary>
 		/// Maps the output IDs the pipeline supplies to OutputBuffers slots, and the pin names to
-		/// buffer indexes. A pin whose name does not match any output stays -1.
+		/// those slots. A pin whose name does not match any output stays -1.
 		/// </summary>
 		public void PrimeOutput(IDTSComponentMetaData100 componentMetaData_, int outputs_, int[] outputIDs_, PipelineBuffer[] buffers_)
 		{
@@ -259,7 +259,7 @@ namespace SolmeZo
 						OutputBuffers[m] = buffers_[o];
 						for (int p = 0; p < OutputPinNames.Length; p++) {
 							if (componentMetaData_.OutputCollection[m].Name == this.OutputPinNames[p])
-								OutputPins[p] = o;
+								OutputPins[p] = m;
 						}				
 					}
 				}
@@ -276,7 +276,7 @@ namespace SolmeZo
 		{
 			OutputRecord myOutputRecords = new OutputRecord();
 			if (Cleanser.ProcessInput(componentMetaData_, inBuffer_, ref myOutputRecords) == true &&
-					OutputBuffers[OutputPins[0]] != null)
+					OutputPins[0] >= 0 && OutputBuffers[OutputPins[0]] != null)
 			{
 				// AddRow and filling that row must happen together under the lock, or another call
 				// could write into a row added for a different input row.
@@ -391,6 +391,7 @@ namespace SolmeZo
 			public void ClearOutputFields()
 			{
 				OutputFields = null;
+				PassThroughFields = null;
 				OutputFieldList.Clear();
 			}
 
@@ -533,9 +534,10 @@ namespace SolmeZo
 				IDTSVirtualInput100 vInput = input.GetVirtualInput();
 
 				foreach (IDTSVirtualInputColumn100 vcol in vInput.VirtualInputColumnCollection) {
-					// Every upstream column is first marked as ignored. Only the selected columns
-					// then get their properties written back.
-					designtimeComponent_.SetUsageType(input.ID, vInput, vcol.LineageID, DTSUsageType.UT_IGNORED);
+					// Chosen columns (cleansed or pass-through) are read; every other upstream column
+					// is ignored. The selected columns then get their properties written back.
+					designtimeComponent_.SetUsageType(input.ID, vInput, vcol.LineageID,
+						Parent.InputFields.ContainsKey(vcol.Name) ? DTSUsageType.UT_READONLY : DTSUsageType.UT_IGNORED);
 				}
 
 				foreach (CleanseFieldInfo iter in Parent.SelectedCleanserField) {
@@ -836,8 +838,8 @@ namespace SolmeZo
 				Parent.SelectedCleanserField.Clear();
 				foreach (FieldColumns item in fieldList_) {
 					string colName = item.FieldName;
-					string name = GetStringFromDSN(connection_, table_, setup_, colName, colName, string.Empty);
-					if (!string.IsNullOrEmpty(name)) {
+					string name = colName;
+					if (!string.IsNullOrEmpty(GetStringFromDSN(connection_, table_, setup_, colName, "FieldDataType", string.Empty))) {
 						eFieldType ColType = (eFieldType)GetEnumerationFromDSN(connection_, table_, setup_, name, "FieldDataType", typeof(eFieldType), 0);
 						string reqField = GetStringFromDSN(connection_, table_, setup_, name, "InputType", String.Empty);
 						CleanseFieldInfo myField = new CleanseFieldInfo(colName, ColType);
@@ -1206,7 +1208,7 @@ namespace SolmeZo
 							// FireInformation needs a ref bool, and the value it returns is not
 							// used.
 							bool cancel1 = true;
-							if (baseClass.InitializeDataFiles() != QuadeVik.ixdaLin.ResultCode.Success) {
+							if (baseClass.InitializeDataFiles() != QuadeVik.ixdaLin.ProgramStatus.ErrorNone) {
 								metaData_.FireInformation(0, metaData_.Name, String.Format("Generalized Cleanser Initialization Error: {0}", baseClass.GetInitializeErrorString()), String.Empty, 0, ref cancel1);
 								throw new System.Exception("Error detected in PreExecute");
 							}
@@ -1228,13 +1230,16 @@ namespace SolmeZo
 
 					foreach (ProcessField proc in processFields) {
 						foreach (QuadeVik.ixdaLin cleanse in proc.cleanseList) {
-							// For a null column, "__INPUT__" is set to an empty string, not null.
+							// "__INPUT__" is the value of the field this cleanser works on. For a null
+							// column it is set to an empty string, not null.
 							if (colValue == null) {
 								cleanse.SetNullColumnValue(col.Name);
-								cleanse.SetStringColumnValue("__INPUT__", "");
+								if (col.Name == proc.name)
+									cleanse.SetStringColumnValue("__INPUT__", "");
 							}
 							else {
-								cleanse.SetStringColumnValue("__INPUT__", colValue.ToString());
+								if (col.Name == proc.name)
+									cleanse.SetStringColumnValue("__INPUT__", colValue.ToString());
 								switch (col.DataType) {
 									case DataType.DT_BOOL:
 										cleanse.SetBooleanColumnValue(col.Name, Convert.ToInt32(colValue));
@@ -1398,14 +1403,14 @@ namespace SolmeZo
 							passItem.PassThroughData(outBuffer_, colPos);
 						}
 						else {
-							SetStringInBuffer(outBuffer_, colPos, OutputFields[colPos], item.Value.ToString());
+							SetStringInBuffer(outBuffer_, colPos, OutputFields[OutputFieldList.IndexOf(proc.name)], item.Value.ToString());
 							if (proc.useOutputCol) {
 								colPos = outFieldPos[proc.outputCol];
 								item = record_.OutputFields.Find(delegate(RecField item_) {
 									return item_.Field.Equals(proc.outputCol);
 								});
 								if (item != null) {
-									SetStringInBuffer(outBuffer_, colPos, OutputFields[colPos], item.Value.ToString());
+									SetStringInBuffer(outBuffer_, colPos, OutputFields[OutputFieldList.IndexOf(proc.outputCol)], item.Value.ToString());
 								}
 							}
 
@@ -1415,7 +1420,7 @@ namespace SolmeZo
 									return item_.Field.Equals(proc.resultCodesCol);
 								});
 								if (item != null) {
-									SetStringInBuffer(outBuffer_, colPos, OutputFields[colPos], item.Value.ToString());
+									SetStringInBuffer(outBuffer_, colPos, OutputFields[OutputFieldList.IndexOf(proc.resultCodesCol)], item.Value.ToString());
 								}
 							}
 						}
@@ -1616,7 +1621,7 @@ namespace SolmeZo
 								break;
 						}
 
-						if (mdControl.InitializeDataFiles() != QuadeVik.ixdaLin.ResultCode.Success) {
+						if (mdControl.InitializeDataFiles() != QuadeVik.ixdaLin.ProgramStatus.ErrorNone) {
 							errorText = String.Format("Source Field - {0}, {1} operation, {2}", cField.source, ConvertOperationNameToString(fieldOper.operation), mdControl.GetInitializeErrorString());
 							err = AppendErrorInfo(err, new ErrorInfo(eErrorType.Error, "Initialization Error", "GetControlData", errorText, "Initialization Error"));
 							mdControl.Dispose();

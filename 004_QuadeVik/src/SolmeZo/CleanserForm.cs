@@ -12,6 +12,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.SqlServer.Dts.Runtime;
 using QuadeVik;
+using TalriRex.Forms;
 
 namespace SolmeZo
 {
@@ -440,7 +441,7 @@ namespace SolmeZo
 
         private void mmHelpWebSite_Click(object sender_, System.EventArgs e_)
         {
-            LaunchLinkClicked(QuadeVik.MDHelpUrlsLoc.CalmeRenHtm);
+            LaunchLinkClicked(QuadeVik.MDHelpUrlsLoc.NorviraDataHtm);
         }
 
         private void mmHelpAbout_Click(object sender, System.EventArgs e)
@@ -614,8 +615,7 @@ namespace SolmeZo
         {
             GetControlData();
             string filePath;
-            filePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
-                "/CalmeRen\\Cleanser/Cleanser.SSIS.DefaultSettings.Config";
+            filePath = System.IO.Path.Combine(Settings.ConfigFilePath, "Cleanser.SSIS.DefaultSettings.Config");
             if (Data.SaveToXml(filePath))
             {
                 QuadeVik.MDMessageBox.Show(GetLocalizedString("cmpSaveDefault1"),
@@ -779,9 +779,9 @@ namespace SolmeZo
         private string GuessFieldDataType(string columnName)
         {
             QuadeVik.FieldColumns column = FieldList.Find(delegate(QuadeVik.FieldColumns fc) { return fc.FieldName.Equals(columnName); });
-            // If the name is not in FieldList, the data type of the current row's field is used
-            // instead.
-            Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType fDT = (column != null) ? column.DataType : FieldList[this.currentFldRow].DataType;
+            // If the name is not in FieldList (Find then gives an empty FieldColumns), the data type
+            // of the current row's field is used instead.
+            Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType fDT = (column.FieldName != null) ? column.DataType : FieldList[this.currentFldRow].DataType;
             string[][] regexArray = new string[][]{
                 new string[]{
                     "^Full[_ \\-]?Name$",
@@ -2691,7 +2691,7 @@ namespace SolmeZo
                 {
                     selectedOper--;
                 }
-                else if (selectedOper < dgFieldOperation.RowCount)
+                else if (!moveUp && selectedOper < dgFieldOperation.RowCount)
                 {
                     selectedOper++;
                 }

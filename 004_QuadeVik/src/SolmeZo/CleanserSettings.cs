@@ -116,6 +116,12 @@ namespace SolmeZo
             }
             catch (Exception exp)
             {
+                // Without a config file there is no licence: the stored one is tested, so the licence
+                // state is never left at its default of NoErrors. The rules have their own file, so
+                // the editor gets them even without a config file.
+                LicenseInfo = TestLicense(License, out LicenseExpiration, out int customerId);
+                if (variableDisp_ == null)
+                    LoadCleanserRules();
                 return false;
             }
             // With a dispenser, CleanserRules is not loaded here and may stay null.
@@ -512,7 +518,7 @@ namespace SolmeZo
 
                 QuadeVik.mdLicense.eTestResults licRet = MDLicense.TestLicense("P38");
                 MDLicense.Dispose();
-                if (licRet == QuadeVik.mdLicense.eTestResults.NoErrors)
+                if (licRet == QuadeVik.mdLicense.eTestResults.NoError)
                     return true;
             }
             catch { }
@@ -541,7 +547,7 @@ namespace SolmeZo
                 err_code = MDLicense.TestLicense("P39");
 
                 // Account for products in license that don't match the product that's being quoted for.
-                if(err_code == QuadeVik.mdLicense.eTestResults.NoErrors &&
+                if(err_code == QuadeVik.mdLicense.eTestResults.NoError &&
                     !MDLicense.GetProductOptions().Contains("O2") && !MDLicense.GetProductOptions().Contains("O*"))
                     err_code = QuadeVik.mdLicense.eTestResults.InvalidProduct;
 

@@ -494,7 +494,7 @@ namespace SydeZo
                 // success at 0.
                 connectivityIssue |= ipLocatorResult == IPLocatorService.eCustomerStatus.Connectivity || ipLocatorResult == IPLocatorService.eCustomerStatus.NoId || ipLocatorResult == IPLocatorService.eCustomerStatus.Unknown;
                 licenseIssue |= ipLocatorResult == IPLocatorService.eCustomerStatus.Invalid || ipLocatorResult == IPLocatorService.eCustomerStatus.NoPackage;
-                success += (ipLocatorResult == IPLocatorService.eCustomerStatus.Success) ? 1 : 0;
+                success += (ipLocatorResult == IPLocatorService.eCustomerStatus.Valid) ? 1 : 0;
                 statusForm.SetProgress(67);
                 statusForm.Update();
 
@@ -508,7 +508,7 @@ namespace SydeZo
                 {
                     msg = string.Format("Error(s) verifying services:\n");
 
-                    if (ipLocatorResult != IPLocatorService.eCustomerStatus.Success)
+                    if (ipLocatorResult != IPLocatorService.eCustomerStatus.Valid)
                     {
                         msg += string.Format("\n{0}: {1}", "IP Locator", ipLocatorMessage);
                     }
@@ -523,7 +523,7 @@ namespace SydeZo
                 {
                     msg = string.Format("Warning(s) verifying services:\n");
 
-                    if (ipLocatorResult != IPLocatorService.eCustomerStatus.Success)
+                    if (ipLocatorResult != IPLocatorService.eCustomerStatus.Valid)
                     {
                         msg += string.Format("\n{0}: {1}", "IPLocator Service", ipLocatorMessage);
                     }
@@ -611,7 +611,7 @@ namespace SydeZo
                 ipLocatorResult = iplWebService.CheckAppliance(out ipLocatorMessage);
                 connectivityIssue |= ipLocatorResult == IPLocatorService.eCustomerStatus.Connectivity || ipLocatorResult == IPLocatorService.eCustomerStatus.NoId || ipLocatorResult == IPLocatorService.eCustomerStatus.Unknown;
                 licenseIssue |= ipLocatorResult == IPLocatorService.eCustomerStatus.Invalid || ipLocatorResult == IPLocatorService.eCustomerStatus.NoPackage;
-                success += (ipLocatorResult == IPLocatorService.eCustomerStatus.Success) ? 1 : 0;
+                success += (ipLocatorResult == IPLocatorService.eCustomerStatus.Valid) ? 1 : 0;
                 statusForm.SetProgress(67);
                 statusForm.Update();
 
@@ -625,7 +625,7 @@ namespace SydeZo
                 {
                     msg = string.Format("Error(s) verifying services:\n");
 
-                    if (ipLocatorResult != IPLocatorService.eCustomerStatus.Success)
+                    if (ipLocatorResult != IPLocatorService.eCustomerStatus.Valid)
                     {
                         msg += string.Format("\n{0}: {1}", "IP Locator", ipLocatorMessage);
                     }
@@ -639,7 +639,7 @@ namespace SydeZo
                 {
                     msg = string.Format("Warning(s) verifying services:\n");
 
-                    if (ipLocatorResult != IPLocatorService.eCustomerStatus.Success)
+                    if (ipLocatorResult != IPLocatorService.eCustomerStatus.Valid)
                     {
                         msg += string.Format("\n{0}: {1}", "IP Locator", ipLocatorMessage);
                     }

@@ -30,10 +30,10 @@ namespace SydeZo
             // The cast result is dereferenced directly. If the assembly lacks this attribute, this
             // line throws instead of showing an empty field.
             edVersion.Text = ((AssemblyFileVersionAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyFileVersionAttribute))).Version;
-            Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(SydeZo.AssemblyBuildNumber), false);
+            Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyBuildNumber), false);
             // Indexing [0] throws if the executing assembly carries no AssemblyBuildNumber
             // attribute.
-            edBuildNo.Text = ((AssemblyBuildNumber)Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(SydeZo.AssemblyBuildNumber), false)[0]).BuildNumber;
+            edBuildNo.Text = ((AssemblyBuildNumber)Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyBuildNumber), false)[0]).BuildNumber;
 
             edIPOInitialization.Text = ConfigTest.IPOInitialization;
             edIPODatabaseDate.Text = ConfigTest.IPODatabaseDate;

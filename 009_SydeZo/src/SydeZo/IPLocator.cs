@@ -72,7 +72,7 @@ namespace SydeZo
 
             this.ComponentMetaData.RuntimeConnectionCollection.RemoveAll();
 
-            SingleAssemblyComponentResourceManager rm = new SingleAssemblyComponentResourceManager(typeof(TalriRex.Resources.IPLocatorLoc));
+            MDForm.SingleAssemblyComponentResourceManager rm = new MDForm.SingleAssemblyComponentResourceManager(typeof(TalriRex.Resources.IPLocatorLoc));
             this.ComponentMetaData.Name = rm.GetString("ilcDisplayName");
             this.ComponentMetaData.Description = rm.GetString("ilcDescription");
             this.ComponentMetaData.ContactInfo = rm.GetString("ilcContactInfo");

@@ -316,7 +316,7 @@ namespace SydeZo
 		{
             settings.Load(pipelineComponent_.VariableDispenser);
 
-            TransmissionThreads = settings.WSTransmissionThreads;
+            TransmissionThreads = (settings.ProcessingMode == IPLocatorSettings.eProcessingMode.WebAppliance) ? settings.WATransmissionThreads : settings.WSTransmissionThreads;
 			Retries             = settings.WSRetries;
 			AbortOnFailure      = settings.WSAbortOnFailure;
 
@@ -411,7 +411,7 @@ namespace SydeZo
 						{
 							if (componentMetaData_.OutputCollection[j].Name == OutputPinNames[k])
 							{
-								OutputPins[k] = i;
+								OutputPins[k] = j;
 							}
 						}
 					}
@@ -1144,9 +1144,9 @@ namespace SydeZo
                 {
                     String licenseMessage = String.Empty;
 
-                    if (licenseResult != IPLocatorSettings.eLicenseTest.Success)
+                    if (licenseResult != IPLocatorSettings.eLicenseTest.NoErrors)
                     {
-                        errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, "Advanced Configuration", "edCustomerId", String.Format("IP Locator License check failed: {0}", licenseMessage), "Invalid License"));
+                        errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, "Advanced Configuration", "edLicense", String.Format("IP Locator License check failed: {0}", licenseMessage), "Invalid License"));
                         return errors;
                     }
     
@@ -1158,16 +1158,16 @@ namespace SydeZo
 
                     webService.SetUseCredit(settings_.OptsUseCredits);
 
-                    if (webService.CheckService(out licenseMessage, settings_) != IPLocatorService.eTestResults.Success)
+                    if (webService.CheckService(out licenseMessage, settings_) != IPLocatorService.eCustomerStatus.Valid)
                     {
-                        errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, "Advanced Configuration", "edCustomerId", String.Format("IP Locator Customer ID check failed: {0}", licenseMessage), "Invalid Customer Id"));
+                        errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, "Advanced Configuration", "edLicense", String.Format("IP Locator Customer ID check failed: {0}", licenseMessage), "Invalid Customer Id"));
                         return errors;
                     }
                 }
 
 				if (InputFields[(int)eInputFields.InIPAddress].FieldName.Trim() == "")
 				{
-					errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, GetLocalizedString("vldInputError"),  "cbInIPAddress", GetLocalizedString("vldInsufficientInput"), "No Input Columns Specified"));
+					errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, GetLocalizedString("vldInputError"),  eInputFields.InIPAddress.ToString(), GetLocalizedString("vldInsufficientInput"), "No Input Columns Specified"));
 				}
 
 				// ***************************
@@ -1272,7 +1272,7 @@ namespace SydeZo
                         &&  foundDataType != MDDataType.DT_WSTR
                         &&  foundDataType != MDDataType.DT_NTEXT)
                         {
-                            errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, "vldInputError", Enum.GetNames(typeof(eInputFields))[i], String.Format("Input \"{0}\" has a {1} data type, which does not contain IP addresses.", InputFields[i].FieldName, foundDataType.ToString()), "Incorrect Column Data Type"));
+                            errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, GetLocalizedString("vldInputError"), Enum.GetNames(typeof(eInputFields))[i], String.Format("Input \"{0}\" has a {1} data type, which does not contain IP addresses.", InputFields[i].FieldName, foundDataType.ToString()), "Incorrect Column Data Type"));
                         }
                     }
                 }
@@ -1293,7 +1293,7 @@ namespace SydeZo
                         &&  foundDataType != MDDataType.DT_R8
                         &&  foundDataType != MDDataType.DT_TEXT)
                         {
-                            errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, "vldOutputError", Enum.GetNames(typeof(eOutputFields))[i], String.Format("Output \"{0}\" has a {1} data type, which cannot store output columns.", OutputFields[i].FieldName, foundDataType.ToString()), "Incorrect Column Data Type"));
+                            errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, GetLocalizedString("vldOutputError"), Enum.GetNames(typeof(eOutputFields))[i], String.Format("Output \"{0}\" has a {1} data type, which cannot store output columns.", OutputFields[i].FieldName, foundDataType.ToString()), "Incorrect Column Data Type"));
                         }
                     }
                 }

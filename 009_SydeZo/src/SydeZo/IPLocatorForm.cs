@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using TalriRex.Properties;
 using TalriRex;
+using TalriRex.Forms;
 using System.Reflection;
 using TalriRex.Resources;
 
@@ -13,7 +14,7 @@ namespace SydeZo
     /// <summary>
     /// IPLocatorForm class.
     /// </summary>
-    public partial class IPLocatorForm : TalriRex.QuadeVik.MDSSISForm
+    public partial class IPLocatorForm : QuadeVik.MDSSISForm
     {
         #region Private Members
         private IDTSComponentMetaData100 ComponentMetaData;
@@ -54,11 +55,11 @@ namespace SydeZo
         private ToolStripMenuItem mmHelpWebSite;
         private ToolStripSeparator mmHelpSeparator1;
         private ToolStripMenuItem mmHelpAbout;
-        private TalriRex.QuadeVik.MDTabControl tcTabControl;
-        private TalriRex.QuadeVik.MDTabPage tbIO;
-        private TalriRex.QuadeVik.MDTabPage tbPassThrough;
+        private QuadeVik.MDTabControl tcTabControl;
+        private QuadeVik.MDTabPage tbIO;
+        private QuadeVik.MDTabPage tbPassThrough;
         private Label stPTPassThrough;
-        private TalriRex.QuadeVik.MDTabPage tbOutputFilter;
+        private QuadeVik.MDTabPage tbOutputFilter;
         private DataGridView dgPTPassThrough;
         private LinkLabel lkCommunityEdition3;
         private PictureBox pbLogo;
@@ -67,7 +68,7 @@ namespace SydeZo
         private Button cmdOk;
         private GroupBox gbOFResultCode;
         private LinkLabel lkOFResultCode;
-        private TalriRex.QuadeVik.MDFieldComboBox cbOFResultCode;
+        private QuadeVik.MDFieldComboBox cbOFResultCode;
         private Label stOFResultCode;
         private LinkLabel lkCommunityEdition4;
         private GroupBox gbOutputFilter;
@@ -116,7 +117,7 @@ namespace SydeZo
         private Label label2;
         private Label label1;
         private Label labelInputOutput;
-        private TalriRex.QuadeVik.MDFieldComboBox cbInIPAddress;
+        private QuadeVik.MDFieldComboBox cbInIPAddress;
         private CheckBox cbCheckAll;
         private DataGridViewCheckBoxColumn dcPassThrough;
         private DataGridViewTextBoxColumn dcColumnName;
@@ -374,7 +375,7 @@ namespace SydeZo
                 {
                     // The builder is seeded with the slot's current expression, and it only writes
                     // back on OK. Its window position is saved whatever the result.
-                    TalriRex.QuadeVik.MDFilterBuilderForm filterBuilderForm = new TalriRex.QuadeVik.MDFilterBuilderForm(Settings.ResultCodes);
+                    QuadeVik.MDFilterBuilderForm filterBuilderForm = new QuadeVik.MDFilterBuilderForm(Settings.ResultCodes);
                     filterBuilderForm.SetExpression(edOFCustoms[i].Text);
                     Settings.SetWindowPos(filterBuilderForm, IPLocatorSettings.eForms.FilterBuilder);
                     if (filterBuilderForm.ShowDialog() == DialogResult.OK)
@@ -637,7 +638,7 @@ namespace SydeZo
                 if (Data.LoadFromXml(Settings.CfgFiles[index]) == true)
                 {
                     SetControlData();
-                    TalriRex.QuadeVik.MDMessageBox.Show(string.Format(GetLocalizedString("ilcOpenCfg2"), Settings.CfgFiles[index]),
+                    QuadeVik.MDMessageBox.Show(string.Format(GetLocalizedString("ilcOpenCfg2"), Settings.CfgFiles[index]),
                         GetLocalizedString("ilcOpenCfg5"),
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Information);
@@ -647,7 +648,7 @@ namespace SydeZo
                 }
                 else
                 {
-                    if (TalriRex.QuadeVik.MDMessageBox.Show(
+                    if (QuadeVik.MDMessageBox.Show(
                         string.Format(GetLocalizedString("ilcOpenCfg4"), Settings.CfgFiles[index]),
                         GetLocalizedString("ilcOpenCfg5"),
                         MessageBoxButtons.YesNo,
@@ -676,7 +677,7 @@ namespace SydeZo
                 GetControlData();
                 if (Data.SaveToXml(filedlg.FileName))
                 {
-                    TalriRex.QuadeVik.MDMessageBox.Show(
+                    QuadeVik.MDMessageBox.Show(
                     string.Format(GetLocalizedString("ilcSaveCfg2"), filedlg.FileName),
                     GetLocalizedString("ilcSaveCfg4"),
                     MessageBoxButtons.OK,
@@ -687,7 +688,7 @@ namespace SydeZo
                 }
                 else
                 {
-                    TalriRex.QuadeVik.MDMessageBox.Show(
+                    QuadeVik.MDMessageBox.Show(
                     string.Format(GetLocalizedString("ilcSaveCfg3"), filedlg.FileName),
                     GetLocalizedString("ilcSaveCfg4"),
                     MessageBoxButtons.OK,
@@ -845,7 +846,7 @@ namespace SydeZo
             GetControlData();
 
             string name;
-            TalriRex.QuadeVik.MDStatusForm statusForm = new TalriRex.QuadeVik.MDStatusForm();
+            QuadeVik.MDStatusForm statusForm = new QuadeVik.MDStatusForm();
 
             statusForm.SetCaption(GetLocalizedString("ilcOkStatus1"));
             statusForm.SetMessage(GetLocalizedString("ilcOkStatus2"));
@@ -853,13 +854,13 @@ namespace SydeZo
             statusForm.Update();
 
             // Validation runs on the data just gathered. A null result means no errors.
-            TalriRex.QuadeVik.MDSSISDataStore.ErrorInfo[] Errors = Data.Validate(ComponentMetaData, Settings);
+            QuadeVik.MDSSISDataStore.ErrorInfo[] Errors = Data.Validate(ComponentMetaData, Settings);
             if (Errors != null)
             {
                 statusForm.Close();
-                TalriRex.QuadeVik.MDSSISDataStore.ErrorInfo errorInfo;
+                QuadeVik.MDSSISDataStore.ErrorInfo errorInfo;
 
-                TalriRex.QuadeVik.MDSSISErrorsForm errorsForm = new TalriRex.QuadeVik.MDSSISErrorsForm(Errors);
+                QuadeVik.MDSSISErrorsForm errorsForm = new QuadeVik.MDSSISErrorsForm(Errors);
                 Settings.SetWindowPos(errorsForm, IPLocatorSettings.eForms.Errors);
                 DialogResult dr = errorsForm.ShowDialog();
                 Settings.SaveWindowPos(errorsForm, IPLocatorSettings.eForms.Errors);
@@ -924,7 +925,7 @@ namespace SydeZo
         }
 
         /// <param name="error_">ErrorInfo</param>
-        private void SetOutputFilterError(TalriRex.QuadeVik.MDSSISDataStore.ErrorInfo error_)
+        private void SetOutputFilterError(QuadeVik.MDSSISDataStore.ErrorInfo error_)
         {
             // Tab indices follow the designer order: 0 is input/output, 1 is pass-through, 2 is
             // output filter.
@@ -944,7 +945,7 @@ namespace SydeZo
         }
 
         /// <param name="error_">ErrorInfo</param>
-        private void SetAdvancedError(TalriRex.QuadeVik.MDSSISDataStore.ErrorInfo error_)
+        private void SetAdvancedError(QuadeVik.MDSSISDataStore.ErrorInfo error_)
         {
             // A new configuration form is built with the error preset, and it shares Settings by
             // ref as in the menu handler.
@@ -957,13 +958,13 @@ namespace SydeZo
         }
 
         /// <param name="clickedError">ErrorInfo</param>
-        private void SetPassThroughError(TalriRex.QuadeVik.MDSSISDataStore.ErrorInfo clickedError)
+        private void SetPassThroughError(QuadeVik.MDSSISDataStore.ErrorInfo clickedError)
         {
             tcTabControl.SelectedIndex = 1;
         }
 
         /// <param name="error_">ErrorInfo</param>
-        private void SetOutputError(TalriRex.QuadeVik.MDSSISDataStore.ErrorInfo error_)
+        private void SetOutputError(QuadeVik.MDSSISDataStore.ErrorInfo error_)
         {
             tcTabControl.SelectedIndex = 0;
 
@@ -978,7 +979,7 @@ namespace SydeZo
         }
 
         /// <param name="error_">ErrorInfo</param>
-        private void SetInputError(TalriRex.QuadeVik.MDSSISDataStore.ErrorInfo error_)
+        private void SetInputError(QuadeVik.MDSSISDataStore.ErrorInfo error_)
         {
             tcTabControl.SelectedIndex = 0;
 
@@ -1181,7 +1182,7 @@ namespace SydeZo
             {
                 if (cbOFPreBuilts[i] == cbOFPreBuilt)
                 {
-                    if (TalriRex.QuadeVik.MDMessageBox.Show(
+                    if (QuadeVik.MDMessageBox.Show(
                         string.Format(GetLocalizedString("ilcOFPreBuiltDelete1"), cbOFPreBuilts[i].Text),
                         GetLocalizedString("ilcOFPreBuiltDelete2"),
                         MessageBoxButtons.YesNo,
@@ -1257,7 +1258,7 @@ namespace SydeZo
                         }
                         if (j < Settings.Filters.Length)
                         {
-                            if (TalriRex.QuadeVik.MDMessageBox.Show(
+                            if (QuadeVik.MDMessageBox.Show(
                                 string.Format(GetLocalizedString("ilcOFCustomSaveAs1"), edOFCustoms[i].Text.Trim(), Settings.Filters[j].Name),
                                 GetLocalizedString("ilcOFCustomSaveAs2"),
                                 MessageBoxButtons.YesNo,
@@ -1268,18 +1269,18 @@ namespace SydeZo
                         }
                     }
 
-                    TalriRex.QuadeVik.MDBinaryEvaluator be;
+                    QuadeVik.MDBinaryEvaluator be;
                     try
                     {
                         // The expression is parsed and evaluated against the result codes as a
                         // check. Any exception shows its message and the filter is not saved.
-                        be = new TalriRex.QuadeVik.MDBinaryEvaluator(edOFCustoms[i].Text.Trim(), Settings.ResultCodes);
+                        be = new QuadeVik.MDBinaryEvaluator(edOFCustoms[i].Text.Trim(), Settings.ResultCodes);
                         be.InitializeLocalizedResources(typeof(TalriRex.Resources.QuadeVikLoc));
                         be.Evaluate(Settings.ResultCodes);
                     }
                     catch (Exception exc)
                     {
-                        TalriRex.QuadeVik.MDMessageBox.Show(
+                        QuadeVik.MDMessageBox.Show(
                             String.Format(GetLocalizedString("ilcOFCustomSaveAs3"), edOFCustoms[i].Text.Trim(), exc.Message),
                             GetLocalizedString("ilcOFCustomSaveAs4"),
                             MessageBoxButtons.OK,
@@ -1289,7 +1290,7 @@ namespace SydeZo
 
                     // The name form receives the current filters, so it can check the new name
                     // against them.
-                    TalriRex.QuadeVik.MDFilterNameForm filterNameForm = new TalriRex.QuadeVik.MDFilterNameForm(Settings.Filters);
+                    QuadeVik.MDFilterNameForm filterNameForm = new QuadeVik.MDFilterNameForm(Settings.Filters);
 
                     Settings.SetWindowPos(filterNameForm, IPLocatorSettings.eForms.FilterName);
                     if (filterNameForm.ShowDialog() == DialogResult.OK)
@@ -1379,7 +1380,7 @@ namespace SydeZo
                 }
                 else
                 {
-                    TalriRex.QuadeVik.MDMessageBox.Show(
+                    QuadeVik.MDMessageBox.Show(
                         string.Format(GetLocalizedString("ilcOpenCfg3"), filedlg.FileName),
                         GetLocalizedString("ilcOpenCfg5"),
                         MessageBoxButtons.OK,
@@ -1402,7 +1403,7 @@ namespace SydeZo
         {
             // The final flag is true for saving and false in cmdOpenDSN_Click; the other arguments
             // are passed empty.
-            TalriRex.QuadeVik.MDDSNSetupSourceForm dsnSourceForm = new TalriRex.QuadeVik.MDDSNSetupSourceForm(Connections, "", "", true);
+            QuadeVik.MDDSNSetupSourceForm dsnSourceForm = new QuadeVik.MDDSNSetupSourceForm(Connections, "", "", true);
             Settings.SetWindowPos(dsnSourceForm, IPLocatorSettings.eForms.DSNSource);
             if (dsnSourceForm.ShowDialog() == DialogResult.OK)
             {
@@ -1412,7 +1413,7 @@ namespace SydeZo
 
                 if (Data.SaveToDSN(dsnSourceForm.GetConnectionString(), dsnSourceForm.GetTable(), dsnSourceForm.GetSetupName()))
                 {
-                    TalriRex.QuadeVik.MDMessageBox.Show(
+                    QuadeVik.MDMessageBox.Show(
                     string.Format(GetLocalizedString("ilcSaveDSN1"), dsnSourceForm.GetSetupName(), dsnSourceForm.GetTable()),
                     GetLocalizedString("ilcSaveDSN2"),
                     MessageBoxButtons.OK,
@@ -1423,9 +1424,9 @@ namespace SydeZo
                 }
                 else
                 {
-                    TalriRex.QuadeVik.MDMessageBox.Show(
-                    string.Format(GetLocalizedString("gvcSaveDSN3"), dsnSourceForm.GetSetupName(), dsnSourceForm.GetTable()),
-                    GetLocalizedString("gvcSaveDSN4"),
+                    QuadeVik.MDMessageBox.Show(
+                    string.Format(GetLocalizedString("ilcSaveDSN3"), dsnSourceForm.GetSetupName(), dsnSourceForm.GetTable()),
+                    GetLocalizedString("ilcSaveDSN4"),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
                 }
@@ -1434,14 +1435,14 @@ namespace SydeZo
 
         private void cmdOpenDSN_Click(object sender, EventArgs e)
         {
-            TalriRex.QuadeVik.MDDSNSetupSourceForm dsnSourceForm = new TalriRex.QuadeVik.MDDSNSetupSourceForm(Connections, "", "", false);
+            QuadeVik.MDDSNSetupSourceForm dsnSourceForm = new QuadeVik.MDDSNSetupSourceForm(Connections, "", "", false);
             Settings.SetWindowPos(dsnSourceForm, IPLocatorSettings.eForms.DSNSource);
             if (dsnSourceForm.ShowDialog() == DialogResult.OK)
             {
                 if (Data.LoadFromDSN(dsnSourceForm.GetConnectionString(), dsnSourceForm.GetTable(), dsnSourceForm.GetSetupName()))
                 {
                     SetControlData();
-                    TalriRex.QuadeVik.MDMessageBox.Show(
+                    QuadeVik.MDMessageBox.Show(
                     string.Format(GetLocalizedString("ilcOpenDSN1"), dsnSourceForm.GetSetupName(), dsnSourceForm.GetTable()),
                     GetLocalizedString("ilcOpenDSN4"),
                     MessageBoxButtons.OK,
@@ -1451,7 +1452,7 @@ namespace SydeZo
                 }
                 else
                 {
-                    TalriRex.QuadeVik.MDMessageBox.Show(
+                    QuadeVik.MDMessageBox.Show(
                     string.Format(GetLocalizedString("ilcOpenDSN2"), dsnSourceForm.GetSetupName(), dsnSourceForm.GetTable()),
                     GetLocalizedString("ilcOpenDSN4"),
                     MessageBoxButtons.OK,
@@ -1468,7 +1469,7 @@ namespace SydeZo
             // if saving fails.
             if (Data.SaveToXml(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "//Norvira DATA/IPLocator/IPLocator.SSIS.DefaultSettings.Config") == true)
             {
-                TalriRex.QuadeVik.MDMessageBox.Show(GetLocalizedString("ilcSaveDefault1"), GetLocalizedString("ilcSaveDefault2"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                QuadeVik.MDMessageBox.Show(GetLocalizedString("ilcSaveDefault1"), GetLocalizedString("ilcSaveDefault2"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -1600,7 +1601,7 @@ namespace SydeZo
                 }
                 else
                 {
-                    if (TalriRex.QuadeVik.MDMessageBox.Show(
+                    if (QuadeVik.MDMessageBox.Show(
                         string.Format("'{0}' could not be loaded from '{1}'. Remove it from the \"Recent DSN Files\" list?", Settings.DSNSources[dsnSource].Setup, Settings.DSNSources[dsnSource].Table),
                         "Load from DSN",
                         MessageBoxButtons.YesNo,

@@ -103,7 +103,7 @@ namespace SydeZo
                     ProxyUser = settings_.WAProxyUser;
                     ProxyPassword = settings_.WAProxyPassword;
                 }
-                URL = settings_.WSUrl;
+                URL = settings_.WAIpLocatorUrl;
                 // The setting is in seconds and is stored in milliseconds, so 30 becomes 30000.
                 TimeOut = settings_.WATimeOut * 1000;
             }
@@ -396,9 +396,8 @@ namespace SydeZo
                     System.Net.WebRequest pryWebRequest = System.Net.WebRequest.Create(URL);
 
                     pryWebRequest.Method = "POST";
-                    // The HTTP timeout is a fixed 30 seconds. It does not depend on the TimeOut
-                    // field.
-                    pryWebRequest.Timeout = 30000;
+                    // The appliance uses its own timeout setting; every other request waits 30 seconds.
+                    pryWebRequest.Timeout = ((FailOverMode & eFailOverMode.UsingAppliance) != 0) ? TimeOut : 30000;
 
                     if (ProxyUrl != "")
                     {

@@ -427,6 +427,7 @@ namespace SydeZo
 			{
 				XmlElement subSection = (XmlElement)section_.GetElementsByTagName("WebAppliance")[0];
 				WAUrl = GetXmlProperty(subSection, "URL", WAUrl);
+				WAIpLocatorUrl = GetXmlProperty(subSection, "IPLocatorURL", WAIpLocatorUrl);
 				WAProxy = GetXmlProperty(subSection, "Proxy", WAProxy);
 				WAProxyUrl = GetXmlProperty(subSection, "ProxyURL", WAProxyUrl);
 				WAProxyUser = IxsaVan.DecryptString(GetXmlProperty(subSection, "ProxyUser", ""));
@@ -452,6 +453,7 @@ namespace SydeZo
 			{
 				XmlElement subSection = xmlDoc_.CreateElement("WebAppliance");
 				SetXmlProperty(xmlDoc_, subSection, "URL", WAUrl);
+				SetXmlProperty(xmlDoc_, subSection, "IPLocatorURL", WAIpLocatorUrl);
 				SetXmlProperty(xmlDoc_, subSection, "Proxy", WAProxy.ToString());
 				SetXmlProperty(xmlDoc_, subSection, "ProxyURL", WAProxyUrl);
 				SetXmlProperty(xmlDoc_, subSection, "ProxyUser", IxsaVan.EncryptString(WAProxyUser));

@@ -52,10 +52,8 @@ namespace SydeZo
       }
       catch (Exception ex)
       {
-        // The title text is passed into Format as an unused argument, not to Show, so the box gets
-        // no caption.
         MDMessageBox.Show(string.Format("Error in configuration control: \"{0}\"",
-          ex.Message, "Unexpected Error"));
+          ex.Message), "Unexpected Error");
       }
       return false;
     }

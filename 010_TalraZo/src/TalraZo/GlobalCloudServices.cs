@@ -411,8 +411,7 @@ namespace TalraZo
         }
 
         /// <summary>
-        /// Returns at most one row of US extras. Several column names end in a trailing space, and
-        /// that space is part of the name used to match the columns.
+        /// Returns at most one row of US extras, named as the extras output columns.
         /// </summary>
         protected List<List<RecField>> GetExtrasOutputRecordFields(Object record, string recordID)
         {
@@ -441,22 +440,22 @@ namespace TalraZo
                             fields.Add(new RecField("MD_CensusBlock", val2.CensusBlock));
                             fields.Add(new RecField("MD_CensusKeyDecennial", val2.CensusKeyDecennial));
                             fields.Add(new RecField("MD_CensusTract", val2.CensusTract));
-                            fields.Add(new RecField("MD_CongressionalDistrict ", val2.CongressionalDistrict));
-                            fields.Add(new RecField("MD_CountyFIPS ", val2.CountyFIPS));
+                            fields.Add(new RecField("MD_CongressionalDistrict", val2.CongressionalDistrict));
+                            fields.Add(new RecField("MD_CountyFIPS", val2.CountyFIPS));
                             fields.Add(new RecField("MD_CountySubdivisionCode", val2.CountySubdivisionCode));
-                            fields.Add(new RecField("MD_CountySubdivisionName ", val2.CountySubdivisionName));
+                            fields.Add(new RecField("MD_CountySubdivisionName", val2.CountySubdivisionName));
                             fields.Add(new RecField("MD_DeliveryPointCheckDigit", val2.DeliveryPointCheckDigit));
                             fields.Add(new RecField("MD_DeliveryPointCode", val2.DeliveryPointCode));
                             fields.Add(new RecField("MD_ElementarySchoolDistrictCode", val2.ElementarySchoolDistrictCode));
                             fields.Add(new RecField("MD_ElementarySchoolDistrictName", val2.ElementarySchoolDistrictName));
                             fields.Add(new RecField("MD_PlaceCode", val2.PlaceCode));
                             fields.Add(new RecField("MD_PlaceName", val2.PlaceName));
-                            fields.Add(new RecField("MD_SecondarySchoolDistrictCode ", val2.SecondarySchoolDistrictCode));
-                            fields.Add(new RecField("MD_SecondarySchoolDistrictName ", val2.SecondarySchoolDistrictName));
+                            fields.Add(new RecField("MD_SecondarySchoolDistrictCode", val2.SecondarySchoolDistrictCode));
+                            fields.Add(new RecField("MD_SecondarySchoolDistrictName", val2.SecondarySchoolDistrictName));
                             fields.Add(new RecField("MD_StateDistrictLower", val2.StateDistrictLower));
                             fields.Add(new RecField("MD_StateDistrictUpper", val2.StateDistrictUpper));
-                            fields.Add(new RecField("MD_UnifiedSchoolDistrictCode ", val2.UnifiedSchoolDistrictCode));
-                            fields.Add(new RecField("MD_UnifiedSchoolDistrictName ", val2.UnifiedSchoolDistrictName));
+                            fields.Add(new RecField("MD_UnifiedSchoolDistrictCode", val2.UnifiedSchoolDistrictCode));
+                            fields.Add(new RecField("MD_UnifiedSchoolDistrictName", val2.UnifiedSchoolDistrictName));
                             recordFields.Add(fields);                        
                         }
                     }

@@ -109,7 +109,7 @@ namespace TalraZo
                     // The same positions are filled whether or not the service expects this exact
                     // text, so the placeholder order here must stay aligned with the argument list
                     // below.
-                    request.Options = string.Format("DOPTIONSHOWAPIINFO:FALSE,CorrectFirstName:{0},NameHint:{1},MiddleNameLogic:{2},GenderAggression:{3}, GenderPopulation:{4},SalutationPrefix:{5},SalutationSuffix:{6}SalutationSlug:{7},Salutation:{8},LegacySalutation:{9}",
+                    request.Options = string.Format("DOPTIONSHOWAPIINFO:FALSE,CorrectFirstName:{0},NameHint:{1},MiddleNameLogic:{2},GenderAggression:{3}, GenderPopulation:{4},SalutationPrefix:{5},SalutationSuffix:{6},SalutationSlug:{7},Salutation:{8},LegacySalutation:{9}",
                Data.Opts.FirstNameCorrection ? "ON" : "OFF", ((int)Data.Opts.NameOrderHint).ToString(),
                ((int)Data.Opts.MiddleNameLogic).ToString(), ((int)Data.Opts.GenderAggression).ToString(), ((int)Data.Opts.GenderPopulation).ToString(),
                Data.Opts.SalutationPrefix, Data.Opts.SalutationSuffix, Data.Opts.SalutationSlug, legacySalutation, Data.Opts.LegacySalutation ? "On" : "Off");

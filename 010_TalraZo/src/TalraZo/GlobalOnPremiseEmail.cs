@@ -14,17 +14,24 @@ namespace TalraZo
 	public class GlobalOnPremiseEmail : GlobalOnPremiseProcess
 	{
 		/// <summary>
-		/// One request object is built per instance, so its stream and response can only be used
-		/// for a single submission.
+		/// A request object serves one submission only, so each batch builds a new one.
 		/// </summary>
 		HttpWebRequest JSONServiceRequest = null;
+		string ServiceUrl;
 
 		string RequestOptions = "";
 
 		public GlobalOnPremiseEmail(GlobalVerifyData data_, GlobalVerifySettings settings_)
 			: base(data_, settings_)
 		{
-			JSONServiceRequest = (HttpWebRequest)System.Net.WebRequest.Create(settings_.GlobalEmailUrl);
+			ServiceUrl = settings_.GlobalEmailUrl;
+			CustomerId = settings_.GetCustomerId();
+			RequestOptions = settings_.RequestOptions;
+		}
+
+		private void NewServiceRequest()
+		{
+			JSONServiceRequest = (HttpWebRequest)System.Net.WebRequest.Create(ServiceUrl);
 			JSONServiceRequest.Method = "POST";
 			JSONServiceRequest.Accept = "application/json";
 			// Only GZip is decompressed automatically, though deflate is also offered in the
@@ -32,8 +39,6 @@ namespace TalraZo
 			JSONServiceRequest.Headers.Add(HttpRequestHeader.AcceptEncoding, "gzip,deflate");
 			JSONServiceRequest.AutomaticDecompression = DecompressionMethods.GZip;
 
-			CustomerId = settings_.GetCustomerId();
-			RequestOptions = settings_.RequestOptions;
 			if (Proxy)
 			{
 				JSONServiceRequest.Proxy = new WebProxy(ProxyUrl, true);
@@ -112,6 +117,7 @@ namespace TalraZo
 				global::GlobalEmailService.GlobalEmailJsonResponse JSONResponse = null;
 				try
 				{
+					NewServiceRequest();
 					using (StreamWriter streamWriter = new StreamWriter(JSONServiceRequest.GetRequestStream()))
 					{
 						string requestJson = new JavaScriptSerializer().Serialize(JSONRequest);

@@ -86,7 +86,7 @@ namespace TalraZo
 						}
 					}
 
-					JSONRequest.Options = string.Format("DOPTIONSHOWAPIINFO:FALSE,CorrectFirstName:{0},NameHint:{1},MiddleNameLogic:{2},GenderAggression:{3}, GenderPopulation:{4},SalutationPrefix:{5},SalutationSuffix:{6}SalutationSlug:{7},Salutation:{8},LegacySalutation:{9}",
+					JSONRequest.Options = string.Format("DOPTIONSHOWAPIINFO:FALSE,CorrectFirstName:{0},NameHint:{1},MiddleNameLogic:{2},GenderAggression:{3}, GenderPopulation:{4},SalutationPrefix:{5},SalutationSuffix:{6},SalutationSlug:{7},Salutation:{8},LegacySalutation:{9}",
 						Data.Opts.FirstNameCorrection ? "ON" : "OFF",
 						((int)Data.Opts.NameOrderHint).ToString(),
 						((int)Data.Opts.MiddleNameLogic).ToString(),

@@ -422,6 +422,7 @@ namespace TalraZo
 					switch (type.Namespace)
 					{
 						case "mireDor":
+						case "GlobalNameService":
 							{
 								responseField = "NOut" + property.Name;
 								break;

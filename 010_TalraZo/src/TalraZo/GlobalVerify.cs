@@ -106,7 +106,11 @@ namespace TalraZo
             Data.LoadFromMetaData(base.ComponentMetaData, base.VariableDispenser);
             // Data needs loaded metadata before PreExecute can set up its buffers, so the load
             // must come first.
-            Data.PreExecute(this, base.ComponentMetaData, base.BufferManager);
+            // A false answer leaves the services unset, so the run stops here.
+            if (!Data.PreExecute(this, base.ComponentMetaData, base.BufferManager))
+            {
+                throw new Exception(Data.GetLocalizedString("prcError1"));
+            }
             base.PreExecute();
         }
 
@@ -121,16 +125,13 @@ namespace TalraZo
         {
             base.ProcessInput(inputID_, buffer_);
 
-            // Rows are handed over one at a time. The end-of-rowset buffer triggers FinalizeInput,
-            // which is expected to send any remaining batch.
-            if (!buffer_.EndOfRowset)
+            // Rows are handed over one at a time. The end-of-rowset buffer may hold rows too; after
+            // them it triggers FinalizeInput, which is expected to send any remaining batch.
+            while (buffer_.NextRow())
             {
-                while (buffer_.NextRow())
-                {
-                    Data.ProcessInput(base.ComponentMetaData, inputID_, buffer_);
-                }
+                Data.ProcessInput(base.ComponentMetaData, inputID_, buffer_);
             }
-            else
+            if (buffer_.EndOfRowset)
             {
                 Data.FinalizeInput(base.ComponentMetaData, buffer_);
             }

@@ -168,8 +168,8 @@ namespace TalraZo
                 OutputPins[i] = -1;
             }
 
-            // Buffers are stored at their position in OutputCollection. OutputPins stores i, the
-            // position in the incoming arrays. The two indexes agree only when both orders match.
+            // Buffers are stored at their position in OutputCollection, and OutputPins stores that
+            // same position.
             for (int i = 0; i < outputs_ && i < OutputBuffers.Length; i++)
             {
                 for (int j = 0; j < componentMetaData_.OutputCollection.Count; j++)
@@ -181,7 +181,7 @@ namespace TalraZo
                         for (int k = 0; k < OutputPinNames.Length; k++)
                         {
                             if (componentMetaData_.OutputCollection[j].Name == OutputPinNames[k])
-                                OutputPins[k] = i;
+                                OutputPins[k] = j;
                         }
                     }
                 }

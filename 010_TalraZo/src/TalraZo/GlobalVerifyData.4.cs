@@ -121,9 +121,8 @@ namespace TalraZo
 					OutputFields[i].FieldName = outCol.Name;
 					OutputFields[i].DataType = outCol.DataType;
 					OutputFields[i].Size = outCol.Length;
-					// The selected list holds names without the prefix, so "EOutMXServer" is
-					// stored as "MXServer". ProcessOutput adds "EOut" back before the lookup.
-					SelectedOutputList.Add(fldName.Replace("EOut", ""));
+					// The selected list holds the full names, as the form and the XML load store them.
+					SelectedOutputList.Add(fldName);
 					return true;
 				}
 
@@ -326,9 +325,8 @@ namespace TalraZo
 				
 				foreach (var s in SelectedOutputList)
 				{
-					// The prefix is restored so that both the enum lookup and the RecField match
-					// use the full name.
-					string fldName = "EOut" + s;
+					// The list holds the full name, used for both the enum lookup and the RecField match.
+					string fldName = s;
 					int fldNum = (int)Enum.Parse(typeof(eOutputFields), fldName);
 
                     RecField recField = record.OutputFields.Find(item => item.Field.Equals(fldName));
@@ -375,7 +373,7 @@ namespace TalraZo
 						dataType != Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_STR && dataType != Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_WSTR &&
 						dataType != Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_NTEXT && dataType != Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_TEXT)
 					{
-						errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, inp.Key, GetLocalizedString("vldEmailError"), String.Format(GetLocalizedString("vldInputDTError"), inp.Key, dataType.ToString()), GetLocalizedString("vldInputDTErrort")));
+						errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, GetLocalizedString("vldEmailError"), inp.Key, String.Format(GetLocalizedString("vldInputDTError"), inp.Key, dataType.ToString()), GetLocalizedString("vldInputDTErrort")));
 					}
 				}
 				

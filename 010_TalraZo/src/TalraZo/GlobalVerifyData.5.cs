@@ -234,9 +234,8 @@ namespace TalraZo {
 					OutputFields[pos].FieldName = outCol.Name;
 					OutputFields[pos].DataType = (DataType)outCol.DataType;
 					OutputFields[pos].Size = outCol.Length;
-					// The list stores the name without "Out"; ProcessOutput adds "Out" back, so
-					// both sides must keep the same prefix convention.
-					SelectedOutputList.Add(fldName.Replace("Out", ""));
+					// The list stores the full name, as the form and the XML load do.
+					SelectedOutputList.Add(fldName);
 					return true;
 				}
 				return false;
@@ -519,7 +518,7 @@ namespace TalraZo {
 				if (!Parent.ProcessAddr) { return false; }
 
 				foreach (string nickname in SelectedOutputList) {
-					string fldName = "Out" + nickname;
+					string fldName = nickname;
 					int pos = (int)Enum.Parse(typeof(eOutputFields), fldName);
 					// Fields the verifier did not return are left unwritten rather than blanked.
 					RecField rField = record_.OutputFields.Find((item) => item.Field.Equals(fldName));
@@ -573,7 +572,7 @@ namespace TalraZo {
 				foreach (KeyValuePair<string, string> kvp in InputFields) {
 					if (FieldDataType(kvp.Key, metaData_.InputCollection[0].InputColumnCollection, out dt)) {
 						if (dt != DataType.DT_WSTR && dt != DataType.DT_NTEXT && dt != DataType.DT_STR && dt != DataType.DT_TEXT) {
-							errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, kvp.Key, GetLocalizedString("vldAddressError"), String.Format(GetLocalizedString("vldInputDTError"), kvp.Key, dt.ToString()), GetLocalizedString("vldInputDTErrort")));
+							errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, GetLocalizedString("vldAddressError"), kvp.Key, String.Format(GetLocalizedString("vldInputDTError"), kvp.Key, dt.ToString()), GetLocalizedString("vldInputDTErrort")));
 						}
 					}
 				}

@@ -119,9 +119,8 @@ namespace TalraZo
                     OutputFields[iPos].FieldName = outCol.Name;
                     OutputFields[iPos].DataType = outCol.DataType;
                     OutputFields[iPos].Size = outCol.Length;
-                    // The "NOut" prefix is removed before storing, so the list holds names such as
-                    // "NameLast".
-                    SelectedOutputList.Add(fldName.Replace("NOut", ""));
+                    // The list holds full names such as "NOutNameLast", as the form stores them.
+                    SelectedOutputList.Add(fldName);
                     return true;
                 }
             }
@@ -308,10 +307,9 @@ namespace TalraZo
                 {
                     foreach (string s in SelectedOutputList)
                     {
-                        // Entries in SelectedOutputList are stored without the "NOut" prefix, so
-                        // it is put back here before the enum lookup and the match on the result
-                        // record.
-                        string field = "NOut" + s;
+                        // Entries in SelectedOutputList are the full names used for the enum
+                        // lookup and the match on the result record.
+                        string field = s;
                         int iPos = (int)Enum.Parse(typeof(eOutputFields), field);
                         RecField rf = record.OutputFields.Find((item) => { return item.Field.Equals(field); });
                         // If the engine returned no value for a selected field, the output column
@@ -353,7 +351,7 @@ namespace TalraZo
                     {
                         if (DT != DataType.DT_NTEXT && DT != DataType.DT_STR && DT != DataType.DT_WSTR && DT != DataType.DT_TEXT && DT != DataType.DT_WSTR)
                         {
-                            errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, pair.Key, GetLocalizedString("vldNameError"), string.Format(GetLocalizedString("vldInputDTError"), pair.Key, DT.ToString()), GetLocalizedString("vldInputDTErrort")));
+                            errors = AppendErrorInfo(errors, new ErrorInfo(eErrorType.Error, GetLocalizedString("vldNameError"), pair.Key, string.Format(GetLocalizedString("vldInputDTError"), pair.Key, DT.ToString()), GetLocalizedString("vldInputDTErrort")));
                         }
                     }
                 }

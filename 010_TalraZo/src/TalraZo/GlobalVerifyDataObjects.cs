@@ -712,9 +712,8 @@ namespace TalraZo
                     OutputFields[idx].FieldName = outCol.Name;
                     OutputFields[idx].DataType = outCol.DataType;
                     OutputFields[idx].Size = outCol.Length;
-                    // The list keeps the name without its "POut" prefix, e.g. "POutCarrier" is
-                    // stored as "Carrier". ProcessOutput adds the prefix back.
-                    SelectedOutputList.Add(fldName.Replace("POut", ""));
+                    // The list keeps the full name, e.g. "POutCarrier", as the form stores it.
+                    SelectedOutputList.Add(fldName);
                     return true;
                 }
                 return false;
@@ -915,9 +914,8 @@ namespace TalraZo
 
                 foreach (string fld in SelectedOutputList)
                 {
-                    // The prefix is added back to match the names in eOutputFields and the field
-                    // names in the output record.
-                    var fldName = "POut" + fld;
+                    // The full name matches eOutputFields and the field names in the output record.
+                    var fldName = fld;
                     int fldPos = (int)Enum.Parse(typeof(eOutputFields), fldName);
                     // The record holds only the fields the verification returned, so a selected
                     // field can be missing.
@@ -958,7 +956,7 @@ namespace TalraZo
                         // strings.
                         if (fldDt != DataType.DT_STR && fldDt != DataType.DT_WSTR && fldDt != DataType.DT_TEXT && fldDt != DataType.DT_NTEXT)
                         {
-                            errorInfo = AppendErrorInfo(errorInfo, new ErrorInfo(eErrorType.Error, item.Key, GetLocalizedString("vldPhoneError"), string.Format(GetLocalizedString("vldInputDTError"), item.Key, fldDt.ToString()), GetLocalizedString("vldInputDTErrort")));
+                            errorInfo = AppendErrorInfo(errorInfo, new ErrorInfo(eErrorType.Error, GetLocalizedString("vldPhoneError"), item.Key, string.Format(GetLocalizedString("vldInputDTError"), item.Key, fldDt.ToString()), GetLocalizedString("vldInputDTErrort")));
                         }
                     }
                 }

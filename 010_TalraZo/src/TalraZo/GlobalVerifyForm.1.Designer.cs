@@ -12,7 +12,7 @@ namespace TalraZo
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TabPage tpPassThrough;
         private System.Windows.Forms.CheckBox ptHeaderCheckbox;
-        private System.Windows.Forms.ErrorProvider inputWarning;
+        private TabPageSafeErrorProvider inputWarning;
         private System.Windows.Forms.Label stPTPassThrough;
         private System.Windows.Forms.DataGridView dgPTPassThrough;
         private System.Windows.Forms.DataGridViewCheckBoxColumn dcCheckboxColumn;
@@ -509,6 +509,23 @@ namespace TalraZo
         private FieldInfo[] EmailOutObjects;
         private FieldInfo[] FilterObjects;
 
+        // Mono's ErrorProvider puts each control's icon window into the control's parent, and a
+        // TabControl takes tab pages only: the icon alignment of a tab page is not set there.
+        private class TabPageSafeErrorProvider : System.Windows.Forms.ErrorProvider
+        {
+            public TabPageSafeErrorProvider(System.ComponentModel.IContainer container) : base(container)
+            {
+            }
+
+            public new void SetIconAlignment(Control control, ErrorIconAlignment value)
+            {
+                if (!(control is TabPage))
+                {
+                    base.SetIconAlignment(control, value);
+                }
+            }
+        }
+
         private void InitializeComponent()
         {
             InitializeComponentPart1();
@@ -524,7 +541,7 @@ namespace TalraZo
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GlobalVerifyForm));
             this.tpPassThrough = new System.Windows.Forms.TabPage();
             this.ptHeaderCheckbox = new System.Windows.Forms.CheckBox();
-            this.inputWarning = new System.Windows.Forms.ErrorProvider(this.components);
+            this.inputWarning = new TabPageSafeErrorProvider(this.components);
             this.stPTPassThrough = new System.Windows.Forms.Label();
             this.dgPTPassThrough = new System.Windows.Forms.DataGridView();
             this.dcCheckboxColumn = new System.Windows.Forms.DataGridViewCheckBoxColumn();

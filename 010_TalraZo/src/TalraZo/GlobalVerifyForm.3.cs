@@ -640,7 +640,7 @@ namespace TalraZo
                 mmCheckCreditInfo.Visible = this.Settings.OptsUseCredits;
 
                 // need to refresh your data, because of the license or other advanced configurations have changed
-                GlobalVerifyData.InitState = false;
+                GlobalVerifyData.InitState = true;
                 GlobalVerifyData.ReturnVal = null;
 
                 ToggleCommunityLables(false);

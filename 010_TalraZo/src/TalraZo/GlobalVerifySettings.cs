@@ -478,7 +478,7 @@ namespace TalraZo
 		/// </summary>
 		bool LoadLicense(XmlElement section_)
 		{
-			eLicenseTest processEnv = eLicenseTest.NoErrors;
+			eLicenseTest processEnv = eLicenseTest.LicenseMissing;
 			string licenseEnv = "";
 			DateTime expirationEnv = default(DateTime);
 
@@ -489,8 +489,8 @@ namespace TalraZo
 			try
 			{
 				// If MD_LICENSE is not set this gives null, and TestLicense then throws on
-				// license_.Equals. The catch keeps processEnv at NoErrors with licenseEnv null, so
-				// a failing file license is swapped for null.
+				// license_.Equals. The catch keeps processEnv at LicenseMissing, so the file
+				// license stays.
 				licenseEnv = Environment.GetEnvironmentVariable("MD_LICENSE");
 				processEnv = TestLicense(licenseEnv, out expirationEnv, out customerId);
 			}

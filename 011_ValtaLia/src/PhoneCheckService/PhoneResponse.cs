@@ -47,6 +47,10 @@ namespace PhoneCheckService
         public String ActivationStatusChange { get; set; }
         public String ActivationStatusChangeDate { get; set; }
         public String AreaCode { get; set; }
+        public String NewAreaCode { get; set; }
+        public String Prefix { get; set; }
+        public String Suffix { get; set; }
+        public String Extension { get; set; }
         public String DialCode { get; set; }
         public String WirelessIndicator { get; set; }
         public String HomeID { get; set; }

@@ -120,9 +120,10 @@ namespace QuadeVik {
         /// Returns the assembly's file version for display in the component's design tool
         /// </summary>
         /// <returns>The version label</returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetVersion() {
             System.Reflection.Assembly _MyAssembly;
-            _MyAssembly = System.Reflection.Assembly.GetExecutingAssembly();
+            _MyAssembly = System.Reflection.Assembly.GetCallingAssembly();
             System.Reflection.AssemblyFileVersionAttribute _MyVersion;
             _MyVersion = (System.Reflection.AssemblyFileVersionAttribute)Attribute.GetCustomAttribute(_MyAssembly,
                 typeof(System.Reflection.AssemblyFileVersionAttribute));
@@ -134,9 +135,10 @@ namespace QuadeVik {
         /// Returns the SQL server version for display in the component's design tool
         /// </summary>
         /// <returns>SQL Server version</returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetSQLVersion() {
             System.Reflection.Assembly _MyAssembly;
-            _MyAssembly = System.Reflection.Assembly.GetExecutingAssembly();
+            _MyAssembly = System.Reflection.Assembly.GetCallingAssembly();
             System.Reflection.AssemblyTitleAttribute _MyVersion;
             _MyVersion = (System.Reflection.AssemblyTitleAttribute)Attribute.GetCustomAttribute(_MyAssembly,
                 typeof(System.Reflection.AssemblyTitleAttribute));

@@ -43,7 +43,7 @@ namespace ValtaLia
             // pbLogo
             // 
             this.pbLogo.BackColor = System.Drawing.Color.Transparent;
-            this.pbLogo.Image = global::TalriRex.Properties.Resources.NorviraData;
+            this.pbLogo.Image = global::TalriRex.Properties.Resources.CalmeRen;
             this.pbLogo.Location = new System.Drawing.Point(12, 12);
             this.pbLogo.Name = "pbLogo";
             this.pbLogo.Size = new System.Drawing.Size(105, 30);

@@ -16,7 +16,7 @@ using Microsoft.SqlServer.Dts.Runtime.Wrapper;
 
 namespace ValtaLia
 {
-	public partial class AboutForm : QuadeVik.PelleTo
+	public partial class AboutForm : QuadeVik.MDForm
 	{
 		public AboutForm(EVCSettings settings_)
 		{

@@ -49,9 +49,9 @@ namespace ValtaLia
             cbSuite.AddSpecialField("[None]", false);
             cbUrbanization.AddSpecialField("[None]", false);
             cbPlus4.AddSpecialField("[None]", false);
-            SetFieldControlData(AddressInfoObjects[0], Data.Address.InputFields[(int)EVCData.AddressObject.eInputFieldIndex.AInSuite]);
-            SetFieldControlData(AddressInfoObjects[1], Data.Address.InputFields[(int)EVCData.AddressObject.eInputFieldIndex.AInUrbanization]);
-            SetFieldControlData(AddressInfoObjects[2], Data.Address.InputFields[(int)EVCData.AddressObject.eInputFieldIndex.AInPlus4]);
+            SetFieldControlData(AddressInfoObjects[0], Data.Address.InputFields[(int)EVCData.AddressObject.eInputFields.AInSuite]);
+            SetFieldControlData(AddressInfoObjects[1], Data.Address.InputFields[(int)EVCData.AddressObject.eInputFields.AInUrbanization]);
+            SetFieldControlData(AddressInfoObjects[2], Data.Address.InputFields[(int)EVCData.AddressObject.eInputFields.AInPlus4]);
             // The free edition still shows the saved mapping but disables OK, so nothing chosen
             // here can be written back.
             if (Settings.IsCommunityMode())
@@ -64,11 +64,11 @@ namespace ValtaLia
             // suite, 1 urbanization, 2 ZIP+4. Reordering either side maps a column to the wrong
             // field.
             GetFieldControlData(AddressInfoObjects[0],
-                ref Data.Address.InputFields[(int)EVCData.AddressObject.eInputFieldIndex.AInSuite]);
+                ref Data.Address.InputFields[(int)EVCData.AddressObject.eInputFields.AInSuite]);
             GetFieldControlData(AddressInfoObjects[1],
-                ref Data.Address.InputFields[(int)EVCData.AddressObject.eInputFieldIndex.AInUrbanization]);
+                ref Data.Address.InputFields[(int)EVCData.AddressObject.eInputFields.AInUrbanization]);
             GetFieldControlData(AddressInfoObjects[2],
-                ref Data.Address.InputFields[(int)EVCData.AddressObject.eInputFieldIndex.AInPlus4]);
+                ref Data.Address.InputFields[(int)EVCData.AddressObject.eInputFields.AInPlus4]);
             // Setting DialogResult closes the modal form; the caller reads Data only after OK.
             DialogResult = DialogResult.OK;
         }

@@ -16,8 +16,9 @@ namespace ValtaLia
     PipelineComponent
     {
         /// <summary>
-        /// Maps a result code (0-3) to the index of its output in the buffers PrimeOutput was
-        /// handed; -1 means that output is not attached, so rows with that code are dropped.
+        /// Maps a result code (0-3) to the index of its output in the output collection, which is
+        /// also its slot in OutputBuffers; -1 means that output is not attached, so rows with that
+        /// code are dropped.
         /// </summary>
         int[] OutputPins = new int[4];
         PipelineBuffer[] OutputBuffers = new PipelineBuffer[4];
@@ -92,9 +93,8 @@ namespace ValtaLia
                     // metadata outputs to learn which output the buffer belongs to.
                     if ( ComponentMetaData.OutputCollection[c].ID == outputIDs_[i] )
                     {
-                        // Stored under the metadata index c, yet ProcessInput reads OutputBuffers
-                        // through OutputPins values, which hold i; both index spaces are used
-                        // interchangeably.
+                        // Stored under the metadata index c; OutputPins holds the same index, so
+                        // ProcessInput finds this buffer through it.
                         OutputBuffers[c] = buffers_[i];
 
                         for ( int o = 0; o < OutputPins.Length; o++ )
@@ -103,7 +103,7 @@ namespace ValtaLia
                             // outside Data.OutputPinNames detaches it from its result code.
                             if ( ComponentMetaData.OutputCollection[c].Name == Data.OutputPinNames[o] )
                             {
-                                OutputPins[o] = i;
+                                OutputPins[o] = c;
                             }
                         }
                     }
@@ -119,7 +119,8 @@ namespace ValtaLia
 
             if ( Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls || Settings.IsCommunityMode() )
             {
-                if ( !buffer_.EndOfRowset )
+                // The last buffer can still hold rows, so its rows are processed before the
+                // outputs are closed.
                 {
                     while ( buffer_.NextRow() )
                     {
@@ -139,7 +140,7 @@ namespace ValtaLia
                         }
                     }
                 }
-                else
+                if ( buffer_.EndOfRowset )
                 {
                     // In local mode no rows are held back, so the end of input only needs each
                     // attached output closed.
@@ -154,7 +155,6 @@ namespace ValtaLia
             }
             else
             {
-                if ( !buffer_.EndOfRowset )
                 {
                     while ( buffer_.NextRow() )
                     {
@@ -163,7 +163,7 @@ namespace ValtaLia
                         Data.WSProcessInput( ComponentMetaData, inputID_, buffer_, OutputBuffers, OutputPins );
                     }
                 }
-                else
+                if ( buffer_.EndOfRowset )
                 {
                     // Rows still held for the web service are submitted before the outputs close;
                     // closing first would lose them.

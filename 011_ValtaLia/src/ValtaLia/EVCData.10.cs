@@ -514,7 +514,7 @@ namespace ValtaLia
             {
                 // With a Parent whose address source is NoSource, nothing is sent and an empty
                 // string is returned, which callers read as no error.
-                if (Parent == null || Parent.GeoCode.AddressSource != GeoCodeObject.eAddressSource.NoSource)
+                if (Parent == null || Parent.GeoCode.AddressSource != GeoCodeObject.eAddressSource.NoGeoCode)
                 {
 
                     // In SpecifiedFields mode, a separate address check is made on the g* input

@@ -6,16 +6,8 @@ using System.Web;
 using System.Web.Services.Protocols;
 using System.ComponentModel;
 
-using ValtaLia.mireDor;
-using ValtaLia.rensaVik;
-using ValtaLia.sylaFen;
-using ValtaLia.privaNor;
-using ValtaLia.calteRel;
-using ValtaLia.zaltaTra;
-
 using ValtaLia.AddressCheckService;
 using ValtaLia.GeocodeCheckService;
-using ValtaLia.PhoneCheckService;
 
 using QuadeVik;
 
@@ -85,7 +77,7 @@ namespace ValtaLia
                 // Geocoding is skipped, returning "", only when a Parent exists and its address
                 // source is Disabled. With no Parent, this always runs and takes the AddressObject
                 // branch below.
-                if (Parent == null || Parent.GeoCode.AddressSource != EVCData.GeoCodeObject.eAddressSource.Disabled)
+                if (Parent == null || Parent.GeoCode.AddressSource != EVCData.GeoCodeObject.eAddressSource.NoGeoCode)
                 {
                     // Geocode Address POST
                     if (Parent != null && Parent.GeoCode.AddressSource == EVCData.GeoCodeObject.eAddressSource.SpecifiedFields)
@@ -342,8 +334,8 @@ namespace ValtaLia
                     OutputRecords[I].pCounty = "";
                     OutputRecords[I].pCountyFIPS = "";
                     OutputRecords[I].pCountryCode = LormeLix.Decode(response_.Record[I].Phone.Country.Abbreviation).Trim();
-                    OutputRecords[I].pTimeZone = LormeLix.Decode(response_.Record[I].Phone.TimeZone.Name).Trim();
-                    OutputRecords[I].pTimeZoneCode = LormeLix.Decode(response_.Record[I].Phone.TimeZone.Code).Trim();
+                    OutputRecords[I].pTimeZone = LormeLix.Decode(response_.Record[I].Phone.Timezone.Name).Trim();
+                    OutputRecords[I].pTimeZoneCode = LormeLix.Decode(response_.Record[I].Phone.Timezone.Code).Trim();
                     OutputRecords[I].pResult = LormeLix.Decode(response_.Record[I].Results).Trim();
 
                     // The same PE02 rule as HandlePhoneResponse applies, so the SOAP and POST

@@ -23,17 +23,17 @@ namespace ValtaLia
 
                 // Input fields are created without a type or width, so they take whatever column
                 // the user maps to them.
-                InputFields[(int)eInputFields.Address1] = new InputField();
-                InputFields[(int)eInputFields.Address2] = new InputField();
-                InputFields[(int)eInputFields.Country] = new InputField();
-                InputFields[(int)eInputFields.Firm] = new InputField();
-                InputFields[(int)eInputFields.Recipient] = new InputField();
-                InputFields[(int)eInputFields.City] = new InputField();
-                InputFields[(int)eInputFields.State] = new InputField();
-                InputFields[(int)eInputFields.Zip] = new InputField();
-                InputFields[(int)eInputFields.Urbanization] = new InputField();
-                InputFields[(int)eInputFields.AddressKey] = new InputField();
-                InputFields[(int)eInputFields.FirmOverflow] = new InputField();
+                InputFields[(int)eInputFields.AInAddress] = new InputField();
+                InputFields[(int)eInputFields.AInAddress2] = new InputField();
+                InputFields[(int)eInputFields.AInCountryCode] = new InputField();
+                InputFields[(int)eInputFields.AInCompany] = new InputField();
+                InputFields[(int)eInputFields.AInLastName] = new InputField();
+                InputFields[(int)eInputFields.AInCity] = new InputField();
+                InputFields[(int)eInputFields.AInState] = new InputField();
+                InputFields[(int)eInputFields.AInZip] = new InputField();
+                InputFields[(int)eInputFields.AInUrbanization] = new InputField();
+                InputFields[(int)eInputFields.AInSuite] = new InputField();
+                InputFields[(int)eInputFields.AInPlus4] = new InputField();
 
                 // The enum value cast to int is the array index. These assignments only line up if
                 // the enum values run from 0 with no gaps, which the array sizing by value count

@@ -134,11 +134,11 @@ namespace ValtaLia
 
                 Parse = null;
                 Addr = null;
-                if (InputFields[(int)EVCData.AddressObject.eInputFields.ADDRESS].FieldName != "" ||
-                    InputFields[(int)EVCData.AddressObject.eInputFields.ADDRESS2].FieldName != "" ||
-                    InputFields[(int)EVCData.AddressObject.eInputFields.CITY].FieldName != "" ||
-                    InputFields[(int)EVCData.AddressObject.eInputFields.STATE].FieldName != "" ||
-                    InputFields[(int)EVCData.AddressObject.eInputFields.ZIP].FieldName != "")
+                if (InputFields[(int)EVCData.AddressObject.eInputFields.AInAddress].FieldName != "" ||
+                    InputFields[(int)EVCData.AddressObject.eInputFields.AInAddress2].FieldName != "" ||
+                    InputFields[(int)EVCData.AddressObject.eInputFields.AInCity].FieldName != "" ||
+                    InputFields[(int)EVCData.AddressObject.eInputFields.AInState].FieldName != "" ||
+                    InputFields[(int)EVCData.AddressObject.eInputFields.AInZip].FieldName != "")
                 {
                     if ((settings_.LicensedProducts & EVCSettings.eLicenses.Address) != 0)
                     {
@@ -252,19 +252,19 @@ namespace ValtaLia
                         }
                         else
                         {
-                            Addr.SetLastName(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.PARENT_LASTNAME].Position));
+                            Addr.SetLastName(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInLastName].Position));
                         }
-                        Addr.SetCompany(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.PARENT_COMPANY].Position));
-                        Addr.SetAddress(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.ADDRESS].Position));
-                        Addr.SetAddress2(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.ADDRESS2].Position));
-                        Addr.SetSuite(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.SUITE].Position));
-                        Addr.SetUrbanization(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.URBANIZATION].Position));
-                        Addr.SetCity(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.CITY].Position));
-                        Addr.SetState(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.STATE].Position));
-                        Addr.SetZip(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.ZIP].Position));
-                        Addr.SetPlus4(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.PLUS4].Position));
+                        Addr.SetCompany(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInCompany].Position));
+                        Addr.SetAddress(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInAddress].Position));
+                        Addr.SetAddress2(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInAddress2].Position));
+                        Addr.SetSuite(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInSuite].Position));
+                        Addr.SetUrbanization(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInUrbanization].Position));
+                        Addr.SetCity(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInCity].Position));
+                        Addr.SetState(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInState].Position));
+                        Addr.SetZip(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInZip].Position));
+                        Addr.SetPlus4(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInPlus4].Position));
 
-                        var countryInput = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.COUNTRY].Position);
+                        var countryInput = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInCountryCode].Position);
                         if (countryInput == "" && Country == AddressObject.eCountries.US)
                         {
                             Addr.SetCountryCode("US");
@@ -284,13 +284,13 @@ namespace ValtaLia
                     {
                         bool fireAgain = true;
                         componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("AO EXCEPTION: {0}, STACK TRACE: {1}", ex.Message, ex.StackTrace), "", 0, out fireAgain);
-                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Address=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.ADDRESS].Position)), "", 0, out fireAgain);
-                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Address2=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.ADDRESS2].Position)), "", 0, out fireAgain);
-                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Suite=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.SUITE].Position)), "", 0, out fireAgain);
-                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  City=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.CITY].Position)), "", 0, out fireAgain);
-                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  State=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.STATE].Position)), "", 0, out fireAgain);
-                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Zip=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.ZIP].Position)), "", 0, out fireAgain);
-                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Plus4=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.PLUS4].Position)), "", 0, out fireAgain);
+                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Address=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInAddress].Position)), "", 0, out fireAgain);
+                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Address2=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInAddress2].Position)), "", 0, out fireAgain);
+                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Suite=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInSuite].Position)), "", 0, out fireAgain);
+                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  City=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInCity].Position)), "", 0, out fireAgain);
+                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  State=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInState].Position)), "", 0, out fireAgain);
+                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Zip=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInZip].Position)), "", 0, out fireAgain);
+                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Plus4=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInPlus4].Position)), "", 0, out fireAgain);
                         throw new Exception(string.Format("AO EXCEPTION: {0}, STACK TRACE: {1}", ex.Message, ex.StackTrace));
                     }
                 }
@@ -301,11 +301,11 @@ namespace ValtaLia
             {
                 try
                 {
-                    string address = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.ADDRESS].Position);
-                    string address2 = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.ADDRESS2].Position);
-                    string state = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.STATE].Position);
-                    string zip = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.ZIP].Position);
-                    string countryInput = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.COUNTRY].Position);
+                    string address = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInAddress].Position);
+                    string address2 = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInAddress2].Position);
+                    string state = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInState].Position);
+                    string zip = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInZip].Position);
+                    string countryInput = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInCountryCode].Position);
                     bool isUSAddress = true;
                     address = $"{address} {address2}";
 
@@ -332,10 +332,10 @@ namespace ValtaLia
                 {
                     bool fireAgain = true;
                     componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("AO EXCEPTION: {0}, STACK TRACE: {1}", ex.Message, ex.StackTrace), "", 0, out fireAgain);
-                    componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Address=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.ADDRESS].Position)), "", 0, out fireAgain);
-                    componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  City=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.CITY].Position)), "", 0, out fireAgain);
-                    componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  State=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.STATE].Position)), "", 0, out fireAgain);
-                    componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Zip=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.ZIP].Position)), "", 0, out fireAgain);
+                    componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Address=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInAddress].Position)), "", 0, out fireAgain);
+                    componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  City=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInCity].Position)), "", 0, out fireAgain);
+                    componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  State=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInState].Position)), "", 0, out fireAgain);
+                    componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Zip=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInZip].Position)), "", 0, out fireAgain);
                     throw new Exception(string.Format("AO EXCEPTION: {0}, STACK TRACE: {1}", ex.Message, ex.StackTrace));
                 }
             }

@@ -176,7 +176,7 @@ namespace ValtaLia
                     {
                         this.Zip = new QuadeVik.mdZip();
                         this.Zip.SetLicenseString(QuadeVik.mdLicense.DecryptString(global::QuadeVik.Properties.Settings.Default.TempUSZip));
-                        if (this.Zip.Initialize(settings_.DataPath, settings_.DataPath, settings_.DataPath) != QuadeVik.mdAddr.ProgramStatus.ErrorNone)
+                        if (this.Zip.Initialize(settings_.DataPath, settings_.DataPath, settings_.DataPath) != QuadeVik.mdZip.ProgramStatus.ErrorNone)
                         {
                             this.Zip.Dispose();
                             this.Zip = null;

@@ -96,7 +96,7 @@ namespace ValtaLia
 
           // Customer ID:
           if (ws_.CheckService(EVCData.WebServiceObject.eServices.GeoCode, out result_)
-              != EVCData.WebServiceObject.REQUEST_RESULT.NoErrors)
+              != EVCData.WebServiceObject.eCustomerStatus.Valid)
           {
             errs_ = AppendErrorInfo(errs_, new ErrorInfo(eErrorType.Error,
                                                          "Advanced Configuration",
@@ -106,7 +106,7 @@ namespace ValtaLia
             return errs_;
           }
           if (AddressSource == eAddressSource.SpecifiedFields
-              && ws_.CheckService(EVCData.WebServiceObject.eServices.Address, out result_) != EVCData.WebServiceObject.REQUEST_RESULT.NoErrors)
+              && ws_.CheckService(EVCData.WebServiceObject.eServices.Address, out result_) != EVCData.WebServiceObject.eCustomerStatus.Valid)
           {
             errs_ = AppendErrorInfo(errs_, new ErrorInfo(eErrorType.Error,
                                                          "Advanced Configuration",
@@ -189,7 +189,7 @@ namespace ValtaLia
 
             GeoCode.SetLicenseString(GeocoderVariableLicense);
             GeoCode.SetPathToGeoPointDataFiles(settings_.DataPath);
-            if (GeoCode.InitializeDataFiles() != QuadeVik.mdGeo.ProgramStatus.NoError)
+            if (GeoCode.InitializeDataFiles() != QuadeVik.mdGeo.ProgramStatus.ErrorNone)
             {
               geopointError_ = GeoCode.GetInitializeErrorString();
 
@@ -197,7 +197,7 @@ namespace ValtaLia
               GeoCode = new QuadeVik.mdGeo();
               GeoCode.SetLicenseString(GeocoderVariableLicense);
               GeoCode.SetPathToGeoCodeDataFiles(settings_.DataPath);
-              if (GeoCode.InitializeDataFiles() != QuadeVik.mdGeo.ProgramStatus.NoError)
+              if (GeoCode.InitializeDataFiles() != QuadeVik.mdGeo.ProgramStatus.ErrorNone)
               {
                 errs_ = AppendErrorInfo(errs_,
                                         new ErrorInfo(eErrorType.Error,
@@ -228,7 +228,7 @@ namespace ValtaLia
           {
             GeoCode.SetLicenseString(GeocoderVariableLicense);
             GeoCode.SetPathToGeoCodeDataFiles(settings_.DataPath);
-            if (GeoCode.InitializeDataFiles() != QuadeVik.mdGeo.ProgramStatus.NoError)
+            if (GeoCode.InitializeDataFiles() != QuadeVik.mdGeo.ProgramStatus.ErrorNone)
             {
               errs_ = AppendErrorInfo(errs_,
                                       new ErrorInfo(eErrorType.Error,
@@ -249,7 +249,7 @@ namespace ValtaLia
         {
           Zip = new QuadeVik.mdZip();
           Zip.SetLicenseString(QuadeVik.mdLicense.DecryptString(""));
-          if (Zip.Initialize(settings_.DataPath, settings_.DataPath, settings_.DataPath) != QuadeVik.mdZip.ProgramStatus.NoError)
+          if (Zip.Initialize(settings_.DataPath, settings_.DataPath, settings_.DataPath) != QuadeVik.mdZip.ProgramStatus.ErrorNone)
           {
             errs_ = AppendErrorInfo(errs_,
                                     new ErrorInfo(eErrorType.Error,
@@ -278,7 +278,7 @@ namespace ValtaLia
           {
             Address.SetPathToAddrKeyDataFiles(settings_.DataPath);
           }
-          if (Address.InitializeDataFiles() != QuadeVik.mdAddr.ProgramStatus.NoError)
+          if (Address.InitializeDataFiles() != QuadeVik.mdAddr.ProgramStatus.ErrorNone)
           {
             errs_ = AppendErrorInfo(errs_,
                                     new ErrorInfo(eErrorType.Error,

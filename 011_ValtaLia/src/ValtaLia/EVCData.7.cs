@@ -227,8 +227,8 @@ namespace ValtaLia
                 // The engine is created only when a full name or company column is mapped and the
                 // Name product is licensed; otherwise Name stays null and every later step passes
                 // rows through without output.
-                if (InputFields[(int)eInputFields.FullName].FieldName != "" ||
-                    InputFields[(int)eInputFields.Company].FieldName != "")
+                if (InputFields[(int)eInputFields.NInFullName].FieldName != "" ||
+                    InputFields[(int)eInputFields.NInCompanyName].FieldName != "")
                 {
                     if ((settings_.LicensedProducts & EVCSettings.eLicenses.Name) != 0)
                     {
@@ -283,13 +283,13 @@ namespace ValtaLia
                         // row don't carry over into fields the parser leaves unset.
                         Name.ClearProperties();
 
-                        Name.SetFullName(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.FullName].Position));
+                        Name.SetFullName(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.NInFullName].Position));
                         Name.Parse();
 
                         // The standardized company is kept in a field between ProcessInput and
                         // ProcessOutput, so both must run on the same row before the next input
                         // row.
-                        standardizedCompany = Name.StandardizeCompany(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.Company].Position));
+                        standardizedCompany = Name.StandardizeCompany(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.NInCompanyName].Position));
                     }
                     catch (Exception ex_)
                     {
@@ -298,7 +298,7 @@ namespace ValtaLia
                         // FireError is raised twice so the log holds both the exception and the
                         // full name that caused it, and then the rethrow stops the pipeline.
                         componentMetaData_.FireError (0, componentMetaData_.Name, string.Format("NO EXCEPTION: {0}, STACK TRACE: {1}", ex_.Message, ex_.StackTrace), "", 0, out fail);
-                        componentMetaData_.FireError (0, componentMetaData_.Name, string.Format("  FullName=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.FullName].Position)), "", 0, out fail);
+                        componentMetaData_.FireError (0, componentMetaData_.Name, string.Format("  FullName=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.NInFullName].Position)), "", 0, out fail);
                         throw new Exception (string.Format("NO EXCEPTION: {0}, STACK TRACE: {1}", ex_.Message, ex_.StackTrace));
 
                     }
@@ -315,25 +315,25 @@ namespace ValtaLia
                     // column stays unset.
                     if (IsCommunityMode)
                     {
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NLastName],       OutputFields[(int)eOutputFields.NLastName],        Name.GetLastName);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NLastName2],      OutputFields[(int)eOutputFields.NLastName2],       Name.GetLastName2);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutLast1],       OutputFields[(int)eOutputFields.NOutLast1],        Name.GetLastName);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutLast2],      OutputFields[(int)eOutputFields.NOutLast2],       Name.GetLastName2);
                     }
                     else
                     {
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NPrefix],         OutputFields[(int)eOutputFields.NPrefix],          Name.GetPrefix);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NFirstName],      OutputFields[(int)eOutputFields.NFirstName],       Name.GetFirstName);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NMiddleName],     OutputFields[(int)eOutputFields.NMiddleName],      Name.GetMiddleName);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NLastName],       OutputFields[(int)eOutputFields.NLastName],        Name.GetLastName);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NSuffix],         OutputFields[(int)eOutputFields.NSuffix],          Name.GetSuffix);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NGender],         OutputFields[(int)eOutputFields.NGender],          Name.GetGender);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NPrefix2],        OutputFields[(int)eOutputFields.NPrefix2],         Name.GetPrefix2);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NFirstName2],     OutputFields[(int)eOutputFields.NFirstName2],      Name.GetFirstName2);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NMiddleName2],    OutputFields[(int)eOutputFields.NMiddleName2],     Name.GetMiddleName2);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NLastName2],      OutputFields[(int)eOutputFields.NLastName2],       Name.GetLastName2);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NSuffix2],        OutputFields[(int)eOutputFields.NSuffix2],         Name.GetSuffix2);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NGender2],        OutputFields[(int)eOutputFields.NGender2],         Name.GetGender2);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NSalutation],     OutputFields[(int)eOutputFields.NSalutation],      Name.GetSalutation);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NStandardizedCompany], OutputFields[(int)eOutputFields.NStandardizedCompany], standardizedCompany);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutPrefix1],         OutputFields[(int)eOutputFields.NOutPrefix1],          Name.GetPrefix);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutFirst1],      OutputFields[(int)eOutputFields.NOutFirst1],       Name.GetFirstName);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutMiddle1],     OutputFields[(int)eOutputFields.NOutMiddle1],      Name.GetMiddleName);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutLast1],       OutputFields[(int)eOutputFields.NOutLast1],        Name.GetLastName);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutSuffix1],         OutputFields[(int)eOutputFields.NOutSuffix1],          Name.GetSuffix);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutGender1],         OutputFields[(int)eOutputFields.NOutGender1],          Name.GetGender);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutPrefix2],        OutputFields[(int)eOutputFields.NOutPrefix2],         Name.GetPrefix2);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutFirst2],     OutputFields[(int)eOutputFields.NOutFirst2],      Name.GetFirstName2);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutMiddle2],    OutputFields[(int)eOutputFields.NOutMiddle2],     Name.GetMiddleName2);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutLast2],      OutputFields[(int)eOutputFields.NOutLast2],       Name.GetLastName2);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutSuffix2],        OutputFields[(int)eOutputFields.NOutSuffix2],         Name.GetSuffix2);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutGender2],        OutputFields[(int)eOutputFields.NOutGender2],         Name.GetGender2);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutSalutation],     OutputFields[(int)eOutputFields.NOutSalutation],      Name.GetSalutation);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutStdCompanyName], OutputFields[(int)eOutputFields.NOutStdCompanyName], standardizedCompany);
                     }
                 }
 
@@ -413,7 +413,7 @@ namespace ValtaLia
             {
                 // Only the full name goes to the web service; the company column is not sent and
                 // no standardized company is written back.
-                inputRecord_.nFullName = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.FullName].Position);
+                inputRecord_.nFullName = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.NInFullName].Position);
 
                 return true;
             }
@@ -425,19 +425,19 @@ namespace ValtaLia
             {
                 // Unlike the local path, this writes every field with no community-mode check and
                 // no null check on Name.
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NPrefix],      OutputFields[(int)eOutputFields.NPrefix],       outputRecord_.nPrefix);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NFirstName],   OutputFields[(int)eOutputFields.NFirstName],    outputRecord_.nFirstName);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NMiddleName],  OutputFields[(int)eOutputFields.NMiddleName],   outputRecord_.nMiddleName);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NLastName],    OutputFields[(int)eOutputFields.NLastName],     outputRecord_.nLastName);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NSuffix],      OutputFields[(int)eOutputFields.NSuffix],       outputRecord_.nSuffix);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NGender],      OutputFields[(int)eOutputFields.NGender],       outputRecord_.nGender);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NPrefix2],     OutputFields[(int)eOutputFields.NPrefix2],      outputRecord_.nPrefix2);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NFirstName2],  OutputFields[(int)eOutputFields.NFirstName2],   outputRecord_.nFirstName2);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NMiddleName2], OutputFields[(int)eOutputFields.NMiddleName2],  outputRecord_.nMiddleName2);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NLastName2],   OutputFields[(int)eOutputFields.NLastName2],    outputRecord_.nLastName2);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NSuffix2],     OutputFields[(int)eOutputFields.NSuffix2],      outputRecord_.nSuffix2);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NGender2],     OutputFields[(int)eOutputFields.NGender2],      outputRecord_.nGender2);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NSalutation],  OutputFields[(int)eOutputFields.NSalutation],   outputRecord_.nSalutation);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutPrefix1],      OutputFields[(int)eOutputFields.NOutPrefix1],       outputRecord_.nPrefix);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutFirst1],   OutputFields[(int)eOutputFields.NOutFirst1],    outputRecord_.nFirstName);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutMiddle1],  OutputFields[(int)eOutputFields.NOutMiddle1],   outputRecord_.nMiddleName);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutLast1],    OutputFields[(int)eOutputFields.NOutLast1],     outputRecord_.nLastName);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutSuffix1],      OutputFields[(int)eOutputFields.NOutSuffix1],       outputRecord_.nSuffix);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutGender1],      OutputFields[(int)eOutputFields.NOutGender1],       outputRecord_.nGender);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutPrefix2],     OutputFields[(int)eOutputFields.NOutPrefix2],      outputRecord_.nPrefix2);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutFirst2],  OutputFields[(int)eOutputFields.NOutFirst2],   outputRecord_.nFirstName2);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutMiddle2], OutputFields[(int)eOutputFields.NOutMiddle2],  outputRecord_.nMiddleName2);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutLast2],   OutputFields[(int)eOutputFields.NOutLast2],    outputRecord_.nLastName2);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutSuffix2],     OutputFields[(int)eOutputFields.NOutSuffix2],      outputRecord_.nSuffix2);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutGender2],     OutputFields[(int)eOutputFields.NOutGender2],      outputRecord_.nGender2);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.NOutSalutation],  OutputFields[(int)eOutputFields.NOutSalutation],   outputRecord_.nSalutation);
 
                 return true;
             }

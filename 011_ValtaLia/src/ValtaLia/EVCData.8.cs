@@ -123,10 +123,10 @@ namespace ValtaLia
 					{
 						EVCData.WebServiceObject TestService = new EVCData.WebServiceObject(Parent, settings_);
 						string rMessages;
-						mdResults rCode;
+						WebServiceObject.eCustomerStatus rCode;
 
 						rCode = TestService.CheckService(EVCData.WebServiceObject.eServices.Name, out rMessages);
-			if (rCode != mdResults.mdSuccess)	
+			if (rCode != WebServiceObject.eCustomerStatus.Valid)	
 						{
 							Errors = AppendErrorInfo(Errors, new ErrorInfo(eErrorType.Error, "Advanced Configuration", "edCustomerId", string.Format("Name Parser Customer ID check failed: {0}", rMessages), "Invalid Customer Id"));
 							return Errors;
@@ -160,7 +160,7 @@ namespace ValtaLia
 					// A failing data path is reported against edDataPath so the user is sent to
 					// the setting that caused it. The object is disposed on both paths so the
 					// library is released after this test.
-					if (TestName.InitializeDataFiles() != mdGenderResults.mdGenderSuccess)
+					if (TestName.InitializeDataFiles() != mdName.eErrorCodes.NoError)
 					{
 						Errors = AppendErrorInfo(Errors, new ErrorInfo(eErrorType.Error, "Advanced Configuration", "edDataPath", string.Format("Name Object Initialize error: {0}", TestName.GetInitializeErrorString()), "Cannot Initialize Object"));
 			TestName.Dispose();

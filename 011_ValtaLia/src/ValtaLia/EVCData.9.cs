@@ -97,7 +97,7 @@ public partial class EVCData
                 if (!settings_.IsCommunityMode())
                     {
                     WebServiceObject wsObject = new WebServiceObject(Parent, settings_);
-                    if (wsObject.CheckService(WebServiceObject.eServices.Phone, out Error) != EVCData.WebServiceObject.eCheckStatus.OK)
+                    if (wsObject.CheckService(WebServiceObject.eServices.Phone, out Error) != EVCData.WebServiceObject.eCustomerStatus.Valid)
                         {
                         Errors = AppendErrorInfo(Errors, new MDSSISDataStore.ErrorInfo(MDSSISDataStore.eErrorType.Error, "Advanced Configuration", "edCustomerId", string.Format("Phone Verifier Customer ID check failed: {0}", Error), "Invalid Customer Id"));
                         return Errors;
@@ -125,7 +125,7 @@ public partial class EVCData
                 // work. It is disposed straight away on both the success and the failure path, and
                 // nothing from it is kept.
                 Phone.SetLicenseString(QuadeVik.mdLicense.DecryptString("ENCRYPTED_LICENSE_PLACEHOLDER"));
-                if (Phone.Initialize(settings_.DataPath) != mdPhone.ProgramStatus.Success)
+                if (Phone.Initialize(settings_.DataPath) != mdPhone.ProgramStatus.ErrorNone)
                     {
                     Errors = AppendErrorInfo(Errors, new MDSSISDataStore.ErrorInfo(MDSSISDataStore.eErrorType.Error, "Advanced Configuration", "edDataPath", string.Format("Phone Object Initialize error: {0}", Phone.GetInitializeErrorString()), "Cannot Initialize Object"));
                     Phone.Dispose();
@@ -285,17 +285,17 @@ public partial class EVCData
             Settings = settings_;
 
             ProcessingMode = Settings.ProcessingMode;
-            AddressServiceWebData = new SettingsWebData() { ProxyURL = Settings.WSProxyUrl, IsProxy = Settings.Proxy, ProxyUser = Settings.ProxyUser, ProxyPassword = Settings.ProxyPassword, TimeOut = Settings.WATimeOut };
+            AddressServiceWebData = new SettingsWebData() { ProxyURL = Settings.WSProxyUrl, IsProxy = Settings.WSProxy, ProxyUser = Settings.WSProxyUser, ProxyPassword = Settings.WSProxyPassword, TimeOut = Settings.WSTimeOut };
             AddressServiceWebData.URL = Settings.WSAddressUrl;
-            GeocodeServiceWebData = new SettingsWebData() { ProxyURL = Settings.WSProxyUrl, IsProxy = Settings.Proxy, ProxyUser = Settings.ProxyUser, ProxyPassword = Settings.ProxyPassword, TimeOut = Settings.WATimeOut };
+            GeocodeServiceWebData = new SettingsWebData() { ProxyURL = Settings.WSProxyUrl, IsProxy = Settings.WSProxy, ProxyUser = Settings.WSProxyUser, ProxyPassword = Settings.WSProxyPassword, TimeOut = Settings.WSTimeOut };
             GeocodeServiceWebData.URL = Settings.WSGeoCodeUrl;
-            NameServiceWebData = new SettingsWebData() { ProxyURL = Settings.WSProxyUrl, IsProxy = Settings.Proxy, ProxyUser = Settings.ProxyUser, ProxyPassword = Settings.ProxyPassword, TimeOut = Settings.WATimeOut };
+            NameServiceWebData = new SettingsWebData() { ProxyURL = Settings.WSProxyUrl, IsProxy = Settings.WSProxy, ProxyUser = Settings.WSProxyUser, ProxyPassword = Settings.WSProxyPassword, TimeOut = Settings.WSTimeOut };
             NameServiceWebData.URL = Settings.WSNameUrl;
-            PhoneServiceWebData = new SettingsWebData() { ProxyURL = Settings.WSProxyUrl, IsProxy = Settings.Proxy, ProxyUser = Settings.ProxyUser, ProxyPassword = Settings.ProxyPassword, TimeOut = Settings.WATimeOut };
+            PhoneServiceWebData = new SettingsWebData() { ProxyURL = Settings.WSProxyUrl, IsProxy = Settings.WSProxy, ProxyUser = Settings.WSProxyUser, ProxyPassword = Settings.WSProxyPassword, TimeOut = Settings.WSTimeOut };
             PhoneServiceWebData.URL = Settings.WSPhoneUrl;
-            EmailServiceWebData = new SettingsWebData() { ProxyURL = Settings.WSProxyUrl, IsProxy = Settings.Proxy, ProxyUser = Settings.ProxyUser, ProxyPassword = Settings.ProxyPassword, TimeOut = Settings.WATimeOut };
+            EmailServiceWebData = new SettingsWebData() { ProxyURL = Settings.WSProxyUrl, IsProxy = Settings.WSProxy, ProxyUser = Settings.WSProxyUser, ProxyPassword = Settings.WSProxyPassword, TimeOut = Settings.WSTimeOut };
             EmailServiceWebData.URL = Settings.GlobalEmailV4Url;
-            RBDIServiceWebData = new SettingsWebData() { ProxyURL = Settings.WSProxyUrl, IsProxy = Settings.Proxy, ProxyUser = Settings.ProxyUser, ProxyPassword = Settings.ProxyPassword, TimeOut = Settings.WATimeOut };
+            RBDIServiceWebData = new SettingsWebData() { ProxyURL = Settings.WSProxyUrl, IsProxy = Settings.WSProxy, ProxyUser = Settings.WSProxyUser, ProxyPassword = Settings.WSProxyPassword, TimeOut = Settings.WSTimeOut };
             RBDIServiceWebData.URL = Settings.WSRBDIUrl;
 
             // These are process-wide ServicePointManager settings, so they affect every HTTP call
@@ -426,6 +426,15 @@ public partial class EVCData
             PhoneService.Url = phoneUrl_;
             PhoneService.EnableDecompression = compression_;
             PhoneService.Timeout = timeOut_ * 1000;
+            if (proxy_)
+                {
+                AddressService.Proxy = new System.Net.WebProxy(ProxyUrl, true);
+                if (ProxyUser != "" || ProxyPassword != "")
+                    AddressService.Proxy.Credentials = new System.Net.NetworkCredential(ProxyUser, ProxyPassword);
+                }
+            AddressService.Url = addressUrl_;
+            AddressService.EnableDecompression = compression_;
+            AddressService.Timeout = timeOut_ * 1000;
 
             InputRecords = new InputRecord[RecordsPerTransmission];
             OutputRecords = new OutputRecord[RecordsPerTransmission];

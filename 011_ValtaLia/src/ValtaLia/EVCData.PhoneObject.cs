@@ -53,20 +53,20 @@ namespace ValtaLia
 			{
 				Parent = parent_;
 				// Phone.
-				InputFields[(int)eInputFields.Phone] = new InputField();
+				InputFields[(int)eInputFields.PInPhoneNumber] = new InputField();
 				// Outputs.
-				OutputFields[(int)eOutputFields.Phone] = new OutputField(DataType.DT_STR, szPOutPhone);
-				OutputFields[(int)eOutputFields.AreaCode] = new OutputField(DataType.DT_STR, szPOutAreaCode);
-				OutputFields[(int)eOutputFields.Prefix] = new OutputField(DataType.DT_STR, szPOutPrefix);
-				OutputFields[(int)eOutputFields.Suffix] = new OutputField(DataType.DT_STR, szPOutSuffix);
-				OutputFields[(int)eOutputFields.Extension] = new OutputField(DataType.DT_STR, szPOutExtension);
-				OutputFields[(int)eOutputFields.City] = new OutputField(DataType.DT_STR, szPOutCity);
-				OutputFields[(int)eOutputFields.State] = new OutputField(DataType.DT_STR, szPOutState);
-				OutputFields[(int)eOutputFields.County] = new OutputField(DataType.DT_STR, szPOutCounty);
-				OutputFields[(int)eOutputFields.CountyFIPS] = new OutputField(DataType.DT_STR, szPOutCountyFIPS);
-				OutputFields[(int)eOutputFields.CountryCode] = new OutputField(DataType.DT_STR, szPOutCountryCode);
-				OutputFields[(int)eOutputFields.TimeZone] = new OutputField(DataType.DT_STR, szPOutTimeZone);
-				OutputFields[(int)eOutputFields.TimeZoneCode] = new OutputField(DataType.DT_STR, szPOutTimeZoneCode);
+				OutputFields[(int)eOutputFields.POutPhone] = new OutputField(DataType.DT_STR, szPOutPhone);
+				OutputFields[(int)eOutputFields.POutAreaCode] = new OutputField(DataType.DT_STR, szPOutAreaCode);
+				OutputFields[(int)eOutputFields.POutPrefix] = new OutputField(DataType.DT_STR, szPOutPrefix);
+				OutputFields[(int)eOutputFields.POutSuffix] = new OutputField(DataType.DT_STR, szPOutSuffix);
+				OutputFields[(int)eOutputFields.POutExtension] = new OutputField(DataType.DT_STR, szPOutExtension);
+				OutputFields[(int)eOutputFields.POutCity] = new OutputField(DataType.DT_STR, szPOutCity);
+				OutputFields[(int)eOutputFields.POutState] = new OutputField(DataType.DT_STR, szPOutState);
+				OutputFields[(int)eOutputFields.POutCounty] = new OutputField(DataType.DT_STR, szPOutCounty);
+				OutputFields[(int)eOutputFields.POutCountyFIPS] = new OutputField(DataType.DT_STR, szPOutCountyFIPS);
+				OutputFields[(int)eOutputFields.POutCountryCode] = new OutputField(DataType.DT_STR, szPOutCountryCode);
+				OutputFields[(int)eOutputFields.POutTimeZone] = new OutputField(DataType.DT_STR, szPOutTimeZone);
+				OutputFields[(int)eOutputFields.POutTimeZoneCode] = new OutputField(DataType.DT_STR, szPOutTimeZoneCode);
 			}
 			
 			#region Field type changes
@@ -164,12 +164,12 @@ namespace ValtaLia
 				Phone = null;
 				// The phone object is created only if a phone input column is mapped and the Phone
 				// license bit is set.
-				if((InputFields[(int)eInputFields.Phone].FieldName != "") && (settings_.LicensedProducts & EVCSettings.eLicenses.Phone) != 0) {
+				if((InputFields[(int)eInputFields.PInPhoneNumber].FieldName != "") && (settings_.LicensedProducts & EVCSettings.eLicenses.Phone) != 0) {
 					Phone = new mdPhone();
 					Phone.SetLicenseString(mdLicense.DecryptString("ENCRYPTED_LICENSE_PLACEHOLDER"));
 					// On initialization failure the object is disposed and left null, and
 					// returning false reports the failed setup to the caller.
-					if(Phone.Initialize(settings_.DataPath) != mdPhone.evResultCode.ErrorNone) {
+					if(Phone.Initialize(settings_.DataPath) != mdPhone.ProgramStatus.ErrorNone) {
 						Phone.Dispose();
 						Phone = null;
 						return false;
@@ -188,14 +188,14 @@ namespace ValtaLia
 						// Lookup stores its results inside Phone. ProcessOutput reads that state,
 						// so it must run after this call for the same row and before the next
 						// lookup.
-						Phone.Lookup(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.Phone].Position), "");
+						Phone.Lookup(GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.PInPhoneNumber].Position), "");
 					} catch (Exception ex) {
 						bool fail = true;
 						// Both the exception and the offending phone value are reported before
 						// rethrowing. The rethrow stops processing instead of writing stale
 						// results for this row.
 						componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("PO EXCEPTION: {0}, STACK TRACE: {1}", ex.Message, ex.StackTrace), "", 0, out fail);
-						componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Phone=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.Phone].Position)), "", 0, out fail);
+						componentMetaData_.FireError(0, componentMetaData_.Name, string.Format("  Phone=\"{0}\"", GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.PInPhoneNumber].Position)), "", 0, out fail);
 						throw new Exception(string.Format("PO EXCEPTION: {0}, STACK TRACE: {1}", ex.Message, ex.StackTrace));
 					}
 				}
@@ -215,18 +215,18 @@ namespace ValtaLia
 					}
 					f = BuildPhone(ac, Phone.GetPrefix(), Phone.GetSuffix(), Phone.GetExtension());
 
-					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.Phone], OutputFields[(int)eOutputFields.Phone], f);
-					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AreaCode], OutputFields[(int)eOutputFields.AreaCode], ac);
-					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.Prefix], OutputFields[(int)eOutputFields.Prefix], Phone.GetPrefix);
-					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.Suffix], OutputFields[(int)eOutputFields.Suffix], Phone.GetSuffix);
-					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.Extension], OutputFields[(int)eOutputFields.Extension], Phone.GetExtension);
-					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.City], OutputFields[(int)eOutputFields.City], Phone.GetCity);
-					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.State], OutputFields[(int)eOutputFields.State], Phone.GetState);
-					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.County], OutputFields[(int)eOutputFields.County], Phone.GetCountyName);
-					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.CountyFIPS], OutputFields[(int)eOutputFields.CountyFIPS], Phone.GetCountyFips);
-					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.CountryCode], OutputFields[(int)eOutputFields.CountryCode], Phone.GetCountryCode);
-					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.TimeZone], OutputFields[(int)eOutputFields.TimeZone], Phone.GetTimeZone);
-					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.TimeZoneCode], OutputFields[(int)eOutputFields.TimeZoneCode], Phone.GetTimeZoneCode);
+					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutPhone], OutputFields[(int)eOutputFields.POutPhone], f);
+					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutAreaCode], OutputFields[(int)eOutputFields.POutAreaCode], ac);
+					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutPrefix], OutputFields[(int)eOutputFields.POutPrefix], Phone.GetPrefix);
+					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutSuffix], OutputFields[(int)eOutputFields.POutSuffix], Phone.GetSuffix);
+					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutExtension], OutputFields[(int)eOutputFields.POutExtension], Phone.GetExtension);
+					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutCity], OutputFields[(int)eOutputFields.POutCity], Phone.GetCity);
+					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutState], OutputFields[(int)eOutputFields.POutState], Phone.GetState);
+					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutCounty], OutputFields[(int)eOutputFields.POutCounty], Phone.GetCountyName);
+					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutCountyFIPS], OutputFields[(int)eOutputFields.POutCountyFIPS], Phone.GetCountyFips);
+					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutCountryCode], OutputFields[(int)eOutputFields.POutCountryCode], Phone.GetCountryCode);
+					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutTimeZone], OutputFields[(int)eOutputFields.POutTimeZone], Phone.GetTimeZone);
+					SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutTimeZoneCode], OutputFields[(int)eOutputFields.POutTimeZoneCode], Phone.GetTimeZoneCode);
 				}
 				return true;
 			}
@@ -343,7 +343,7 @@ namespace ValtaLia
 
 			public bool WSProcessInput(ref WebServiceObject.InputRecord inputRecord_, IDTSComponentMetaData100 componentMetaData_, int inputID_, PipelineBuffer buffer_)
 			{
-				inputRecord_.pPhone = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.Phone].Position);
+				inputRecord_.pPhone = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.PInPhoneNumber].Position);
 				return true;
 			}
 
@@ -358,18 +358,18 @@ namespace ValtaLia
 				}
 				f = BuildPhone(ac, outputRecord_.pPrefix, outputRecord_.pSuffix, outputRecord_.pExtension);
 
-				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.Phone], OutputFields[(int)eOutputFields.Phone], f);
-				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AreaCode], OutputFields[(int)eOutputFields.AreaCode], ac);
-				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.Prefix], OutputFields[(int)eOutputFields.Prefix], outputRecord_.pPrefix);
-				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.Suffix], OutputFields[(int)eOutputFields.Suffix], outputRecord_.pSuffix);
-				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.Extension], OutputFields[(int)eOutputFields.Extension], outputRecord_.pExtension);
-				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.City], OutputFields[(int)eOutputFields.City], outputRecord_.pCity);
-				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.State], OutputFields[(int)eOutputFields.State], outputRecord_.pState);
-				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.County], OutputFields[(int)eOutputFields.County], outputRecord_.pCounty);
-				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.CountyFIPS], OutputFields[(int)eOutputFields.CountyFIPS], outputRecord_.pCountyFIPS);
-				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.CountryCode], OutputFields[(int)eOutputFields.CountryCode], outputRecord_.pCountryCode);
-				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.TimeZone], OutputFields[(int)eOutputFields.TimeZone], outputRecord_.pTimeZone);
-				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.TimeZoneCode], OutputFields[(int)eOutputFields.TimeZoneCode], outputRecord_.pTimeZoneCode);
+				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutPhone], OutputFields[(int)eOutputFields.POutPhone], f);
+				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutAreaCode], OutputFields[(int)eOutputFields.POutAreaCode], ac);
+				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutPrefix], OutputFields[(int)eOutputFields.POutPrefix], outputRecord_.pPrefix);
+				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutSuffix], OutputFields[(int)eOutputFields.POutSuffix], outputRecord_.pSuffix);
+				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutExtension], OutputFields[(int)eOutputFields.POutExtension], outputRecord_.pExtension);
+				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutCity], OutputFields[(int)eOutputFields.POutCity], outputRecord_.pCity);
+				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutState], OutputFields[(int)eOutputFields.POutState], outputRecord_.pState);
+				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutCounty], OutputFields[(int)eOutputFields.POutCounty], outputRecord_.pCounty);
+				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutCountyFIPS], OutputFields[(int)eOutputFields.POutCountyFIPS], outputRecord_.pCountyFIPS);
+				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutCountryCode], OutputFields[(int)eOutputFields.POutCountryCode], outputRecord_.pCountryCode);
+				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutTimeZone], OutputFields[(int)eOutputFields.POutTimeZone], outputRecord_.pTimeZone);
+				SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.POutTimeZoneCode], OutputFields[(int)eOutputFields.POutTimeZoneCode], outputRecord_.pTimeZoneCode);
 				return true;
 			}
 			#endregion

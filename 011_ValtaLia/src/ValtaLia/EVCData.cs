@@ -24,6 +24,16 @@ namespace ValtaLia
 {
     public partial class EVCData
     {
+        /// <summary>
+        /// The editor's tab pages, in the order the form adds them.
+        /// </summary>
+        public enum eOutputGroupTabs { Name, Address, GeoCode, PhoneEmail, PassThrough, Filtering }
+
+        /// <summary>
+        /// The output filter's own output columns.
+        /// </summary>
+        public enum eOutputFilterFields { ResultCode }
+
         public string[] InputPinNames = new string[1];
         public string[] OutputPinNames = new string[4];
 
@@ -197,10 +207,10 @@ namespace ValtaLia
         {
             SQLVersion = GetSQLVersion();
             LogVersion = GetVersion();
-            Version = GetStringPropertyFromMetaData(componentMetaData_.CustomPropertyCollection, "EVCVersion");
+            Version = GetStringPropertyFromMetaData(componentMetaData_.CustomPropertyCollection, "EVCVersion", "");
             for (int i = 0; i < InputPinNames.Length; ++i)
             {
-                string inputPinName = GetStringPropertyFromMetaData(componentMetaData_.CustomPropertyCollection, String.Format("InputPinName{0}", i));
+                string inputPinName = GetStringPropertyFromMetaData(componentMetaData_.CustomPropertyCollection, String.Format("InputPinName{0}", i), "");
                 // A stored pin name wins. If it is empty, the existing pin's name is used. If the
                 // pin does not exist either, the default name from the constructor is kept.
                 if (inputPinName == "" && componentMetaData_.InputCollection.Count > i)
@@ -210,7 +220,7 @@ namespace ValtaLia
             }
             for (int i = 0; i < OutputPinNames.Length; ++i)
             {
-                string outputPinName = GetStringPropertyFromMetaData(componentMetaData_.CustomPropertyCollection, String.Format("OutputPinName{0}", i));
+                string outputPinName = GetStringPropertyFromMetaData(componentMetaData_.CustomPropertyCollection, String.Format("OutputPinName{0}", i), "");
 
                 if (outputPinName == "" && componentMetaData_.OutputCollection.Count > i)
                     OutputPinNames[i] = componentMetaData_.OutputCollection[i].Name;

@@ -30,16 +30,16 @@ namespace ValtaLia
                     // A negative mapping means the Suite column is not mapped for this output, so
                     // the suite is appended to the secondary address to keep it from being lost.
                     // For example, "BLDG 2" plus suite "STE 100" gives "BLDG 2 STE 100".
-                    if (OutputMappings[outPin_, (int)OutputFieldsEnum.Suite] < 0)
+                    if (OutputMappings[outPin_, (int)eOutputFields.AOutSuite] < 0)
                     {
                         aAddress2 = (aAddress2 + " " + Addr.GetSuite()).Trim();
                     }
-                    if (OutputMappings[outPin_, (int)OutputFieldsEnum.PrivateMailbox] < 0)
+                    if (OutputMappings[outPin_, (int)eOutputFields.AOutPrivateMailbox] < 0)
                     {
                         aAddress2 = (aAddress2 + " " + Addr.GetPrivateMailbox()).Trim();
                     }
                     // If we don't have a secondary address field, we want put the secondary address into the primary address:
-                    if (OutputMappings[outPin_, (int)OutputFieldsEnum.Address2] < 0)
+                    if (OutputMappings[outPin_, (int)eOutputFields.AOutAddress2] < 0)
                     {
                         // This runs after the suite and private mailbox merges, so with no
                         // Address2 column the primary address carries all of them. For example,
@@ -62,72 +62,72 @@ namespace ValtaLia
                         OldAddressKey = true;
                     }
 
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Address], OutputFields[(int)OutputFieldsEnum.Address], aAddress);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Address2], OutputFields[(int)OutputFieldsEnum.Address2], aAddress2);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Suite], OutputFields[(int)OutputFieldsEnum.Suite], Addr.GetSuite);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Urbanization], OutputFields[(int)OutputFieldsEnum.Urbanization], Addr.GetUrbanization);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.City], OutputFields[(int)OutputFieldsEnum.City], Addr.GetCity);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.State], OutputFields[(int)OutputFieldsEnum.State], Addr.GetState);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutAddress], OutputFields[(int)eOutputFields.AOutAddress], aAddress);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutAddress2], OutputFields[(int)eOutputFields.AOutAddress2], aAddress2);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutSuite], OutputFields[(int)eOutputFields.AOutSuite], Addr.GetSuite);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutUrbanization], OutputFields[(int)eOutputFields.AOutUrbanization], Addr.GetUrbanization);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCity], OutputFields[(int)eOutputFields.AOutCity], Addr.GetCity);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutState], OutputFields[(int)eOutputFields.AOutState], Addr.GetState);
                     //If we want to push the Plus4 value into the same field as the zip
-                    if (OutputMappings[outPin_, (int)OutputFieldsEnum.Plus4] == -1 && Addr.GetPlus4() != "")
+                    if (OutputMappings[outPin_, (int)eOutputFields.AOutPlus4] == -1 && Addr.GetPlus4() != "")
                     {
                         // With no Plus4 column and an empty Plus4, the else branch writes the bare
                         // zip, so no dangling hyphen appears.
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Zip], OutputFields[(int)OutputFieldsEnum.Zip], Addr.GetZip() + "-" + Addr.GetPlus4());
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutZip], OutputFields[(int)eOutputFields.AOutZip], Addr.GetZip() + "-" + Addr.GetPlus4());
                     }
                     else
                     {
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Zip], OutputFields[(int)OutputFieldsEnum.Zip], Addr.GetZip);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Plus4], OutputFields[(int)OutputFieldsEnum.Plus4], Addr.GetPlus4);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutZip], OutputFields[(int)eOutputFields.AOutZip], Addr.GetZip);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutPlus4], OutputFields[(int)eOutputFields.AOutPlus4], Addr.GetPlus4);
                     }
                     // The delivery point barcode is the delivery point code followed by the
                     // trimmed check digit, written to one column.
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.DPBC], OutputFields[(int)OutputFieldsEnum.DPBC], Addr.GetDeliveryPointCode() + Addr.GetDeliveryPointCheckDigit().Trim());
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PrivateMailbox], OutputFields[(int)OutputFieldsEnum.PrivateMailbox], Addr.GetPrivateMailbox);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.CountryCode], OutputFields[(int)OutputFieldsEnum.CountryCode], Addr.GetCountryCode);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.MelissaKey], OutputFields[(int)OutputFieldsEnum.MelissaKey], Addr.GetAddressKey);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.AddressTypeCode], OutputFields[(int)OutputFieldsEnum.AddressTypeCode], Addr.GetAddressTypeCode);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.AddressTypeString], OutputFields[(int)OutputFieldsEnum.AddressTypeString], Addr.GetAddressTypeString);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.ZipType], OutputFields[(int)OutputFieldsEnum.ZipType], Addr.GetZipType().Trim);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.CarrierRoute], OutputFields[(int)OutputFieldsEnum.CarrierRoute], Addr.GetCarrierRoute);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.CMRAIndicator], OutputFields[(int)OutputFieldsEnum.CMRAIndicator], Addr.GetCMRA);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.ELotNumber], OutputFields[(int)OutputFieldsEnum.ELotNumber], Addr.GetELotNumber);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.ELotOrder], OutputFields[(int)OutputFieldsEnum.ELotOrder], Addr.GetELotOrder);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutDP], OutputFields[(int)eOutputFields.AOutDP], Addr.GetDeliveryPointCode() + Addr.GetDeliveryPointCheckDigit().Trim());
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutPrivateMailbox], OutputFields[(int)eOutputFields.AOutPrivateMailbox], Addr.GetPrivateMailbox);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCountryCode], OutputFields[(int)eOutputFields.AOutCountryCode], Addr.GetCountryCode);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutAddressKey], OutputFields[(int)eOutputFields.AOutAddressKey], Addr.GetAddressKey);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutAddressType], OutputFields[(int)eOutputFields.AOutAddressType], Addr.GetAddressTypeCode);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutAddressTypeString], OutputFields[(int)eOutputFields.AOutAddressTypeString], Addr.GetAddressTypeString);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutZipType], OutputFields[(int)eOutputFields.AOutZipType], Addr.GetZipType().Trim);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCRRT], OutputFields[(int)eOutputFields.AOutCRRT], Addr.GetCarrierRoute);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCMRA], OutputFields[(int)eOutputFields.AOutCMRA], Addr.GetCMRA);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutELotNo], OutputFields[(int)eOutputFields.AOutELotNo], Addr.GetELotNumber);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutELotOrder], OutputFields[(int)eOutputFields.AOutELotOrder], Addr.GetELotOrder);
                     // The base key columns are only written when the build number is missing, is
                     // not an integer, or is 2757 or above.
                     if (!OldAddressKey)
                     {
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.MelissaKeyBase], OutputFields[(int)OutputFieldsEnum.MelissaKeyBase], Addr.GetMelissaAddressKey);
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.MelissaKeyBaseCode], OutputFields[(int)OutputFieldsEnum.MelissaKeyBaseCode], Addr.GetMelissaAddressKeyBase);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutAddressMDAddressKey], OutputFields[(int)eOutputFields.AOutAddressMDAddressKey], Addr.GetMelissaAddressKey);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutAddressMDAddressKeyBase], OutputFields[(int)eOutputFields.AOutAddressMDAddressKeyBase], Addr.GetMelissaAddressKeyBase);
                     }
                     // The RBDI column is only written when RBDI is enabled. Otherwise it is left
                     // untouched in the buffer.
                     if (RBDI)
                     {
-                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.RBDI], OutputFields[(int)OutputFieldsEnum.RBDI], Addr.GetRBDI);
+                        SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutRBDI], OutputFields[(int)eOutputFields.AOutRBDI], Addr.GetRBDI);
                     }
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.CityAbbreviation], OutputFields[(int)OutputFieldsEnum.CityAbbreviation], Addr.GetCityAbbreviation);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.County], OutputFields[(int)OutputFieldsEnum.County], Addr.GetCountyName);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.CountyFIPS], OutputFields[(int)OutputFieldsEnum.CountyFIPS], Addr.GetCountyFips);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.CongressionalDistrict], OutputFields[(int)OutputFieldsEnum.CongressionalDistrict], Addr.GetCongressionalDistrict);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.TimeZone], OutputFields[(int)OutputFieldsEnum.TimeZone], Addr.GetTimeZone);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.TimeZoneCode], OutputFields[(int)OutputFieldsEnum.TimeZoneCode], Addr.GetTimeZoneCode);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCityAbbreviation], OutputFields[(int)eOutputFields.AOutCityAbbreviation], Addr.GetCityAbbreviation);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCounty], OutputFields[(int)eOutputFields.AOutCounty], Addr.GetCountyName);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCountyFIPS], OutputFields[(int)eOutputFields.AOutCountyFIPS], Addr.GetCountyFips);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCongressionalDistrict], OutputFields[(int)eOutputFields.AOutCongressionalDistrict], Addr.GetCongressionalDistrict);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutTimeZone], OutputFields[(int)eOutputFields.AOutTimeZone], Addr.GetTimeZone);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutTimeZoneCode], OutputFields[(int)eOutputFields.AOutTimeZoneCode], Addr.GetTimeZoneCode);
                     // These parsed pieces share columns with ProcessParseOutput and replace
                     // whatever it wrote earlier for this row.
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Range], OutputFields[(int)OutputFieldsEnum.Range], Addr.GetParsedAddressRange);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PreDir], OutputFields[(int)OutputFieldsEnum.PreDir], Addr.GetParsedPreDirection);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Street], OutputFields[(int)OutputFieldsEnum.Street], Addr.GetParsedStreetName);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Suffix], OutputFields[(int)OutputFieldsEnum.Suffix], Addr.GetParsedSuffix);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PostDir], OutputFields[(int)OutputFieldsEnum.PostDir], Addr.GetParsedPostDirection);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedRange], OutputFields[(int)eOutputFields.AOutParsedRange], Addr.GetParsedAddressRange);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedPreDir], OutputFields[(int)eOutputFields.AOutParsedPreDir], Addr.GetParsedPreDirection);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedName], OutputFields[(int)eOutputFields.AOutParsedName], Addr.GetParsedStreetName);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedSuffix], OutputFields[(int)eOutputFields.AOutParsedSuffix], Addr.GetParsedSuffix);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedPostDir], OutputFields[(int)eOutputFields.AOutParsedPostDir], Addr.GetParsedPostDirection);
 
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.SuiteName], OutputFields[(int)OutputFieldsEnum.SuiteName], Addr.GetParsedSuiteName);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.SuiteRange], OutputFields[(int)OutputFieldsEnum.SuiteRange], Addr.GetParsedSuiteRange);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PrivateMailBoxName], OutputFields[(int)OutputFieldsEnum.PrivateMailBoxName], Addr.GetParsedPrivateMailboxName);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PrivateMailBoxRange], OutputFields[(int)OutputFieldsEnum.PrivateMailBoxRange], Addr.GetParsedPrivateMailboxNumber);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.RouteService], OutputFields[(int)OutputFieldsEnum.RouteService], Addr.GetParsedRouteService);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.LockBox], OutputFields[(int)OutputFieldsEnum.LockBox], Addr.GetParsedLockBox);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.DeliveryInstallation], OutputFields[(int)OutputFieldsEnum.DeliveryInstallation], Addr.GetParsedDeliveryInstallation);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.ExtraGarbage], OutputFields[(int)OutputFieldsEnum.ExtraGarbage], Addr.GetParsedGarbage);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedSuiteName], OutputFields[(int)eOutputFields.AOutParsedSuiteName], Addr.GetParsedSuiteName);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedSuiteRange], OutputFields[(int)eOutputFields.AOutParsedSuiteRange], Addr.GetParsedSuiteRange);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedPrivateMailboxName], OutputFields[(int)eOutputFields.AOutParsedPrivateMailboxName], Addr.GetParsedPrivateMailboxName);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedPrivateMailboxRange], OutputFields[(int)eOutputFields.AOutParsedPrivateMailboxRange], Addr.GetParsedPrivateMailboxNumber);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedRouteService], OutputFields[(int)eOutputFields.AOutParsedRouteService], Addr.GetParsedRouteService);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedLockBox], OutputFields[(int)eOutputFields.AOutParsedLockBox], Addr.GetParsedLockBox);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedDeliveryInstallation], OutputFields[(int)eOutputFields.AOutParsedDeliveryInstallation], Addr.GetParsedDeliveryInstallation);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedGarbage], OutputFields[(int)eOutputFields.AOutParsedGarbage], Addr.GetParsedGarbage);
                 }
                 return true;
             }
@@ -137,20 +137,20 @@ namespace ValtaLia
             private void ProcessParseOutput(Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSComponentMetaData100 componentMetaData_, Microsoft.SqlServer.Dts.Pipeline.PipelineBuffer inBuffer_, int outPin_, Microsoft.SqlServer.Dts.Pipeline.PipelineBuffer outBuffer_)
             {
                 //Parsing Fields
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Range], OutputFields[(int)OutputFieldsEnum.Range], Parse.GetRange);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PreDir], OutputFields[(int)OutputFieldsEnum.PreDir], Parse.GetPreDirection);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Street], OutputFields[(int)OutputFieldsEnum.Street], Parse.GetStreetName);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Suffix], OutputFields[(int)OutputFieldsEnum.Suffix], Parse.GetSuffix);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PostDir], OutputFields[(int)OutputFieldsEnum.PostDir], Parse.GetPostDirection);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedRange], OutputFields[(int)eOutputFields.AOutParsedRange], Parse.GetRange);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedPreDir], OutputFields[(int)eOutputFields.AOutParsedPreDir], Parse.GetPreDirection);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedName], OutputFields[(int)eOutputFields.AOutParsedName], Parse.GetStreetName);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedSuffix], OutputFields[(int)eOutputFields.AOutParsedSuffix], Parse.GetSuffix);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedPostDir], OutputFields[(int)eOutputFields.AOutParsedPostDir], Parse.GetPostDirection);
 
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.SuiteName], OutputFields[(int)OutputFieldsEnum.SuiteName], Parse.GetSuiteName);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.SuiteRange], OutputFields[(int)OutputFieldsEnum.SuiteRange], Parse.GetSuiteNumber);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PrivateMailBoxName], OutputFields[(int)OutputFieldsEnum.PrivateMailBoxName], Parse.GetPrivateMailboxName);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PrivateMailBoxRange], OutputFields[(int)OutputFieldsEnum.PrivateMailBoxRange], Parse.GetPrivateMailboxNumber);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.RouteService], OutputFields[(int)OutputFieldsEnum.RouteService], Parse.GetRouteService);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.LockBox], OutputFields[(int)OutputFieldsEnum.LockBox], Parse.GetLockBox);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.DeliveryInstallation], OutputFields[(int)OutputFieldsEnum.DeliveryInstallation], Parse.GetDeliveryInstallation);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.ExtraGarbage], OutputFields[(int)OutputFieldsEnum.ExtraGarbage], Parse.GetGarbage);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedSuiteName], OutputFields[(int)eOutputFields.AOutParsedSuiteName], Parse.GetSuiteName);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedSuiteRange], OutputFields[(int)eOutputFields.AOutParsedSuiteRange], Parse.GetSuiteNumber);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedPrivateMailboxName], OutputFields[(int)eOutputFields.AOutParsedPrivateMailboxName], Parse.GetPrivateMailboxName);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedPrivateMailboxRange], OutputFields[(int)eOutputFields.AOutParsedPrivateMailboxRange], Parse.GetPrivateMailboxNumber);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedRouteService], OutputFields[(int)eOutputFields.AOutParsedRouteService], Parse.GetRouteService);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedLockBox], OutputFields[(int)eOutputFields.AOutParsedLockBox], Parse.GetLockBox);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedDeliveryInstallation], OutputFields[(int)eOutputFields.AOutParsedDeliveryInstallation], Parse.GetDeliveryInstallation);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedGarbage], OutputFields[(int)eOutputFields.AOutParsedGarbage], Parse.GetGarbage);
             }
 
             /// <summary>
@@ -297,20 +297,20 @@ namespace ValtaLia
             }
             public bool WSProcessInput(ref EVCData.WebServiceObject.InputRecord inputRecord_, Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSComponentMetaData100 componentMetaData_, int inputID_, Microsoft.SqlServer.Dts.Pipeline.PipelineBuffer buffer_)
             {
-                inputRecord_.aLastName = GetStringFromBuffer(buffer_, InputFields[(int)InputFieldsEnum.LastName].Position);
-                inputRecord_.aCompany = GetStringFromBuffer(buffer_, InputFields[(int)InputFieldsEnum.Company].Position);
-                inputRecord_.aAddress = GetStringFromBuffer(buffer_, InputFields[(int)InputFieldsEnum.Address].Position);
-                inputRecord_.aAddress2 = GetStringFromBuffer(buffer_, InputFields[(int)InputFieldsEnum.Address2].Position);
-                inputRecord_.aSuite = GetStringFromBuffer(buffer_, InputFields[(int)InputFieldsEnum.Suite].Position);
-                inputRecord_.aUrbanization = GetStringFromBuffer(buffer_, InputFields[(int)InputFieldsEnum.Urbanization].Position);
-                inputRecord_.aCity = GetStringFromBuffer(buffer_, InputFields[(int)InputFieldsEnum.City].Position);
-                inputRecord_.aState = GetStringFromBuffer(buffer_, InputFields[(int)InputFieldsEnum.State].Position);
-                inputRecord_.aZip = GetStringFromBuffer(buffer_, InputFields[(int)InputFieldsEnum.Zip].Position);
-                inputRecord_.aPlus4 = GetStringFromBuffer(buffer_, InputFields[(int)InputFieldsEnum.Plus4].Position);
-                inputRecord_.aCountry = GetStringFromBuffer(buffer_, InputFields[(int)InputFieldsEnum.Country].Position);
+                inputRecord_.aLastName = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInLastName].Position);
+                inputRecord_.aCompany = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInCompany].Position);
+                inputRecord_.aAddress = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInAddress].Position);
+                inputRecord_.aAddress2 = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInAddress2].Position);
+                inputRecord_.aSuite = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInSuite].Position);
+                inputRecord_.aUrbanization = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInUrbanization].Position);
+                inputRecord_.aCity = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInCity].Position);
+                inputRecord_.aState = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInState].Position);
+                inputRecord_.aZip = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInZip].Position);
+                inputRecord_.aPlus4 = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInPlus4].Position);
+                inputRecord_.aCountry = GetStringFromBuffer(buffer_, InputFields[(int)eInputFields.AInCountryCode].Position);
                 // An empty country falls back to the configured country code, "US" or "CA". Any
                 // non-empty input country is passed through unchanged.
-                if (inputRecord_.aCountry == "" && Country == eCountries.United_States)
+                if (inputRecord_.aCountry == "" && Country == eCountries.US)
                 {
                     inputRecord_.aCountry = "US";
                 }
@@ -329,74 +329,74 @@ namespace ValtaLia
                 // If we don't want to explicitly set the suite number in its own field, we want to move it into the secondary address:
                 string aAddress = outputRecord_.aAddress;
                 string aAddress2 = outputRecord_.aAddress2;
-                if (OutputMappings[outPin_, (int)OutputFieldsEnum.Suite] < 0)
+                if (OutputMappings[outPin_, (int)eOutputFields.AOutSuite] < 0)
                 {
                     aAddress2 = (aAddress2 + " " + outputRecord_.aSuite).Trim();
                 }
-                if (OutputMappings[outPin_, (int)OutputFieldsEnum.PrivateMailbox] < 0)
+                if (OutputMappings[outPin_, (int)eOutputFields.AOutPrivateMailbox] < 0)
                 {
                     aAddress2 = (aAddress2 + " " + outputRecord_.aPrivateMailbox).Trim();
                 }
                 // If we don't have a secondary address field, we want put the secondary address into the primary address:
-                if (OutputMappings[outPin_, (int)OutputFieldsEnum.Address2] < 0)
+                if (OutputMappings[outPin_, (int)eOutputFields.AOutAddress2] < 0)
                 {
                     aAddress = (aAddress + " " + aAddress2).Trim();
                 }
 
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Address], OutputFields[(int)OutputFieldsEnum.Address], aAddress);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Address2], OutputFields[(int)OutputFieldsEnum.Address2], aAddress2);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Suite], OutputFields[(int)OutputFieldsEnum.Suite], outputRecord_.aSuite);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Urbanization], OutputFields[(int)OutputFieldsEnum.Urbanization], outputRecord_.aUrbanization);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.City], OutputFields[(int)OutputFieldsEnum.City], outputRecord_.aCity);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.State], OutputFields[(int)OutputFieldsEnum.State], outputRecord_.aState);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutAddress], OutputFields[(int)eOutputFields.AOutAddress], aAddress);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutAddress2], OutputFields[(int)eOutputFields.AOutAddress2], aAddress2);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutSuite], OutputFields[(int)eOutputFields.AOutSuite], outputRecord_.aSuite);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutUrbanization], OutputFields[(int)eOutputFields.AOutUrbanization], outputRecord_.aUrbanization);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCity], OutputFields[(int)eOutputFields.AOutCity], outputRecord_.aCity);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutState], OutputFields[(int)eOutputFields.AOutState], outputRecord_.aState);
                 //If we want to push the Plus4 value into the same field as the zip
-                if (OutputMappings[outPin_, (int)OutputFieldsEnum.Plus4] == -1 && outputRecord_.aPlus4 != "")
+                if (OutputMappings[outPin_, (int)eOutputFields.AOutPlus4] == -1 && outputRecord_.aPlus4 != "")
                 {
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Zip], OutputFields[(int)OutputFieldsEnum.Zip], outputRecord_.aZip + "-" + outputRecord_.aPlus4);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutZip], OutputFields[(int)eOutputFields.AOutZip], outputRecord_.aZip + "-" + outputRecord_.aPlus4);
                 }
                 else
                 {
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Zip], OutputFields[(int)OutputFieldsEnum.Zip], outputRecord_.aZip);
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Plus4], OutputFields[(int)OutputFieldsEnum.Plus4], outputRecord_.aPlus4);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutZip], OutputFields[(int)eOutputFields.AOutZip], outputRecord_.aZip);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutPlus4], OutputFields[(int)eOutputFields.AOutPlus4], outputRecord_.aPlus4);
                 }
                 // The delivery point and its check digit are joined without trimming here, unlike
                 // the local path.
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.DPBC], OutputFields[(int)OutputFieldsEnum.DPBC], outputRecord_.aDP + outputRecord_.aDPCD);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PrivateMailbox], OutputFields[(int)OutputFieldsEnum.PrivateMailbox], outputRecord_.aPrivateMailbox);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.CountryCode], OutputFields[(int)OutputFieldsEnum.CountryCode], outputRecord_.aCountryCode);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.MelissaKey], OutputFields[(int)OutputFieldsEnum.MelissaKey], outputRecord_.aAddressKey);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.AddressTypeCode], OutputFields[(int)OutputFieldsEnum.AddressTypeCode], outputRecord_.aAddressType);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.AddressTypeString], OutputFields[(int)OutputFieldsEnum.AddressTypeString], outputRecord_.aAddressTypeString);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.ZipType], OutputFields[(int)OutputFieldsEnum.ZipType], outputRecord_.aZipType);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.CarrierRoute], OutputFields[(int)OutputFieldsEnum.CarrierRoute], outputRecord_.aCRRT);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.CMRAIndicator], OutputFields[(int)OutputFieldsEnum.CMRAIndicator], outputRecord_.aCMRA);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.ELotNumber], OutputFields[(int)OutputFieldsEnum.ELotNumber], outputRecord_.aELotNo);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.ELotOrder], OutputFields[(int)OutputFieldsEnum.ELotOrder], outputRecord_.aELotOrder);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutDP], OutputFields[(int)eOutputFields.AOutDP], outputRecord_.aDP + outputRecord_.aDPCD);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutPrivateMailbox], OutputFields[(int)eOutputFields.AOutPrivateMailbox], outputRecord_.aPrivateMailbox);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCountryCode], OutputFields[(int)eOutputFields.AOutCountryCode], outputRecord_.aCountryCode);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutAddressKey], OutputFields[(int)eOutputFields.AOutAddressKey], outputRecord_.aAddressKey);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutAddressType], OutputFields[(int)eOutputFields.AOutAddressType], outputRecord_.aAddressType);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutAddressTypeString], OutputFields[(int)eOutputFields.AOutAddressTypeString], outputRecord_.aAddressTypeString);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutZipType], OutputFields[(int)eOutputFields.AOutZipType], outputRecord_.aZipType);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCRRT], OutputFields[(int)eOutputFields.AOutCRRT], outputRecord_.aCRRT);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCMRA], OutputFields[(int)eOutputFields.AOutCMRA], outputRecord_.aCMRA);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutELotNo], OutputFields[(int)eOutputFields.AOutELotNo], outputRecord_.aELotNo);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutELotOrder], OutputFields[(int)eOutputFields.AOutELotOrder], outputRecord_.aELotOrder);
                 // The RBDI switch is read from Parent.Address rather than this object, so the web
                 // service path follows the parent's setting.
                 if (Parent.Address.RBDI)
                 {
-                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.RBDI], OutputFields[(int)OutputFieldsEnum.RBDI], outputRecord_.rRBDI);
+                    SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutRBDI], OutputFields[(int)eOutputFields.AOutRBDI], outputRecord_.rRBDI);
                 }
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.CityAbbreviation], OutputFields[(int)OutputFieldsEnum.CityAbbreviation], outputRecord_.aCityAbbreviation);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.County], OutputFields[(int)OutputFieldsEnum.County], outputRecord_.aCounty);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.CountyFIPS], OutputFields[(int)OutputFieldsEnum.CountyFIPS], outputRecord_.aCountyFIPS);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.CongressionalDistrict], OutputFields[(int)OutputFieldsEnum.CongressionalDistrict], outputRecord_.aCongressionalDistrict);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.TimeZone], OutputFields[(int)OutputFieldsEnum.TimeZone], outputRecord_.aTimeZone);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.TimeZoneCode], OutputFields[(int)OutputFieldsEnum.TimeZoneCode], outputRecord_.aTimeZoneCode);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Range], OutputFields[(int)OutputFieldsEnum.Range], outputRecord_.aParsedRange);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PreDir], OutputFields[(int)OutputFieldsEnum.PreDir], outputRecord_.aParsedPreDir);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Street], OutputFields[(int)OutputFieldsEnum.Street], outputRecord_.aParsedName);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.Suffix], OutputFields[(int)OutputFieldsEnum.Suffix], outputRecord_.aParsedSuffix);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PostDir], OutputFields[(int)OutputFieldsEnum.PostDir], outputRecord_.aParsedPostDir);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.SuiteName], OutputFields[(int)OutputFieldsEnum.SuiteName], outputRecord_.aParsedSuiteName);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.SuiteRange], OutputFields[(int)OutputFieldsEnum.SuiteRange], outputRecord_.aParsedSuiteRange);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PrivateMailBoxName], OutputFields[(int)OutputFieldsEnum.PrivateMailBoxName], outputRecord_.aParsedPrivateMailboxName);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.PrivateMailBoxRange], OutputFields[(int)OutputFieldsEnum.PrivateMailBoxRange], outputRecord_.aParsedPrivateMailboxRange);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.RouteService], OutputFields[(int)OutputFieldsEnum.RouteService], outputRecord_.aParsedRouteService);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.LockBox], OutputFields[(int)OutputFieldsEnum.LockBox], outputRecord_.aParsedLockBox);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.DeliveryInstallation], OutputFields[(int)OutputFieldsEnum.DeliveryInstallation], outputRecord_.aParsedDeliveryInstallation);
-                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)OutputFieldsEnum.ExtraGarbage], OutputFields[(int)OutputFieldsEnum.ExtraGarbage], outputRecord_.aParsedGarbage);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCityAbbreviation], OutputFields[(int)eOutputFields.AOutCityAbbreviation], outputRecord_.aCityAbbreviation);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCounty], OutputFields[(int)eOutputFields.AOutCounty], outputRecord_.aCounty);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCountyFIPS], OutputFields[(int)eOutputFields.AOutCountyFIPS], outputRecord_.aCountyFIPS);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutCongressionalDistrict], OutputFields[(int)eOutputFields.AOutCongressionalDistrict], outputRecord_.aCongressionalDistrict);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutTimeZone], OutputFields[(int)eOutputFields.AOutTimeZone], outputRecord_.aTimeZone);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutTimeZoneCode], OutputFields[(int)eOutputFields.AOutTimeZoneCode], outputRecord_.aTimeZoneCode);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedRange], OutputFields[(int)eOutputFields.AOutParsedRange], outputRecord_.aParsedRange);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedPreDir], OutputFields[(int)eOutputFields.AOutParsedPreDir], outputRecord_.aParsedPreDir);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedName], OutputFields[(int)eOutputFields.AOutParsedName], outputRecord_.aParsedName);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedSuffix], OutputFields[(int)eOutputFields.AOutParsedSuffix], outputRecord_.aParsedSuffix);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedPostDir], OutputFields[(int)eOutputFields.AOutParsedPostDir], outputRecord_.aParsedPostDir);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedSuiteName], OutputFields[(int)eOutputFields.AOutParsedSuiteName], outputRecord_.aParsedSuiteName);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedSuiteRange], OutputFields[(int)eOutputFields.AOutParsedSuiteRange], outputRecord_.aParsedSuiteRange);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedPrivateMailboxName], OutputFields[(int)eOutputFields.AOutParsedPrivateMailboxName], outputRecord_.aParsedPrivateMailboxName);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedPrivateMailboxRange], OutputFields[(int)eOutputFields.AOutParsedPrivateMailboxRange], outputRecord_.aParsedPrivateMailboxRange);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedRouteService], OutputFields[(int)eOutputFields.AOutParsedRouteService], outputRecord_.aParsedRouteService);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedLockBox], OutputFields[(int)eOutputFields.AOutParsedLockBox], outputRecord_.aParsedLockBox);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedDeliveryInstallation], OutputFields[(int)eOutputFields.AOutParsedDeliveryInstallation], outputRecord_.aParsedDeliveryInstallation);
+                SetStringInBuffer(outBuffer_, OutputMappings[outPin_, (int)eOutputFields.AOutParsedGarbage], OutputFields[(int)eOutputFields.AOutParsedGarbage], outputRecord_.aParsedGarbage);
                 return true;
             }
             #endregion

@@ -12,10 +12,6 @@ namespace ValtaLia
     {
         public partial class EmailObject : MDSSISDataStore
         {
-            // Email
-            public enum eInputFields { EInEmail = 0 };
-            public enum eOutputFields { EOutEmail = 0, EOutMailBox, EOutDomain, EOutTopLevelDomain, EOutTopLevelDomainDesc, EOutDateChecked };
-
             public override bool SaveToXml(XmlDocument xmlDoc_, XmlElement xmlSection_)
             {
                 XmlElement xmlEmail = xmlDoc_.CreateElement(this.GetType().Name);
@@ -207,7 +203,7 @@ namespace ValtaLia
                     string ErrStr;
 
                     //Check Customer ID
-                    if (!settings_.IsCommunityMode() && new WebServiceObject(Parent, settings_).CheckService(WebServiceObject.eServices.Email, out ErrStr) != WebServiceObject.eWSErrors.WS_NO_ERROR)
+                    if (!settings_.IsCommunityMode() && new WebServiceObject(Parent, settings_).CheckService(WebServiceObject.eServices.Email, out ErrStr) != WebServiceObject.eCustomerStatus.Valid)
                     { errors = AppendErrorInfo(errors, new MDSSISDataStore.ErrorInfo(MDSSISDataStore.eErrorType.Error, "Advanced Configuration", "edCustomerId", string.Format("Email Verifier Customer ID check failed: {0}", ErrStr), "Invalid Customer Id")); return errors; }
                 }
 

@@ -25,7 +25,7 @@ namespace ValtaLia
             {
                 Parent = parent_;
                 // Filter test output column holds a string of length 100
-                OutputFields[(int)eOutputFields.OutFilterTest] = new OutputField(Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_STR, 100);
+                OutputFields[(int)eOutputFields.ResultCode] = new OutputField(Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_STR, 100);
                 // Start with no filter set
                 for (Int32 ii = 0; ii < FilterTypes.Length; ++ii)
                     FilterTypes[ii] = eFilterTypes.NoFilter;

@@ -1,4 +1,4 @@
-using ValtaLia.QuadeVik;
+using QuadeVik;
 using Microsoft.SqlServer.Dts.Pipeline;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 using System;
@@ -126,6 +126,32 @@ namespace ValtaLia
                     PhoneService.Url = settings_.WSPhoneUrl;
                     PhoneService.EnableDecompression = settings_.WSCompression;
                     PhoneService.Timeout = settings_.WSTimeOut * 1000;
+
+                    if (ProxyUrl != "")
+                    {
+                        AddressService.Proxy = new WebProxy(ProxyUrl, true);
+                        if (ProxyUser != "" || ProxyPassword != "")
+                        {
+                            AddressService.Proxy.Credentials = new NetworkCredential(ProxyUser, ProxyPassword);
+                        }
+                    }
+
+                    AddressService.Url = settings_.WSAddressUrl;
+                    AddressService.EnableDecompression = settings_.WSCompression;
+                    AddressService.Timeout = settings_.WSTimeOut * 1000;
+
+                    if (ProxyUrl != "")
+                    {
+                        EmailService.Proxy = new WebProxy(ProxyUrl, true);
+                        if (ProxyUser != "" || ProxyPassword != "")
+                        {
+                            EmailService.Proxy.Credentials = new NetworkCredential(ProxyUser, ProxyPassword);
+                        }
+                    }
+
+                    EmailService.Url = settings_.GlobalEmailV4Url;
+                    EmailService.EnableDecompression = settings_.WSCompression;
+                    EmailService.Timeout = settings_.WSTimeOut * 1000;
                 }
                 else
                 {
@@ -210,6 +236,19 @@ namespace ValtaLia
                     PhoneService.EnableDecompression = settings_.WACompression;
                     PhoneService.Timeout = settings_.WATimeOut * 1000;
 
+                    if (ProxyUrl != "")
+                    {
+                        AddressService.Proxy = new WebProxy(ProxyUrl, true);
+                        if (ProxyUser != "" || ProxyPassword != "")
+                        {
+                            AddressService.Proxy.Credentials = new NetworkCredential(ProxyUser, ProxyPassword);
+                        }
+                    }
+
+                    AddressService.Url = settings_.WAAddressUrl;
+                    AddressService.EnableDecompression = settings_.WACompression;
+                    AddressService.Timeout = settings_.WATimeOut * 1000;
+
                     // In this branch EmailService gets its proxy, URL, compression and timeout
                     // along with the other four services.
                     if (ProxyUrl != "")
@@ -247,7 +286,7 @@ namespace ValtaLia
                                     Parent.Address.InputFields[8].FieldName != "");
                 // Geocoding counts as wanted whenever an address source is chosen, even when no
                 // address columns are mapped.
-                bool haveGeocode = Parent.GeoCode.AddressSource != GeoCodeObject.eAddressSource.None;
+                bool haveGeocode = Parent.GeoCode.AddressSource != GeoCodeObject.eAddressSource.NoGeoCode;
                 bool havePhone = Parent.Phone.InputFields[0].FieldName != "";
                 bool haveEmail = Parent.Email.InputFields[0].FieldName != "";
                 // These two flags record which services an earlier chain already covers, so the
@@ -256,6 +295,8 @@ namespace ValtaLia
                 bool nameAddressRBDI = false;
                 bool retestPrimary = false;
 
+                // The service threads only ever clear success, so one thread's pass cannot
+                // overwrite another's failure.
                 bool success = true;
                 bool supress = true;
 
@@ -314,10 +355,10 @@ namespace ValtaLia
                                     // The lambdas share the captured success, and any step that
                                     // fails clears it for the whole batch. Later steps in a chain
                                     // still run after a failed step.
-                                    success &= TryTransaction(componentMetaData_, SubmitNames, "Name Parser");
-                                    success &= TryTransaction(componentMetaData_, SubmitAddresses, "Address Verifier");
-                                    success &= TryTransaction(componentMetaData_, SubmitRBDIs, "Delivery Indicator");
-                                    success &= TryTransaction(componentMetaData_, SubmitGeoCodes, "GeoCoder");
+                                    if (!TryTransaction(componentMetaData_, SubmitNames, "Name Parser")) success = false;
+                                    if (!TryTransaction(componentMetaData_, SubmitAddresses, "Address Verifier")) success = false;
+                                    if (!TryTransaction(componentMetaData_, SubmitRBDIs, "Delivery Indicator")) success = false;
+                                    if (!TryTransaction(componentMetaData_, SubmitGeoCodes, "GeoCoder")) success = false;
                                     ev.Set();
                                 });
                             }
@@ -325,10 +366,10 @@ namespace ValtaLia
                             {
                                 newThread = new Thread(() =>
                                 {
-                                    success &= TryTransaction(componentMetaData_, SubmitName, "Name Parser");
-                                    success &= TryTransaction(componentMetaData_, SubmitAddress, "Address Verifier");
-                                    success &= TryTransaction(componentMetaData_, SubmitRBDI, "Delivery Indicator");
-                                    success &= TryTransaction(componentMetaData_, SubmitGeoCode, "GeoCoder");
+                                    if (!TryTransaction(componentMetaData_, SubmitName, "Name Parser")) success = false;
+                                    if (!TryTransaction(componentMetaData_, SubmitAddress, "Address Verifier")) success = false;
+                                    if (!TryTransaction(componentMetaData_, SubmitRBDI, "Delivery Indicator")) success = false;
+                                    if (!TryTransaction(componentMetaData_, SubmitGeoCode, "GeoCoder")) success = false;
                                     ev.Set();
                                 });
                             }
@@ -355,9 +396,9 @@ namespace ValtaLia
                         {
                             newThread = new Thread(() =>
                             {
-                                success &= TryTransaction(componentMetaData_, SubmitNames, "Name Parser");
-                                success &= TryTransaction(componentMetaData_, SubmitAddresses, "Address Verifier");
-                                success &= TryTransaction(componentMetaData_, SubmitRBDIs, "Delivery Indicator");
+                                if (!TryTransaction(componentMetaData_, SubmitNames, "Name Parser")) success = false;
+                                if (!TryTransaction(componentMetaData_, SubmitAddresses, "Address Verifier")) success = false;
+                                if (!TryTransaction(componentMetaData_, SubmitRBDIs, "Delivery Indicator")) success = false;
                                 ev.Set();
                             });
                         }
@@ -365,9 +406,9 @@ namespace ValtaLia
                         {
                             newThread = new Thread(() =>
                             {
-                                success &= TryTransaction(componentMetaData_, SubmitName, "Name Parser");
-                                success &= TryTransaction(componentMetaData_, SubmitAddress, "Address Verifier");
-                                success &= TryTransaction(componentMetaData_, SubmitRBDI, "Delivery Indicator");
+                                if (!TryTransaction(componentMetaData_, SubmitName, "Name Parser")) success = false;
+                                if (!TryTransaction(componentMetaData_, SubmitAddress, "Address Verifier")) success = false;
+                                if (!TryTransaction(componentMetaData_, SubmitRBDI, "Delivery Indicator")) success = false;
                                 ev.Set();
                             });
                         }
@@ -388,7 +429,7 @@ namespace ValtaLia
                     {
                         newThread = new Thread(() =>
                         {
-                            success &= TryTransaction(componentMetaData_, SubmitNames, "Name Parser");
+                            if (!TryTransaction(componentMetaData_, SubmitNames, "Name Parser")) success = false;
                             ev.Set();
                         });
                     }
@@ -396,7 +437,7 @@ namespace ValtaLia
                     {
                         newThread = new Thread(() =>
                         {
-                            success &= TryTransaction(componentMetaData_, SubmitName, "Name Parser");
+                            if (!TryTransaction(componentMetaData_, SubmitName, "Name Parser")) success = false;
                             ev.Set();
                         });
                     }
@@ -416,9 +457,9 @@ namespace ValtaLia
                     {
                         newThread = new Thread(() =>
                         {
-                            success &= TryTransaction(componentMetaData_, SubmitAddresses, "Address Verifier");
-                            success &= TryTransaction(componentMetaData_, SubmitRBDIs, "Delivery Indicator");
-                            success &= TryTransaction(componentMetaData_, SubmitGeoCodes, "GeoCoder");
+                            if (!TryTransaction(componentMetaData_, SubmitAddresses, "Address Verifier")) success = false;
+                            if (!TryTransaction(componentMetaData_, SubmitRBDIs, "Delivery Indicator")) success = false;
+                            if (!TryTransaction(componentMetaData_, SubmitGeoCodes, "GeoCoder")) success = false;
                             ev.Set();
                         });
                     }
@@ -426,9 +467,9 @@ namespace ValtaLia
                     {
                         newThread = new Thread(() =>
                         {
-                            success &= TryTransaction(componentMetaData_, SubmitAddress, "Address Verifier");
-                            success &= TryTransaction(componentMetaData_, SubmitRBDI, "Delivery Indicator");
-                            success &= TryTransaction(componentMetaData_, SubmitGeoCode, "GeoCoder");
+                            if (!TryTransaction(componentMetaData_, SubmitAddress, "Address Verifier")) success = false;
+                            if (!TryTransaction(componentMetaData_, SubmitRBDI, "Delivery Indicator")) success = false;
+                            if (!TryTransaction(componentMetaData_, SubmitGeoCode, "GeoCoder")) success = false;
                             ev.Set();
                         });
                     }
@@ -447,8 +488,8 @@ namespace ValtaLia
                     {
                         newThread = new Thread(() =>
                         {
-                            success &= TryTransaction(componentMetaData_, SubmitAddresses, "Address Verifier");
-                            success &= TryTransaction(componentMetaData_, SubmitRBDIs, "Delivery Indicator");
+                            if (!TryTransaction(componentMetaData_, SubmitAddresses, "Address Verifier")) success = false;
+                            if (!TryTransaction(componentMetaData_, SubmitRBDIs, "Delivery Indicator")) success = false;
                             ev.Set();
                         });
                     }
@@ -456,8 +497,8 @@ namespace ValtaLia
                     {
                         newThread = new Thread(() =>
                         {
-                            success &= TryTransaction(componentMetaData_, SubmitAddress, "Address Verifier");
-                            success &= TryTransaction(componentMetaData_, SubmitRBDI, "Delivery Indicator");
+                            if (!TryTransaction(componentMetaData_, SubmitAddress, "Address Verifier")) success = false;
+                            if (!TryTransaction(componentMetaData_, SubmitRBDI, "Delivery Indicator")) success = false;
                             ev.Set();
                         });
                     }
@@ -475,7 +516,7 @@ namespace ValtaLia
                     {
                         newThread = new Thread(() =>
                         {
-                            success &= TryTransaction(componentMetaData_, SubmitGeoCodes, "GeoCoder");
+                            if (!TryTransaction(componentMetaData_, SubmitGeoCodes, "GeoCoder")) success = false;
                             ev.Set();
                         });
                     }
@@ -483,7 +524,7 @@ namespace ValtaLia
                     {
                         newThread = new Thread(() =>
                         {
-                            success &= TryTransaction(componentMetaData_, SubmitGeoCode, "GeoCoder");
+                            if (!TryTransaction(componentMetaData_, SubmitGeoCode, "GeoCoder")) success = false;
                             ev.Set();
                         });
                     }
@@ -502,7 +543,7 @@ namespace ValtaLia
                     {
                         newThread = new Thread(() =>
                         {
-                            success &= TryTransaction(componentMetaData_, SubmitPhones, "Phone Verifier");
+                            if (!TryTransaction(componentMetaData_, SubmitPhones, "Phone Verifier")) success = false;
                             ev.Set();
                         });
                     }
@@ -510,7 +551,7 @@ namespace ValtaLia
                     {
                         newThread = new Thread(() =>
                         {
-                            success &= TryTransaction(componentMetaData_, SubmitPhone, "Phone Verifier");
+                            if (!TryTransaction(componentMetaData_, SubmitPhone, "Phone Verifier")) success = false;
                             ev.Set();
                         });
                     }
@@ -528,7 +569,7 @@ namespace ValtaLia
                     {
                         newThread = new Thread(() =>
                         {
-                            success &= TryTransaction(componentMetaData_, SubmitEmail, "Email Verifier");
+                            if (!TryTransaction(componentMetaData_, SubmitEmail, "Email Verifier")) success = false;
                             ev.Set();
                         });
                     }
@@ -536,7 +577,7 @@ namespace ValtaLia
                     {
                         newThread = new Thread(() =>
                         {
-                            success &= TryTransaction(componentMetaData_, SubmitEmail, "Email Verifier");
+                            if (!TryTransaction(componentMetaData_, SubmitEmail, "Email Verifier")) success = false;
                             ev.Set();
                         });
                     }

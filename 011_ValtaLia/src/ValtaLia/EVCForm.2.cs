@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using ValtaLia.ValtaLiaSystems;
 using Microsoft.SqlServer.Dts.Runtime.Wrapper;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 using Microsoft.SqlServer.Dts.Runtime;
@@ -18,14 +17,14 @@ namespace ValtaLia
         private void CorrectNameData()
         {
             // Name outputs are cleared when Dlls or community mode lacks the Name licence bit, or
-            // when the first name input is unmapped. The NameFixErrors output is the one entry
-            // kept, found by reference comparison, so its mapping survives even when every other
-            // output is emptied.
+            // when the first name input is unmapped. The standardized company output, fed by the
+            // company input, is the one entry kept, found by reference comparison, so its mapping
+            // survives even when every other output is emptied.
             if (((Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls || Settings.IsCommunityMode()) && ((Settings.LicensedProducts & EVCSettings.eLicenses.Name) == 0)) ||
                   Data.Name.InputFields[0].FieldName == "")
             {
                 //clear names fields if invalid data
-                for (int i = 0; i < Data.Name.OutputFields.Length; i++) if ((object)Data.Name.OutputFields[i] != (object)Data.Name.OutputFields[(int)EVCData.NameObject.eOutputFields.NameFixErrors]) Data.Name.OutputFields[i].FieldName = "";
+                for (int i = 0; i < Data.Name.OutputFields.Length; i++) if ((object)Data.Name.OutputFields[i] != (object)Data.Name.OutputFields[(int)EVCData.NameObject.eOutputFields.NOutStdCompanyName]) Data.Name.OutputFields[i].FieldName = "";
             }
             
         }
@@ -181,7 +180,7 @@ namespace ValtaLia
             AddressObjects[10] = new FieldInfo(cbAVOutCity, EVCData.AddressObject.eOutputFields.AOutCity.ToString());
             AddressObjects[11] = new FieldInfo(cbAVOutState, EVCData.AddressObject.eOutputFields.AOutState.ToString());
             AddressObjects[12] = new FieldInfo(cbAVOutZip, EVCData.AddressObject.eOutputFields.AOutZip.ToString());
-            AddressObjects[13] = new FieldInfo(cbAVOutCountry, EVCData.AddressObject.eOutputFields.AOutCounty.ToString());
+            AddressObjects[13] = new FieldInfo(cbAVOutCountry, EVCData.AddressObject.eOutputFields.AOutCountryCode.ToString());
             AddressObjects[14] = new FieldInfo(cbAVOutAddressKey, EVCData.AddressObject.eOutputFields.AOutAddressKey.ToString());
             AddressObjects[15] = new FieldInfo(cbAVOutNorviraDataAddressKey, EVCData.AddressObject.eOutputFields.AOutAddressMDAddressKey.ToString());
             AddressObjects[16] = new FieldInfo(cbAVOutNorviraDataAddressKeyBase, EVCData.AddressObject.eOutputFields.AOutAddressMDAddressKeyBase.ToString());
@@ -227,7 +226,7 @@ namespace ValtaLia
             SetMDComboBoxTextSafely(AddressObjects[10].Field, Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutCity].FieldName);
             SetMDComboBoxTextSafely(AddressObjects[11].Field, Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutState].FieldName);
             SetMDComboBoxTextSafely(AddressObjects[12].Field, Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutZip].FieldName);
-            SetMDComboBoxTextSafely(AddressObjects[13].Field, Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutCounty].FieldName);
+            SetMDComboBoxTextSafely(AddressObjects[13].Field, Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutCountryCode].FieldName);
             SetMDComboBoxTextSafely(AddressObjects[14].Field, Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutAddressKey].FieldName);
             SetMDComboBoxTextSafely(AddressObjects[15].Field, Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutAddressMDAddressKey].FieldName);
             SetMDComboBoxTextSafely(AddressObjects[16].Field, Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutAddressMDAddressKeyBase].FieldName);
@@ -255,7 +254,7 @@ namespace ValtaLia
             GetFieldControlData(AddressObjects[10], ref Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutCity]);
             GetFieldControlData(AddressObjects[11], ref Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutState]);
             GetFieldControlData(AddressObjects[12], ref Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutZip]);
-            GetFieldControlData(AddressObjects[13], ref Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutCounty]);
+            GetFieldControlData(AddressObjects[13], ref Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutCountryCode]);
             GetFieldControlData(AddressObjects[14], ref Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutAddressKey]);
             GetFieldControlData(AddressObjects[15], ref Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutAddressMDAddressKey]);
             GetFieldControlData(AddressObjects[16], ref Data.Address.OutputFields[(int)EVCData.AddressObject.eOutputFields.AOutAddressMDAddressKeyBase]);

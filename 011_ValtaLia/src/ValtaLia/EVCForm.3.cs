@@ -9,7 +9,7 @@ using Microsoft.SqlServer.Dts.Runtime.Wrapper;
 using Microsoft.SqlServer.Dts.Runtime;
 using Microsoft.SqlServer.Dts.Design;
 using QuadeVik;
-using EVCData;
+using static ValtaLia.EVCData;
 
 namespace ValtaLia
 {
@@ -33,7 +33,7 @@ namespace ValtaLia
 
 			if ( GeoCoderObjectOutputColumnsForm.HasControlId( error_.Control ) )
 			{
-				GeoCoderObjectOutputColumnsForm form_ = new GeoCoderObjectOutputColumnsForm( this.ComponentMetaData, ref this.Data, this.Settings );
+				GeoCoderObjectOutputColumnsForm form_ = new GeoCoderObjectOutputColumnsForm( this.ComponentMetaData, ref this.Data, Settings );
 				Settings.SetWindowPos( form_, EVCSettings.eForms.GeoCoderObjectOutputColumns );
 				form_.SetError( error_ );
 				form_.ShowDialog();
@@ -57,19 +57,19 @@ namespace ValtaLia
 																		  && ( this.cbGCInLongitude.Text == "[None]" || this.cbGCInLongitude.SelectedIndex == -1 ) ) ) );
 
 
-			EVCSettings.eLicenses licenses_ = this.Settings.LicensedProducts;
+			EVCSettings.eLicenses licenses_ = Settings.LicensedProducts;
 			string license_ = (string.IsNullOrEmpty(Settings.VariableLicense)) ? (Settings.License) : (Settings.VariableLicense);
-			if ( this.Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls )
+			if ( Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls )
 			{
 				// check if geopoint data files are available
 				if ( ( licenses_ & EVCSettings.eLicenses.GeoPoint ) != 0 )
 				{
 					mdGeo interface_ = new mdGeo();
 					interface_.SetLicenseString( license_ );
-					interface_.SetPathToGeoPointDataFiles( this.Settings.DataPath );
-					QuadeVik.mdGeo.eProgramStatus program_status_ = interface_.InitializeDataFiles();
+					interface_.SetPathToGeoPointDataFiles( Settings.DataPath );
+					QuadeVik.mdGeo.ProgramStatus program_status_ = interface_.InitializeDataFiles();
 					interface_.Dispose();
-					if ( program_status_ != QuadeVik.mdGeo.eProgramStatus.NoError )
+					if ( program_status_ != QuadeVik.mdGeo.ProgramStatus.ErrorNone )
 						licenses_ &= ~EVCSettings.eLicenses.GeoPoint;
 				}
 
@@ -78,10 +78,10 @@ namespace ValtaLia
 				{
 					mdGeo interface_ = new mdGeo();
 					interface_.SetLicenseString( license_ );
-					interface_.SetPathToGeoCodeDataFiles( this.Settings.DataPath );
-					QuadeVik.mdGeo.eProgramStatus program_status_ = interface_.InitializeDataFiles();
+					interface_.SetPathToGeoCodeDataFiles( Settings.DataPath );
+					QuadeVik.mdGeo.ProgramStatus program_status_ = interface_.InitializeDataFiles();
 					interface_.Dispose();
-					if ( program_status_ != QuadeVik.mdGeo.eProgramStatus.NoError )
+					if ( program_status_ != QuadeVik.mdGeo.ProgramStatus.ErrorNone )
 						licenses_ &= ~EVCSettings.eLicenses.GeoCode;
 				}
 
@@ -90,23 +90,23 @@ namespace ValtaLia
 				{
 					mdGeo interface_ = new mdGeo();
 					interface_.SetLicenseString( license_ );
-					interface_.SetPathToGeoCodeDataFiles( this.Settings.DataPath );
-					interface_.SetPathToGeoPointDataFiles( this.Settings.DataPath );
-					QuadeVik.mdGeo.eProgramStatus program_status_ = interface_.InitializeDataFiles();
+					interface_.SetPathToGeoCodeDataFiles( Settings.DataPath );
+					interface_.SetPathToGeoPointDataFiles( Settings.DataPath );
+					QuadeVik.mdGeo.ProgramStatus program_status_ = interface_.InitializeDataFiles();
 					interface_.Dispose();
-					if ( program_status_ != QuadeVik.mdGeo.eProgramStatus.NoError )
+					if ( program_status_ != QuadeVik.mdGeo.ProgramStatus.ErrorNone )
 						licenses_ &= ~EVCSettings.eLicenses.GeoCodeCanada;
 				}
 
 				// check if address data files are available
 				if ( ( licenses_ & EVCSettings.eLicenses.Address ) != 0 )
 				{
-					if ( this.Settings.IsCommunityMode() )
+					if ( Settings.IsCommunityMode() )
 					{
 						mdParse interface_ = new mdParse();
-						mdParse.ProgramStatus program_status_ = interface_.Initialize( this.Settings.DataPath );
+						mdParse.ProgramStatus program_status_ = interface_.Initialize( Settings.DataPath );
 						interface_.Dispose();
-						if ( program_status_ != mdParse.ProgramStatus.NoError )
+						if ( program_status_ != mdParse.ProgramStatus.ErrorNone )
 							licenses_ &= ~EVCSettings.eLicenses.Address;
 					}
 					else
@@ -114,14 +114,14 @@ namespace ValtaLia
 						// check if addr key data files are available
 						mdAddr interface_ = new mdAddr();
 						interface_.SetLicenseString( mdLicense.DecryptString( "KnSOdbHKy7bly0KQ/cPWaM==nVKZuQI+P5Op0L5YxGb6FW==" ) );
-						interface_.SetPathToUSFiles( this.Settings.DataPath );
+						interface_.SetPathToUSFiles( Settings.DataPath );
 						string build_num_ = interface_.GetBuildNumber();
 						int build_number_;
 						if ( !string.IsNullOrEmpty( build_num_ ) && int.TryParse( build_num_, out build_number_ ) && build_number_ > 2757 )
-							interface_.SetPathToAddrKeyDataFiles( this.Settings.DataPath );
+							interface_.SetPathToAddrKeyDataFiles( Settings.DataPath );
 						QuadeVik.mdAddr.ProgramStatus program_status_ = interface_.InitializeDataFiles();
 						interface_.Dispose();
-						if ( program_status_ != mdAddr.ProgramStatus.NoError )
+						if ( program_status_ != mdAddr.ProgramStatus.ErrorNone )
 							licenses_ &= ~EVCSettings.eLicenses.Address;
 					}
 				}
@@ -129,8 +129,8 @@ namespace ValtaLia
 
 			// toggle enabled controls based on various user settings
 			bool disable_input_ctrls_ = false;
-			if ( this.Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls &&
-				( this.Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoCodeCanada | EVCSettings.eLicenses.GeoPoint ) ) == 0 )
+			if ( Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls &&
+				( Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoCodeCanada | EVCSettings.eLicenses.GeoPoint ) ) == 0 )
 			{
 				this.gbGCInput.Text = "(GeoCode Obj Not Licensed)";
 				this.gbGCInput.ForeColor = Color.Gray;
@@ -159,8 +159,8 @@ namespace ValtaLia
 				this.gbGCOutput.ForeColor = Color.Blue;
 			}
 
-			if ( ( this.Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls && ( licenses_ & EVCSettings.eLicenses.GeoPoint ) != 0 )
-				|| this.Settings.ProcessingMode == EVCSettings.eProcessingMode.WebServices || this.Settings.ProcessingMode == EVCSettings.eProcessingMode.WebAppliance )
+			if ( ( Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls && ( licenses_ & EVCSettings.eLicenses.GeoPoint ) != 0 )
+				|| Settings.ProcessingMode == EVCSettings.eProcessingMode.WebServices || Settings.ProcessingMode == EVCSettings.eProcessingMode.WebAppliance )
 			{
 				this.pbGCHigh.Visible = true;
 				this.pbGCMedium.Visible = this.pbGCLow.Visible = this.pbGCNone.Visible = false;
@@ -169,7 +169,7 @@ namespace ValtaLia
 				this.stGCMedium.Font = new System.Drawing.Font( this.stGCMedium.Font , FontStyle.Regular );
 				this.stGCLow.Font = new System.Drawing.Font( this.stGCLow.Font , FontStyle.Regular );
 			}
-			else if ( this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls || ( licenses_ & EVCSettings.eLicenses.GeoCode ) != 0 )
+			else if ( Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls || ( licenses_ & EVCSettings.eLicenses.GeoCode ) != 0 )
 			{
 				this.pbGCMedium.Visible = true;
 				this.pbGCHigh.Visible = this.pbGCLow.Visible = this.pbGCNone.Visible = false;
@@ -178,7 +178,7 @@ namespace ValtaLia
 				this.stGCMedium.Font = new System.Drawing.Font( this.stGCMedium.Font , FontStyle.Bold );
 				this.stGCLow.Font = new System.Drawing.Font( this.stGCLow.Font , FontStyle.Regular );
 			}
-			else if ( this.Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls && ( licenses_ & EVCSettings.eLicenses.Address ) != 0 )
+			else if ( Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls && ( licenses_ & EVCSettings.eLicenses.Address ) != 0 )
 			{
 				this.pbGCLow.Visible = true;
 				this.pbGCHigh.Visible = this.pbGCMedium.Visible = this.pbGCNone.Visible = false;
@@ -197,7 +197,7 @@ namespace ValtaLia
 				this.stGCLow.Font = new System.Drawing.Font( this.stGCLow.Font , FontStyle.Regular );
 			}
 
-			if ( this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls || ( licenses_ & EVCSettings.eLicenses.GeoCodeCanada ) != 0 )
+			if ( Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls || ( licenses_ & EVCSettings.eLicenses.GeoCodeCanada ) != 0 )
 			{
 				this.pbGCMediumCan.Visible = true;
 				this.pbGCHighCan.Visible = this.pbGCLowCan.Visible = this.pbGCNoneCan.Visible = false;
@@ -216,42 +216,42 @@ namespace ValtaLia
 				this.stGCLowCan.Font = new System.Drawing.Font( this.stGCLowCan.Font , FontStyle.Regular );
 			}
 
-			this.rbGCAddressObject.Enabled = ( this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
-				( this.Settings.LicensedProducts & EVCSettings.eLicenses.Address ) != 0 );
-			this.rbGCAddressKey.Enabled = ( this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
-				( this.Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
-			this.rbGCInputAddress.Enabled = ( this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
-				( this.Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
+			this.rbGCAddressObject.Enabled = ( Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
+				( Settings.LicensedProducts & EVCSettings.eLicenses.Address ) != 0 );
+			this.rbGCAddressKey.Enabled = ( Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
+				( Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
+			this.rbGCInputAddress.Enabled = ( Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
+				( Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
 
 			this.cbGCInAddressKey.Enabled = this.rbGCAddressKey.Checked &&
-				( this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
-				( this.Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
+				( Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
+				( Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
 			this.cbGCInAddress.Enabled = this.rbGCInputAddress.Checked &&
-				( this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
-				( this.Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
+				( Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
+				( Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
 
 			this.cbGCInAddress2.Enabled = this.rbGCInputAddress.Checked &&
-				( this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
-				( this.Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
+				( Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
+				( Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
 			this.cbGCInCity.Enabled = this.rbGCInputAddress.Checked &&
-				( this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
-				( this.Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
+				( Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
+				( Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
 			this.cbGCInState.Enabled = this.rbGCInputAddress.Checked &&
-				( this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
-				( this.Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
+				( Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
+				( Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
 			this.cbGCInZip.Enabled = this.rbGCInputAddress.Checked &&
-				( this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
-				( this.Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
-			this.cbGCInLatitude.Enabled = this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
-				( this.Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 && !disable_address_ctrls_;
-			this.cbGCInLongitude.Enabled = this.Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
-				( this.Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 && !disable_address_ctrls_;
+				( Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
+				( Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 );
+			this.cbGCInLatitude.Enabled = Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
+				( Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 && !disable_address_ctrls_;
+			this.cbGCInLongitude.Enabled = Settings.ProcessingMode != EVCSettings.eProcessingMode.Dlls ||
+				( Settings.LicensedProducts & ( EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoCode | EVCSettings.eLicenses.GeoPoint ) ) != 0 && !disable_address_ctrls_;
 
 			this.cbGCOutLatitude.Enabled = !disable_input_ctrls_;
 			this.cbGCOutLongitude.Enabled = !disable_input_ctrls_;
 			this.bnGCOutputColumns.Enabled = !disable_input_ctrls_;
 
-			if ( this.Settings.IsCommunityMode() ) this.ToggleAddressCommunityCtrls();
+			if ( Settings.IsCommunityMode() ) this.ToggleAddressCommunityCtrls();
 		}
 
 		private void ToggleAddressCommunityCtrls()
@@ -287,7 +287,7 @@ namespace ValtaLia
 		///<summary>show geocode options form when user clicks options button</summary>
 		private void bnGCOutputColumns_Click( System.Object sender_, System.EventArgs e_ )
 		{
-			GeoCoderObjectOutputColumnsForm form_ = new GeoCoderObjectOutputColumnsForm( this.ComponentMetaData, ref this.Data, this.Settings );
+			GeoCoderObjectOutputColumnsForm form_ = new GeoCoderObjectOutputColumnsForm( this.ComponentMetaData, ref this.Data, Settings );
 			Settings.SetWindowPos( form_, EVCSettings.eForms.GeoCoderObjectOutputColumns );
 			form_.ShowDialog();
 			Settings.SaveWindowPos( form_, EVCSettings.eForms.GeoCoderObjectOutputColumns );
@@ -296,12 +296,12 @@ namespace ValtaLia
 		///<summary>create field combo boxes for phone and email options</summary>
 		private void InitializePhoneEmailControls( IDTSVirtualInputColumnCollection100 virtualColumns_ )
 		{
-			this.cbPEFormat.Items.Add( new MDStringTagItem( "(800) 800-6245", (int)PhoneObject.ePhoneFormats.ParenthesesSpaceDash ) );
-			this.cbPEFormat.Items.Add( new MDStringTagItem( "(800) 800 6245", (int)PhoneObject.ePhoneFormats.ParenthesesSpaceSpace ) );
+			this.cbPEFormat.Items.Add( new MDStringTagItem( "(800) 800-6245", (int)PhoneObject.ePhoneFormats.ParensAndDashes ) );
+			this.cbPEFormat.Items.Add( new MDStringTagItem( "(800) 800 6245", (int)PhoneObject.ePhoneFormats.ParensAndSpaces ) );
 			this.cbPEFormat.Items.Add( new MDStringTagItem( "800-800-6245", (int)PhoneObject.ePhoneFormats.Dashes ) );
 			this.cbPEFormat.Items.Add( new MDStringTagItem( "800 800 6245", (int)PhoneObject.ePhoneFormats.Spaces ) );
-			this.cbPEFormat.Items.Add( new MDStringTagItem( "800.800.6245", (int)PhoneObject.ePhoneFormats.Dots ) );
-			this.cbPEFormat.Items.Add( new MDStringTagItem( "8008006245", (int)PhoneObject.ePhoneFormats.NoFormatting ) );
+			this.cbPEFormat.Items.Add( new MDStringTagItem( "800.800.6245", (int)PhoneObject.ePhoneFormats.Periods ) );
+			this.cbPEFormat.Items.Add( new MDStringTagItem( "8008006245", (int)PhoneObject.ePhoneFormats.None ) );
 
 			this.PhoneEmailObjects = new MDSSISForm.FieldInfo[8];
 			this.PhoneEmailObjects[0] = new FieldInfo( this.cbPEInPhone, PhoneObject.eInputFields.PInPhoneNumber.ToString() );
@@ -449,15 +449,15 @@ namespace ValtaLia
 
 		private void CorrectPhoneEmailData()
 		{
-			if ( ( this.Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls &&
-				( this.Settings.LicensedProducts & EVCSettings.eLicenses.Phone ) == 0 ) ||
+			if ( ( Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls &&
+				( Settings.LicensedProducts & EVCSettings.eLicenses.Phone ) == 0 ) ||
 				this.Data.Phone.InputFields[0].FieldName == "" )
 			{
 				for ( int i = 0; i < this.Data.Phone.OutputFields.Length; i++ )
 					this.Data.Phone.OutputFields[i].FieldName = "";
 			}
 
-			if ( ( this.Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls && ( this.Settings.LicensedProducts & EVCSettings.eLicenses.Email ) == 0 ) ||
+			if ( ( Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls && ( Settings.LicensedProducts & EVCSettings.eLicenses.Email ) == 0 ) ||
 				this.Data.Email.InputFields[0].FieldName == "" )
 			{
 				for ( int i = 0; i < this.Data.Email.OutputFields.Length; i++ )
@@ -482,7 +482,7 @@ namespace ValtaLia
 
 			if ( PhoneObjectOptionsForm.HasControlId( error_.Control ) )
 			{
-				PhoneObjectOptionsForm form_ = new PhoneObjectOptionsForm( this.ComponentMetaData , ref this.Data , this.Settings );
+				PhoneObjectOptionsForm form_ = new PhoneObjectOptionsForm( this.ComponentMetaData , ref this.Data , Settings );
 				Settings.SetWindowPos( form_ , EVCSettings.eForms.PhoneObjectOutputColumns );
 				form_.SetError( error_ );
 				form_.ShowDialog();
@@ -492,7 +492,7 @@ namespace ValtaLia
 			}
 			else if ( EmailObjectOptionsForm.HasControlId( error_.Control ) )
 			{
-				EmailObjectOptionsForm form_ = new EmailObjectOptionsForm( this.ComponentMetaData , ref this.Data , this.Settings );
+				EmailObjectOptionsForm form_ = new EmailObjectOptionsForm( this.ComponentMetaData , ref this.Data , Settings );
 				Settings.SetWindowPos( form_ , EVCSettings.eForms.EmailObjectOptions );
 				form_.SetError( error_ );
 				form_.ShowDialog();
@@ -505,7 +505,7 @@ namespace ValtaLia
 		///<summary>toggle phone controls based on what is selected, and whether phone object is licensed</summary>
 		private void cbPEInPhone_SelectedIndexChanged( System.Object sender_ , System.EventArgs e_ )
 		{
-			bool disable_ctrls_ = ( this.Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls && ( this.Settings.LicensedProducts & EVCSettings.eLicenses.Phone ) == 0 );
+			bool disable_ctrls_ = ( Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls && ( Settings.LicensedProducts & EVCSettings.eLicenses.Phone ) == 0 );
 			if ( disable_ctrls_ )
 			{
 				this.gbPEInputPhone.Text = "(Phone Obj Not Licensed)";
@@ -534,20 +534,20 @@ namespace ValtaLia
 			this.cbPEFormat.Enabled = !disable_ctrls_ &&
 				( this.cbPEInPhone.SelectedIndex != -1 && this.cbPEInPhone.Text != "[None]" );
 			this.cbPEAreaCode.Enabled = !disable_ctrls_ &&
-				( cbPEInPhone.SelectedIndex != -1 && this.cbPEInPhone.Text != "[None]" )&& !(this.Settings.IsCommunityMode());
+				( cbPEInPhone.SelectedIndex != -1 && this.cbPEInPhone.Text != "[None]" )&& !(Settings.IsCommunityMode());
 			this.cbPEPrefix.Enabled = !disable_ctrls_ &&
-				( cbPEInPhone.SelectedIndex != -1 && this.cbPEInPhone.Text != "[None]" ) && !( this.Settings.IsCommunityMode() );
+				( cbPEInPhone.SelectedIndex != -1 && this.cbPEInPhone.Text != "[None]" ) && !( Settings.IsCommunityMode() );
 			this.cbPESuffix.Enabled = !disable_ctrls_ &&
-				( this.cbPEInPhone.SelectedIndex != -1 && this.cbPEInPhone.Text != "[None]" ) && !( this.Settings.IsCommunityMode() );
+				( this.cbPEInPhone.SelectedIndex != -1 && this.cbPEInPhone.Text != "[None]" ) && !( Settings.IsCommunityMode() );
 			this.cbPEExtension.Enabled = !disable_ctrls_ &&
-				( this.cbPEInPhone.SelectedIndex != -1 && this.cbPEInPhone.Text != "[None]" )&& !( this.Settings.IsCommunityMode() );
+				( this.cbPEInPhone.SelectedIndex != -1 && this.cbPEInPhone.Text != "[None]" )&& !( Settings.IsCommunityMode() );
 			this.bnPEOutputColumns.Enabled = !disable_ctrls_ &&
 				( this.cbPEInPhone.SelectedIndex != -1 && this.cbPEInPhone.Text != "[None]" );
 
 			for ( int i = 0; i < PhoneEmailObjects.Length; i++ )
 			{
 				string control = PhoneEmailObjects[i].Control;
-				if ( this.Settings.IsCommunityMode() )
+				if ( Settings.IsCommunityMode() )
 				{
 					if ( control.Contains( "AreaCode" ) || control.Contains( "Prefix" ) || control.Contains( "Suffix" )
 						|| control.Contains( "Extension" ) )
@@ -560,7 +560,7 @@ namespace ValtaLia
 		///<summary>toggle email controls based on what is selected, and whether email object is licensed</summary>
 		private void cbPEInEmail_SelectedIndexChanged( System.Object sender_ , System.EventArgs e_ )
 		{
-			bool disable_ctrls_ = ( this.Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls && ( this.Settings.LicensedProducts & EVCSettings.eLicenses.Email ) == 0 );
+			bool disable_ctrls_ = ( Settings.ProcessingMode == EVCSettings.eProcessingMode.Dlls && ( Settings.LicensedProducts & EVCSettings.eLicenses.Email ) == 0 );
 
 			if ( disable_ctrls_ )
 			{
@@ -596,7 +596,7 @@ namespace ValtaLia
 		///<summary>show phone object options form when user clicks options button</summary>
 		private void bnPEOutputColumns_Click( System.Object sender , System.EventArgs e )
 		{
-			PhoneObjectOptionsForm form_ = new PhoneObjectOptionsForm( this.ComponentMetaData , ref this.Data , this.Settings );
+			PhoneObjectOptionsForm form_ = new PhoneObjectOptionsForm( this.ComponentMetaData , ref this.Data , Settings );
 			Settings.SetWindowPos( form_ , EVCSettings.eForms.PhoneObjectOutputColumns );
 			form_.ShowDialog();
 			Settings.SaveWindowPos( form_ , EVCSettings.eForms.PhoneObjectOutputColumns );
@@ -605,7 +605,7 @@ namespace ValtaLia
 		///<summary>show email object options form when user clicks options button</summary>
 		private void bnPEOptions_Click( System.Object sender_ , System.EventArgs e_ )
 		{
-			EmailObjectOptionsForm form_ = new EmailObjectOptionsForm( this.ComponentMetaData , ref this.Data , this.Settings );
+			EmailObjectOptionsForm form_ = new EmailObjectOptionsForm( this.ComponentMetaData , ref this.Data , Settings );
 			Settings.SetWindowPos( form_ , EVCSettings.eForms.EmailObjectOptions );
 			form_.ShowDialog();
 			Settings.SaveWindowPos( form_ , EVCSettings.eForms.EmailObjectOptions );

@@ -19,11 +19,6 @@ namespace ValtaLia
 	{
 		#region Private Variables
 
-		/// <summary>
-		/// Static, so one settings object is shared by every open instance of this form; the
-		/// recent-file lists, DSN sources and window positions it holds outlive a single dialog.
-		/// </summary>
-		private static EVCSettings Settings;
 
         #endregion
         #region Event Handlers

@@ -49,10 +49,10 @@ namespace ValtaLia {
             this.tpAddressVerify = new QuadeVik.MDTabPage();
             this.lkCommunityEdition1 = new System.Windows.Forms.LinkLabel();
             this.gbAVOutput = new System.Windows.Forms.GroupBox();
-            this.cbAVOutCalmeRenAddressKeyBase = new QuadeVik.MDFieldComboBox();
-            this.stAVOutCalmeRenAddressKeyBase = new System.Windows.Forms.Label();
-            this.cbAVOutCalmeRenAddressKey = new QuadeVik.MDFieldComboBox();
-            this.stAVOutCalmeRenAddressKey = new System.Windows.Forms.Label();
+            this.cbAVOutNorviraDataAddressKeyBase = new QuadeVik.MDFieldComboBox();
+            this.stAVOutNorviraDataAddressKeyBase = new System.Windows.Forms.Label();
+            this.cbAVOutNorviraDataAddressKey = new QuadeVik.MDFieldComboBox();
+            this.stAVOutNorviraDataAddressKey = new System.Windows.Forms.Label();
             this.cbAVOutAddressKey = new QuadeVik.MDFieldComboBox();
             this.stAVOutAddressKey = new System.Windows.Forms.Label();
             this.cbAVOutCountry = new QuadeVik.MDFieldComboBox();
@@ -737,10 +737,10 @@ namespace ValtaLia {
             // gbAVOutput
             //
             this.gbAVOutput.BackColor = System.Drawing.Color.Transparent;
-            this.gbAVOutput.Controls.Add(this.cbAVOutCalmeRenAddressKeyBase);
-            this.gbAVOutput.Controls.Add(this.stAVOutCalmeRenAddressKeyBase);
-            this.gbAVOutput.Controls.Add(this.cbAVOutCalmeRenAddressKey);
-            this.gbAVOutput.Controls.Add(this.stAVOutCalmeRenAddressKey);
+            this.gbAVOutput.Controls.Add(this.cbAVOutNorviraDataAddressKeyBase);
+            this.gbAVOutput.Controls.Add(this.stAVOutNorviraDataAddressKeyBase);
+            this.gbAVOutput.Controls.Add(this.cbAVOutNorviraDataAddressKey);
+            this.gbAVOutput.Controls.Add(this.stAVOutNorviraDataAddressKey);
             this.gbAVOutput.Controls.Add(this.cbAVOutAddressKey);
             this.gbAVOutput.Controls.Add(this.stAVOutAddressKey);
             this.gbAVOutput.Controls.Add(this.cbAVOutCountry);
@@ -766,45 +766,45 @@ namespace ValtaLia {
             this.gbAVOutput.TabStop = false;
             this.gbAVOutput.Text = "Output Address";
             //
-            // cbAVOutCalmeRenAddressKeyBase
+            // cbAVOutNorviraDataAddressKeyBase
             //
-            this.cbAVOutCalmeRenAddressKeyBase.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular);
-            this.cbAVOutCalmeRenAddressKeyBase.FormattingEnabled = true;
-            this.cbAVOutCalmeRenAddressKeyBase.Location = new System.Drawing.Point(154, 231);
-            this.cbAVOutCalmeRenAddressKeyBase.Name = "cbAVOutCalmeRenAddressKeyBase";
-            this.cbAVOutCalmeRenAddressKeyBase.Size = new System.Drawing.Size(164, 21);
-            this.cbAVOutCalmeRenAddressKeyBase.TabIndex = 15;
+            this.cbAVOutNorviraDataAddressKeyBase.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular);
+            this.cbAVOutNorviraDataAddressKeyBase.FormattingEnabled = true;
+            this.cbAVOutNorviraDataAddressKeyBase.Location = new System.Drawing.Point(154, 231);
+            this.cbAVOutNorviraDataAddressKeyBase.Name = "cbAVOutNorviraDataAddressKeyBase";
+            this.cbAVOutNorviraDataAddressKeyBase.Size = new System.Drawing.Size(164, 21);
+            this.cbAVOutNorviraDataAddressKeyBase.TabIndex = 15;
             //
-            // stAVOutCalmeRenAddressKeyBase
+            // stAVOutNorviraDataAddressKeyBase
             //
-            this.stAVOutCalmeRenAddressKeyBase.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular);
-            this.stAVOutCalmeRenAddressKeyBase.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.stAVOutCalmeRenAddressKeyBase.Location = new System.Drawing.Point(2, 230);
-            this.stAVOutCalmeRenAddressKeyBase.Name = "stAVOutCalmeRenAddressKeyBase";
-            this.stAVOutCalmeRenAddressKeyBase.Size = new System.Drawing.Size(143, 29);
-            this.stAVOutCalmeRenAddressKeyBase.TabIndex = 18;
-            this.stAVOutCalmeRenAddressKeyBase.Text = "Vendorx Address Key base:";
-            this.stAVOutCalmeRenAddressKeyBase.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.stAVOutNorviraDataAddressKeyBase.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular);
+            this.stAVOutNorviraDataAddressKeyBase.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.stAVOutNorviraDataAddressKeyBase.Location = new System.Drawing.Point(2, 230);
+            this.stAVOutNorviraDataAddressKeyBase.Name = "stAVOutNorviraDataAddressKeyBase";
+            this.stAVOutNorviraDataAddressKeyBase.Size = new System.Drawing.Size(143, 29);
+            this.stAVOutNorviraDataAddressKeyBase.TabIndex = 18;
+            this.stAVOutNorviraDataAddressKeyBase.Text = "Vendorx Address Key base:";
+            this.stAVOutNorviraDataAddressKeyBase.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             //
-            // cbAVOutCalmeRenAddressKey
+            // cbAVOutNorviraDataAddressKey
             //
-            this.cbAVOutCalmeRenAddressKey.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular);
-            this.cbAVOutCalmeRenAddressKey.FormattingEnabled = true;
-            this.cbAVOutCalmeRenAddressKey.Location = new System.Drawing.Point(154, 206);
-            this.cbAVOutCalmeRenAddressKey.Name = "cbAVOutCalmeRenAddressKey";
-            this.cbAVOutCalmeRenAddressKey.Size = new System.Drawing.Size(164, 21);
-            this.cbAVOutCalmeRenAddressKey.TabIndex = 14;
+            this.cbAVOutNorviraDataAddressKey.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular);
+            this.cbAVOutNorviraDataAddressKey.FormattingEnabled = true;
+            this.cbAVOutNorviraDataAddressKey.Location = new System.Drawing.Point(154, 206);
+            this.cbAVOutNorviraDataAddressKey.Name = "cbAVOutNorviraDataAddressKey";
+            this.cbAVOutNorviraDataAddressKey.Size = new System.Drawing.Size(164, 21);
+            this.cbAVOutNorviraDataAddressKey.TabIndex = 14;
             //
-            // stAVOutCalmeRenAddressKey
+            // stAVOutNorviraDataAddressKey
             //
-            this.stAVOutCalmeRenAddressKey.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular);
-            this.stAVOutCalmeRenAddressKey.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.stAVOutCalmeRenAddressKey.Location = new System.Drawing.Point(8, 206);
-            this.stAVOutCalmeRenAddressKey.Name = "stAVOutCalmeRenAddressKey";
-            this.stAVOutCalmeRenAddressKey.Size = new System.Drawing.Size(143, 21);
-            this.stAVOutCalmeRenAddressKey.TabIndex = 16;
-            this.stAVOutCalmeRenAddressKey.Text = "Vendorx Address Key:";
-            this.stAVOutCalmeRenAddressKey.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.stAVOutNorviraDataAddressKey.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular);
+            this.stAVOutNorviraDataAddressKey.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.stAVOutNorviraDataAddressKey.Location = new System.Drawing.Point(8, 206);
+            this.stAVOutNorviraDataAddressKey.Name = "stAVOutNorviraDataAddressKey";
+            this.stAVOutNorviraDataAddressKey.Size = new System.Drawing.Size(143, 21);
+            this.stAVOutNorviraDataAddressKey.TabIndex = 16;
+            this.stAVOutNorviraDataAddressKey.Text = "Vendorx Address Key:";
+            this.stAVOutNorviraDataAddressKey.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             //
             // cbAVOutAddressKey
             //

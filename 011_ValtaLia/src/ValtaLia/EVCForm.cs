@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Windows.Forms;
+using TalriRex.Forms;
 using TalriRex.Resources;
 using QuadeVik;
 using Microsoft.Win32;
@@ -19,11 +20,6 @@ namespace ValtaLia
         private IDTSComponentMetaData100 ComponentMetaData;
         private Connections Connections;
 
-        /// <summary>
-        /// Static, so every instance of this form in the process shares one settings object;
-        /// anything loaded or changed here is seen by the others.
-        /// </summary>
-        private static EVCSettings Settings;
         private EVCData Data = new EVCData();
 
         private FieldInfo[] NameObjects;

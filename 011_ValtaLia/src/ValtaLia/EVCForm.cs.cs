@@ -10,8 +10,6 @@ using Microsoft.SqlServer.Dts.Design;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 using DataType = Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType;
 
-using CalmeRen;
-
 using QuadeVik;
 
 namespace ValtaLia {
@@ -606,7 +604,7 @@ namespace ValtaLia {
 			System.Diagnostics.Process.Start( MDHelpUrlsLoc.ContactVerifyHtm );
 		}
 		private void mmHelpWebSite_Click ( System.Object sender_ , System.EventArgs e_ ) {
-			System.Diagnostics.Process.Start( MDHelpUrlsLoc.CalmeRenHtm );
+			System.Diagnostics.Process.Start( MDHelpUrlsLoc.NorviraDataHtm );
 		}
 		private void mmHelpAbout_Click ( System.Object sender_ , System.EventArgs e_ ) {
 			AboutForm dlg_ = new AboutForm( Settings );

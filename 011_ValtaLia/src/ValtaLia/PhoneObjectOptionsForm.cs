@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics;
 using QuadeVik;
-using QuadeVik.MDSSISDataStore;      // for ErrorInfo
+using static QuadeVik.MDSSISDataStore;      // for ErrorInfo
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 
 namespace ValtaLia

@@ -353,4 +353,28 @@ namespace calteRel {
             }
         }
     }
+
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:evneVoPhoneCheck")]
+    public class ResponseArrayRecordPhone {
+        /// <remarks/>
+        public string AreaCode { get; set; }
+        /// <remarks/>
+        public string NewAreaCode { get; set; }
+        /// <remarks/>
+        public string Prefix { get; set; }
+        /// <remarks/>
+        public string Suffix { get; set; }
+        /// <remarks/>
+        public string Extension { get; set; }
+        /// <remarks/>
+        public string City { get; set; }
+        /// <remarks/>
+        public string State { get; set; }
+        /// <remarks/>
+        public ResponseArrayRecordPhoneCountry Country { get; set; }
+        /// <remarks/>
+        public ResponseArrayRecordPhoneTimeZone TimeZone { get; set; }
+    }
 }

@@ -275,4 +275,12 @@ namespace sylaFen {
             }
         }
     }
+
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:evneVoRBDI")]
+    public class ResponseArrayRecordAddress {
+        /// <remarks/>
+        public string Results { get; set; }
+    }
 }

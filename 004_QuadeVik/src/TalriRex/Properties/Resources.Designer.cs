@@ -60,6 +60,16 @@ namespace TalriRex.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap CalmeRen {
+            get {
+                object obj = ResourceManager.GetObject("CalmeRen", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap NorviraData {
             get {
                 object obj = ResourceManager.GetObject("NorviraData", resourceCulture);

@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ExampleHost;
+using Xunit;
+using ZensaNo;
+
+namespace Tests.ZensaNo
+{
+    public class FormTests
+    {
+        static readonly string[] People = { "First,Last,Street,Zip", "John,Smith,12 Main St,55101" };
+
+        [Fact]
+        public void GoldenRecordAndSurvivorshipAreUnavailableWithoutALicence()
+        {
+            HostPackage package = Part.New(Part.Csv("source", People));
+            bool passThrough = false;
+            Part.Drive(Part.OpenForm<MatchUPForm>, () => Host.Edit(package), form =>
+            {
+                if (!Part.Field<TabPage>(form, "tpFieldMapping").Enabled) return false;
+                Part.Call(form, "dgGoldenRecord_CellContentClick", null, new DataGridViewCellEventArgs(4, 0));
+                Part.Field<RadioButton>(form, "rbSrvSurvivorship").Checked = true;
+                passThrough = Part.Field<RadioButton>(form, "rbSrvPassThrough").Checked;
+                return true;
+            });
+
+            Assert.Equal(2, Part.Closed.Count(c => c == "UnavailableFeatureForm"));
+            Assert.True(passThrough);
+        }
+
+        [Fact]
+        public void SavedDefaultSettingsAreLoadedIntoANewComponent()
+        {
+            string defaults = Path.Combine(new MatchUPSettings().ConfigFilePath, "MatchUP.SSIS.DefaultSettings.Config");
+            try
+            {
+                Part.Drive(Part.OpenForm<MatchUPForm>, () => Host.Edit(Part.New(Part.Csv("source", People))), form =>
+                {
+                    if (!Part.Field<TabPage>(form, "tpFieldMapping").Enabled) return false;
+                    Part.Field<ComboBox>(form, "cbMatchcode").Text = "Apt Address";
+                    Part.Call(form, "cmdSaveAsDefault_Click", null, EventArgs.Empty);
+                    return true;
+                });
+                string matchcode = null;
+                Part.Drive(Part.OpenForm<MatchUPForm>, () => Host.Edit(Part.New(Part.Csv("source", People))), form =>
+                {
+                    if (!Part.Field<TabPage>(form, "tpFieldMapping").Enabled) return false;
+                    matchcode = Part.Field<ComboBox>(form, "cbMatchcode").Text;
+                    return true;
+                });
+
+                Assert.True(File.Exists(defaults));
+                Assert.Equal("Apt Address", matchcode);
+            }
+            finally
+            {
+                File.Delete(defaults);
+            }
+        }
+
+        [Fact]
+        public void AdvancedConfigurationRefusesTheKeyAndTestsTheEngine()
+        {
+            MatchUPSettings settings = Part.Settings();
+            AdvancedConfigurationForm advanced = new AdvancedConfigurationForm(ref settings);
+            bool testEnabled = true;
+            Part.Drive(() => advanced, () => advanced.ShowDialog(), form =>
+            {
+                Part.Field<TextBox>(form, "edLicense").Text = "TRIAL-KEY-0001";
+                Part.Call(form, "edLicense_Leave", null, EventArgs.Empty);
+                testEnabled = Part.Field<Button>(form, "cmdTest").Enabled;
+                return true;
+            });
+            string result, build, expiration, date;
+            bool verified = settings.VerifyMatchUPObject(out result, out build, out expiration, out date);
+
+            Assert.False(testEnabled);
+            Assert.Equal(MatchUPSettings.eMatchUPVersion.NoLicense, settings.MatchUPVersion);
+            Assert.True(verified, result);
+            Assert.Equal("2700", build);
+            Assert.Equal("2026-01-01", date);
+        }
+    }
+}

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ExampleHost;
+using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
+using Xunit;
+
+namespace Tests.TalraZo
+{
+    // The jobs of 010 (MD GlobalVerify) through the example host, the editor and the stand-ins.
+    [Collection("TalraZo")]
+    public class GlobalVerifyTests
+    {
+        readonly GlobalVerifyFixture fx;
+
+        public GlobalVerifyTests(GlobalVerifyFixture fixture)
+        {
+            fx = fixture;
+        }
+
+        static string Assembly010
+        {
+            get { return typeof(global::TalraZo.GlobalVerify).Assembly.Location; }
+        }
+
+        // Runs action on a timer inside the modal loop of whatever dialog opens next, so no dialog
+        // is left waiting for a click.
+        internal static void WhileModal(Func<Form, bool> onForm)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                {
+                    try
+                    {
+                        if (f.Visible && f.Modal && onForm(f))
+                        {
+                            return;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("TICK " + ex);
+                        f.DialogResult = DialogResult.Abort;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        static IEnumerable<string> Texts(Control c)
+        {
+            yield return c.Text;
+            foreach (Control k in c.Controls) foreach (string t in Texts(k)) yield return t;
+        }
+
+        internal static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
+        }
+
+        internal static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        [Fact]
+        public void New_MakesOneInputAndFourOutputs()
+        {
+            HostPackage package = Host.New(Assembly010, fx.InputCsv);
+            Assert.Equal("MD GlobalVerify", package.MetaData.Name);
+            Assert.Equal(1, package.MetaData.InputCollection.Count);
+            Assert.Equal(new[] { "GlobalVerify Output 1", "GlobalVerify Output 2", "GlobalVerify Output 3", "GlobalVerify Output 4" },
+                Enumerable.Range(0, 4).Select(i => package.MetaData.OutputCollection[i].Name).ToArray());
+        }
+
+        [Fact]
+        public void Edit_SavesTheMappedColumnsToTheMetadata()
+        {
+            // The fixture drives GlobalVerifyForm: maps the columns and saves through cmdOk_Click.
+            List<string> names = Columns(fx.Configured, 0);
+            Assert.Contains("MD_AddressLine1", names);
+            Assert.Contains("MD_NameFirst", names);
+            Assert.Contains("MD_Subscriber", names);
+            Assert.Contains("MD_Mailbox", names);
+        }
+
+        static List<string> Columns(HostPackage package, int output)
+        {
+            IDTSOutputColumnCollection100 columns = package.MetaData.OutputCollection[output].OutputColumnCollection;
+            return Enumerable.Range(0, columns.Count).Select(i => columns[i].Name).ToList();
+        }
+
+        [Fact]
+        public void Run_WithoutALicence_StopsAtValidateWithTheLicenceError()
+        {
+            HostPackage package = Host.Load(Save(fx.Configured));
+            Assert.Equal(DTSValidationStatus.VS_ISBROKEN, Host.Validate(package));
+            Assert.Contains(package.MetaData.Events, e => e.Kind == "error" && e.Description == "The license key is missing.");
+        }
+
+        string Save(HostPackage package)
+        {
+            string file = Path.Combine(fx.Dir, Guid.NewGuid().ToString("N") + ".pkg");
+            Host.Save(package, file);
+            return file;
+        }
+
+        [Fact]
+        public void CloudRun_BehindTheLicenceCheck_FillsAndFiltersTheOutputsFromTheServices()
+        {
+            // Execute is the host's step after Validate: the run starts behind the licence check.
+            HostPackage package = Host.Load(Save(fx.Configured));
+            List<OutputRows> outputs = Host.Execute(package, new[] { fx.InputCsv }, null);
+            OutputRows first = outputs.Single(o => o.Name == "GlobalVerify Output 1");
+            OutputRows second = outputs.Single(o => o.Name == "GlobalVerify Output 2");
+            Assert.Single(first.Rows);
+            Assert.Single(second.Rows);
+            Func<OutputRows, string, object> cell = (o, col) => o.Rows[0][Array.IndexOf(o.Columns, col)];
+            Assert.Equal("100 Main Street", cell(first, "MD_AddressLine1"));
+            Assert.Equal("100", cell(first, "MD_PremisesNumber"));
+            Assert.Equal("US", cell(first, "MD_ISO2"));
+            Assert.Equal("John", cell(first, "MD_NameFirst"));
+            Assert.Equal("M", cell(first, "MD_Gender"));
+            Assert.Equal("5550100", cell(first, "MD_Subscriber"));
+            Assert.Equal("john.smith", cell(first, "MD_Mailbox"));
+            Assert.Equal("example", cell(first, "MD_Domain"));
+            // the codes of all four services are merged into one result string
+            Assert.Equal(new[] { "AV11", "ES01", "NS01", "PS01" }, ((string)cell(first, "MD_Results")).Split(',').OrderBy(c => c).ToArray());
+            Assert.Contains("AE01", (string)cell(second, "MD_Results"));
+            Assert.Contains("EE01", (string)cell(second, "MD_Results"));
+            Assert.Equal("London", cell(second, "MD_Locality"));
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using System;
+using Microsoft.SqlServer.Dts.Runtime.Wrapper;
+using QuadeVik;
+using Xunit;
+
+namespace Tests.QuadeVik
+{
+	/// <summary>
+	/// The filter (result code), expression and regular expression evaluators the parts' outputs
+	/// and cleansing rules rest on.
+	/// </summary>
+	public class EvaluatorTests
+	{
+		static MDBinaryEvaluator.EvalField[] Codes(params bool[] values_)
+		{
+			string[] codes = { "AS01", "AS02", "AE01" };
+			MDBinaryEvaluator.EvalField[] fields = new MDBinaryEvaluator.EvalField[codes.Length];
+			for (int i = 0; i < codes.Length; i++)
+			{
+				fields[i] = new MDBinaryEvaluator.EvalField(1, codes[i], codes[i]);
+				fields[i].Value = values_[i];
+			}
+			return fields;
+		}
+
+		[Fact]
+		public void FilterEvaluatesResultCodesWithPrecedenceAndWildcards()
+		{
+			MDBinaryEvaluator filter = new MDBinaryEvaluator("[AS01] OR [AS02] AND NOT [AE01]", Codes(false, false, false));
+			Assert.True(filter.Evaluate(Codes(true, false, true)));     // AND binds tighter than OR
+			Assert.False(filter.Evaluate(Codes(false, true, true)));
+			Assert.True(filter.Evaluate(Codes(false, true, false)));
+
+			MDBinaryEvaluator wildcard = new MDBinaryEvaluator("NOT ([AS*])", Codes(false, false, false));
+			Assert.False(wildcard.Evaluate(Codes(false, true, false)));
+			Assert.True(wildcard.Evaluate(Codes(false, false, true)));
+		}
+
+		[Fact]
+		public void FilterRejectsMalformedExpressions()
+		{
+			Assert.Throws<Exception>(() => new MDBinaryEvaluator("([AS01] OR [AS02]", Codes(false, false, false)));
+			Assert.Throws<Exception>(() => new MDBinaryEvaluator("[AS01] [AS02]", Codes(false, false, false)));
+			Assert.Throws<Exception>(() => new MDBinaryEvaluator("[XX99]", Codes(false, false, false)));
+		}
+
+		[Fact]
+		public void ExpressionEvaluatesColumnsFunctionsAndCasts()
+		{
+			CydaTra expression = new CydaTra();
+			expression.AddColumn("Name", DataType.DT_WSTR);
+			expression.AddColumn("Age", DataType.DT_I4);
+			expression.ParseExpression("UPPER(TRIM([Name])) == \"ANNA\" && (DT_I4)[Age] + 1 > 30");
+			expression.TestEvaluate();
+
+			expression.SetColumnValue("Name", " anna ");
+			expression.SetColumnValue("Age", 30L);   // integer columns hold longs, as read from the buffer
+			Assert.Equal(true, expression.Evaluate());
+			expression.SetColumnValue("Age", 29L);
+			Assert.Equal(false, expression.Evaluate());
+
+			CydaTra iban = new CydaTra();
+			iban.ParseExpression("ISIBAN(\"GB82 WEST 1234 5698 7654 32\") && !ISIBAN(\"GB82WEST12345698765431\")");
+			Assert.Equal(true, iban.Evaluate());
+		}
+
+		[Fact]
+		public void ExpressionTestRejectsTypeErrors()
+		{
+			CydaTra expression = new CydaTra();
+			expression.AddColumn("Age", DataType.DT_I4);
+			expression.ParseExpression("UPPER([Age])");
+			Exception error = Assert.ThrowsAny<Exception>(() => expression.TestEvaluate());
+			Assert.Contains("Type error", error.Message);
+		}
+
+		[Fact]
+		public void RegularExpressionReplacesAndReportsBadPatterns()
+		{
+			MDRegExEvaluator digits = new MDRegExEvaluator(new MDSSISSettings.RegularExpression("Phone", MDSSISSettings.RegularExpression.eType.Expression, @"\((\d{3})\)\s*(\d{3})-(\d{4})", "$1$2$3"));
+			Assert.True(digits.Prepare());
+			Assert.Equal("8005551212 and 1", digits.Evaluate("(800) 555-1212 and 1"));
+
+			MDRegExEvaluator broken = new MDRegExEvaluator(new MDSSISSettings.RegularExpression("Broken", MDSSISSettings.RegularExpression.eType.Expression, "([a-z", ""));
+			Assert.False(broken.Prepare());
+			Assert.NotEqual("", broken.GetPrepareError());
+		}
+	}
+}
