@@ -9,6 +9,7 @@ using System;
 // associated with an assembly.
 [assembly: AssemblyBuildNumber("71.0.2")]
 [assembly: System.Reflection.AssemblyVersion("1.0.0.0")]
+[assembly: AssemblyFileVersion("1.0.0.0")]
 [assembly: AssemblyTitle("PeldeVo")]
 [assembly: AssemblyDescription("PeldeVo SSIS component")]
 [assembly: AssemblyConfiguration("")]

@@ -18,6 +18,7 @@ using System.Runtime.InteropServices;
 [assembly: AssemblyVersion("1.0.0.0")]
 [assembly: AssemblyFileVersion("1.0.0.0")]
 [assembly: CLSCompliant(false)]
+[assembly: AssemblyBuildNumber("1.0.0")]
 
 [AttributeUsage(AttributeTargets.Assembly)]
 public class AssemblyBuildNumber : Attribute

@@ -15,6 +15,13 @@ namespace ServiceStandIn
 {
     public class GlobalVerifyAddress : IServiceStandIn
     {
+        static readonly string[] ExtrasFields = {
+            "CBSACode", "CBSADivisionCode", "CBSADivisionLevel", "CBSADivisionTitle", "CBSALevel", "CBSATitle", "CarrierRoute",
+            "CensusBlock", "CensusKeyDecennial", "CensusTract", "CongressionalDistrict", "CountyFIPS", "CountySubdivisionCode",
+            "CountySubdivisionName", "DeliveryPointCheckDigit", "DeliveryPointCode", "ElementarySchoolDistrictCode",
+            "ElementarySchoolDistrictName", "PlaceCode", "PlaceName", "SecondarySchoolDistrictCode", "SecondarySchoolDistrictName",
+            "StateDistrictLower", "StateDistrictUpper", "UnifiedSchoolDistrictCode", "UnifiedSchoolDistrictName" };
+
         public bool Handles(HttpListenerRequest request, string path, string soapAction)
         {
             return soapAction == null && request.HttpMethod == "POST"
@@ -86,8 +93,12 @@ namespace ServiceStandIn
 
                 if (extras)
                 {
-                    // Only what the request itself says: the place name is the locality given.
-                    r["Extras"] = new Dictionary<string, object> { { "PlaceName", r["Locality"] } };
+                    // Only what the request itself says: the place name is the locality given;
+                    // the census and district fields need reference data and stay empty.
+                    Dictionary<string, object> x = new Dictionary<string, object>();
+                    foreach (string f in ExtrasFields) x[f] = "";
+                    x["PlaceName"] = r["Locality"];
+                    r["Extras"] = x;
                 }
                 records.Add(r);
             }

@@ -30,11 +30,45 @@ namespace Tests.ZensaNo
                 return true;
             });
 
-            Console.WriteLine("closed: " + string.Join(",", Part.Closed));
             Assert.True(saved);
             Assert.Equal("LicenseModeForm", Part.Closed[0]);
             Assert.Equal("Address, Last Name", Property(package, "MatchcodeName"));
             Assert.Equal(new[] { "Zip,Zip9", "Last,LastName", "Street,Address" }, new[] { Property(package, "SourceMapping0"), Property(package, "SourceMapping1"), Property(package, "SourceMapping2") });
+        }
+
+        [Fact]
+        public void ChangingTheMatchcodeKeepsTheMappingsMadeForTheSameItems()
+        {
+            HostPackage package = Part.New(Part.Csv("source", "First,Last,Surname,Street,Zip", "John,Smith,Smith,12 Main St,55101"));
+            string lastName = null, firstName = null;
+            Part.Drive(Part.OpenForm<MatchUPForm>, () => Host.Edit(package), form =>
+            {
+                if (!Part.Field<TabPage>(form, "tpFieldMapping").Enabled) return false;
+                ComboBox matchcode = Part.Field<ComboBox>(form, "cbMatchcode");
+                DataGridView grid = Part.Field<DataGridView>(form, "dgSourceMapping");
+                matchcode.Text = "Address, Last Name";
+                grid.Rows[1].Cells[1].Value = "Surname";
+                matchcode.Text = "Address, Last Name, First Name";
+                lastName = grid.Rows[1].Cells[1].Value.ToString();
+                firstName = grid.Rows[2].Cells[1].Value.ToString();
+                return true;
+            });
+
+            Assert.Equal("Surname", lastName);
+            Assert.Equal("First", firstName);
+        }
+
+        [Fact]
+        public void AboutShowsFromTheHelpMenu()
+        {
+            HostPackage package = Part.New(Part.Csv("source", "First,Last", "John,Smith"));
+            Part.Drive(Part.OpenForm<MatchUPForm>, () => Host.Edit(package), form =>
+            {
+                Part.Call(form, "mmHelpAbout_Click", null, EventArgs.Empty);
+                return true;
+            });
+
+            Assert.Contains("AboutForm", Part.Closed);
         }
     }
 }

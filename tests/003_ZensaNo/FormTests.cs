@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
+using Microsoft.SqlServer.Dts.Runtime.Wrapper;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -81,6 +84,25 @@ namespace Tests.ZensaNo
             Assert.True(verified, result);
             Assert.Equal("2700", build);
             Assert.Equal("2026-01-01", date);
+        }
+
+        [Fact]
+        public void FullEditionFormsOpenBehindTheLicenceCheck()
+        {
+            HostPackage package = Part.New(Part.Csv("source", People));
+            MatchUPData data = Part.Configure(package, "Address, Last Name", new[] { "Zip,Zip9", "Last,LastName", "Street,Address" });
+            IDTSVirtualInputColumnCollection100 columns = package.MetaData.InputCollection[0].GetVirtualInput().VirtualInputColumnCollection;
+            Form[] forms = {
+                new GRMostCompleteForm(data, columns), new GRDataQuality(data, columns),
+                new SurvivorshipForm(data.Survivor.Columns[0], true, columns, Part.Settings()),
+                new NewColumnForm(data.Survivor.Columns, columns, DataType.DT_WSTR),
+                new EvaluateOptForm(new List<string> { "T.F.T.T.T" }) };
+            foreach (Form form in forms)
+            {
+                bool shown = false;
+                Part.Drive(() => form, () => form.ShowDialog(), f => shown = true);
+                Assert.True(shown || form.DialogResult == DialogResult.Cancel, form.GetType().Name);
+            }
         }
     }
 }

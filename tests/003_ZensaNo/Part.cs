@@ -120,21 +120,19 @@ namespace Tests.ZensaNo
         public static readonly List<string> Closed = new List<string>();
 
         /// <summary>
-        /// Runs open_ (which shows modal forms) while a timer, every 200 ms, closes with OK any
-        /// modal form other than main_ (noting its type in Closed) and, once main_ is shown, calls
-        /// step_ until it returns true; then main_ is closed if still open.
+        /// Runs open_ (which shows modal forms) while one timer closes with OK, every 200 ms, any
+        /// modal form other than main_ (noting its type in Closed), and another, once main_ is
+        /// shown, calls step_ until it returns true; then main_ is closed if still open. (Two
+        /// timers: Mono does not tick a timer again while its own Tick runs.)
         /// </summary>
         public static void Drive(Func<Form> main_, Action open_, Func<Form, bool> step_)
         {
             Closed.Clear();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+            System.Windows.Forms.Timer stepper = new System.Windows.Forms.Timer { Interval = 200 };
             int ticks = 0;
-            bool busy = false;
-            timer.Tick += (s, e) =>
+            closer.Tick += (s, e) =>
             {
-                if (busy) return;
-                busy = true;
-                ++ticks;
                 Form main = main_();
                 foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                 {
@@ -144,21 +142,26 @@ namespace Tests.ZensaNo
                         open.DialogResult = DialogResult.OK;
                     }
                 }
-                if (main != null && main.Visible && (step_(main) || ticks > 150))
+            };
+            stepper.Tick += (s, e) =>
+            {
+                Form main = main_();
+                if (main != null && main.Visible && (step_(main) || ++ticks > 150))
                 {
-                    timer.Stop();
+                    stepper.Stop();
                     if (main.Visible) main.Close();
                 }
-                busy = false;
             };
-            timer.Start();
+            closer.Start();
+            stepper.Start();
             try
             {
                 open_();
             }
             finally
             {
-                timer.Stop();
+                closer.Stop();
+                stepper.Stop();
             }
         }
 

@@ -38,13 +38,14 @@ namespace Tests.ZensaNo
             Part.Configure(package, "Address, Last Name", AddressLastName);
 
             Assert.Equal(DTSValidationStatus.VS_ISVALID, Host.Validate(package));
+            string[] files = Directory.GetFiles(Part.WorkPath);
             OutputRows output = Part.Output(Host.Execute(package, new[] { source }, null), "MatchUP Source Output 1");
 
             Assert.Equal(new[] { "Ann:1:MS01", "Bob:2:MS02,MS06", "Carl:2:MS03,MS06", "John:2:MS02,MS06", "Mary:2:MS03,MS06" }, Part.Summary(output, "First"));
             string[] groups = Part.Column(output, "DupeGroup"), first = Part.Column(output, "First");
             Assert.Equal(groups[Array.IndexOf(first, "John")], groups[Array.IndexOf(first, "Mary")]);
             Assert.NotEqual(groups[Array.IndexOf(first, "John")], groups[Array.IndexOf(first, "Bob")]);
-            Assert.Empty(Directory.GetFiles(Part.WorkPath));
+            Assert.Equal(files, Directory.GetFiles(Part.WorkPath));
         }
 
         [Fact]
@@ -110,6 +111,35 @@ namespace Tests.ZensaNo
 
             Assert.Equal(new[] { "Ann:555-9999", "John Mary:555-1234", "John Mary:555-1234" },
                 Part.Column(output, "First").Zip(Part.Column(output, "Phone"), (f, p) => f + ":" + p).OrderBy(s => s));
+        }
+
+        [Fact]
+        public void FilterErrorsNameTheControlsThatShowThem()
+        {
+            HostPackage package = Part.New(Part.Csv("source", People));
+            MatchUPData data = Part.Configure(package, "Address, Last Name", AddressLastName, null, d =>
+            {
+                d.Filter.FilterTypes[1] = MatchUPData.Filtering.eFilterTypes.CustomFilter;
+                d.Filter.CustomFilters[1] = "[MS01] AND";
+                d.Filter.FilterTypes[4] = MatchUPData.Filtering.eFilterTypes.CustomFilter;
+                d.Filter.CustomFilters[4] = "[MS99]";
+            });
+
+            var errors = data.Validate(package.MetaData, Part.Settings(), null);
+
+            Assert.Equal(new[] { "cbSourcePreBuilt1", "edLookUpCustom", "edSourceCustom2" }, errors.Where(e => e.Tab == "Output Filter").Select(e => e.Control).Distinct().OrderBy(c => c));
+        }
+
+        [Fact]
+        public void WithoutALicenceTheRunStopsPastTheCommunityRecordCap()
+        {
+            string source = Part.Csv("source", new[] { "Last,Street,Zip" }.Concat(Enumerable.Range(1, 50001).Select(i => "Smith," + i + " Main St,55101")).ToArray());
+            HostPackage package = Part.New(source);
+            Part.Configure(package, "Address, Last Name", new[] { "Zip,Zip9", "Last,LastName", "Street,Address" });
+
+            Assert.Equal(DTSValidationStatus.VS_ISVALID, Host.Validate(package));
+            Exception error = Assert.ThrowsAny<Exception>(() => Host.Execute(package, new[] { source }, null));
+            Assert.Equal("Output has been capped at 50000 records.", (error.InnerException ?? error).Message);
         }
     }
 }

@@ -48,7 +48,7 @@ namespace Tests.TalraZo
 
             Configured = Host.New(typeof(global::TalraZo.GlobalVerify).Assembly.Location, InputCsv);
             bool done = false;
-            GlobalVerifyTests.WhileModal(f =>
+            using (GlobalVerifyTests.WhileModal(f =>
             {
                 if (f.GetType().Name != "GlobalVerifyForm")
                 {
@@ -84,15 +84,20 @@ namespace Tests.TalraZo
                 {
                     ((ComboBox)GlobalVerifyTests.Field(f, map[i, 0])).Text = map[i, 1];
                 }
+                // the Extras Output pin, keyed by the Id column
+                ((CheckBox)GlobalVerifyTests.Field(f, "chkExtraOutput")).Checked = true;
+                ((ComboBox)GlobalVerifyTests.Field(f, "cbAVInExtraOutput")).Text = "Id";
                 // output 1 takes complete addresses only, output 2 (no filter) the rest
                 ComboBox preBuilt = (ComboBox)GlobalVerifyTests.Field(f, "cbOFPreBuilt1");
                 preBuilt.SelectedIndex = preBuilt.Items.Count - 1;
                 ((TextBox)GlobalVerifyTests.Field(f, "edOFCustom1")).Text = "[AV11]";
                 // OK stays hidden without a licence; the save behind it is called directly.
-                f.BeginInvoke(new Action(() => { try { GlobalVerifyTests.Call(f, "cmdOk_Click", null, EventArgs.Empty); } catch (Exception ex) { Console.WriteLine("OK " + ex); f.DialogResult = DialogResult.Abort; } }));
+                f.BeginInvoke(new Action(() => GlobalVerifyTests.Call(f, "cmdOk_Click", null, EventArgs.Empty)));
                 return true;
-            });
-            Assert.True(Host.Edit(Configured));
+            }))
+            {
+                Assert.True(Host.Edit(Configured));
+            }
         }
 
         public void Dispose()

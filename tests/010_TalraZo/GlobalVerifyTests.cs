@@ -26,9 +26,9 @@ namespace Tests.TalraZo
             get { return typeof(global::TalraZo.GlobalVerify).Assembly.Location; }
         }
 
-        // Runs action on a timer inside the modal loop of whatever dialog opens next, so no dialog
-        // is left waiting for a click.
-        internal static void WhileModal(Func<Form, bool> onForm)
+        // Runs onForm on a timer inside the modal loops of the dialogs that open until the timer is
+        // disposed, so no dialog is left waiting for a click.
+        internal static Timer WhileModal(Func<Form, bool> onForm)
         {
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -42,20 +42,14 @@ namespace Tests.TalraZo
                             return;
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        Console.WriteLine("TICK " + ex);
                         f.DialogResult = DialogResult.Abort;
                     }
                 }
             };
             timer.Start();
-        }
-
-        static IEnumerable<string> Texts(Control c)
-        {
-            yield return c.Text;
-            foreach (Control k in c.Controls) foreach (string t in Texts(k)) yield return t;
+            return timer;
         }
 
         internal static object Field(object o, string name)
@@ -134,6 +128,25 @@ namespace Tests.TalraZo
             Assert.Contains("AE01", (string)cell(second, "MD_Results"));
             Assert.Contains("EE01", (string)cell(second, "MD_Results"));
             Assert.Equal("London", cell(second, "MD_Locality"));
+            // the Extras Output pin carries one row a record, keyed by the mapped Id column
+            OutputRows extras = outputs.Single(o => o.Name == "Extras Output");
+            Assert.Equal(new[] { "1|Springfield", "2|London" },
+                extras.Rows.Select(r => r[Array.IndexOf(extras.Columns, "MD_RecordID")] + "|" + r[Array.IndexOf(extras.Columns, "MD_PlaceName")]).OrderBy(x => x).ToArray());
+        }
+
+        [Fact]
+        public void SettingsFile_SavesAndLoadsTheMappingReadFromTheMetadata()
+        {
+            global::TalraZo.GlobalVerifyData saved = new global::TalraZo.GlobalVerifyData();
+            saved.LoadFromMetaData(fx.Configured.MetaData, null);
+            string file = Path.Combine(fx.Dir, "saved.cfg");
+            Assert.True(saved.SaveToXml(file));
+
+            global::TalraZo.GlobalVerifyData loaded = new global::TalraZo.GlobalVerifyData();
+            Assert.True(loaded.LoadFromXml(file));
+            Assert.Equal("MD_Subscriber", loaded.Phone.OutputFields[(int)global::TalraZo.GlobalVerifyData.PhoneObject.eOutputFields.POutPhoneSubscriberNumber].FieldName);
+            Assert.Contains("OutLocality", loaded.Address.SelectedOutputList);
+            Assert.Equal("Address1", loaded.Address.InputFields["InAddressLine1"]);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Windows.Forms;
 using System.Reflection;
 using System.Resources;
 using QuadeVik;
@@ -58,6 +59,28 @@ namespace Tests.TalraZo
             Assert.Equal("12", result.OutputFields.Find(f => f.Field == "OutPremisesNumber").Value);
             Assert.Equal("High Street", result.OutputFields.Find(f => f.Field == "OutThoroughfare").Value);
             Assert.Equal("US", result.OutputFields.Find(f => f.Field == "OutCountryISO3166_1_Alpha2").Value);
+        }
+
+        [Fact]
+        public void AdvancedTest_FindsTheEngineButItRefusesTheKey_AndShowsTheResults()
+        {
+            // The Test button's steps after its licence check: the DLL check, the engine test, the
+            // results dialog.
+            Assert.Null(Settings().CheckForRequiredDlls());
+            string result, build;
+            Assert.False(new GlobalOnPremiseProcess().TestOnPremiseSrv(fx.DataPath, "", out result, out build));
+            Assert.Equal("mdGlobalAddr license key is not valid", result);
+
+            ConfigurationTestForm.ConfigurationTest test = new ConfigurationTestForm.ConfigurationTest();
+            test.SetWebServInfo("GlobalAddress(On Premise)", "#" + result);
+            ConfigurationTestForm form = new ConfigurationTestForm(test);
+            ListView services = (ListView)GlobalVerifyTests.Field(form, "lvServices");
+            using (GlobalVerifyTests.WhileModal(f => { f.DialogResult = DialogResult.OK; return true; }))
+            {
+                form.ShowDialog();
+            }
+            Assert.Equal(2, services.Items[0].ImageIndex); // the error icon
+            Assert.Equal("GlobalAddress(On Premise)", services.Items[0].SubItems[1].Text);
         }
 
         [Theory]

@@ -219,5 +219,44 @@ namespace Tests.ValtaLia
                 ServiceStandIn.ServiceServer.Stop();
             }
         }
+
+        [Fact]
+        public void LocalEnginesBehindTheLicenceCheckWriteTheFormsAndTheGeoCoderLog()
+        {
+            string csv = Csv("Ann Lee,,1 Main St,Troy,NY,12180-0001,,");
+            HostPackage package = EVCTests.New(csv);
+            string cass = Path.Combine(Folder, "cass.txt"), soa = Path.Combine(Folder, "soa.txt"), log = Path.Combine(Folder, "geo.log");
+            EVCTests.Map(package, d =>
+            {
+                d.Address.CASSForm.SaveToFile = d.Address.SOAForm.SaveToFile = true;
+                d.Address.CASSForm.ProcessorName = "Acme Mail";
+                d.Address.CASSForm.FileName = cass;
+                d.Address.SOAForm.FileName = soa;
+                d.GeoCode.AddressSource = EVCData.GeoCodeObject.eAddressSource.AddressObject;
+            });
+            EVCData data = new EVCData();
+            data.LoadFromMetaData(package.MetaData, null);
+            // The settings a licensed local installation has; the licence check itself is not passed.
+            EVCSettings settings = new EVCSettings { ProcessingMode = EVCSettings.eProcessingMode.Dlls, GeoLoggingPath = log, LicensedProducts = EVCSettings.eLicenses.Address | EVCSettings.eLicenses.GeoPoint };
+            DtsBufferManager buffers = new DtsBufferManager(package.MetaData);
+            DtsInput input = (DtsInput)package.MetaData.InputCollection[0];
+            PipelineBuffer buffer = buffers.CreateBuffer(input.Buffer, PipelineBufferMode.Normal);
+            string[] cells = File.ReadAllLines(csv)[1].Split(',');
+            buffer.Rows.Add(cells.Cast<object>().Concat(new object[buffers.Columns(input.Buffer).Length - cells.Length]).ToArray());
+
+            Assert.True(data.Address.PreExecute(settings, package.MetaData, buffers));
+            Assert.True(data.GeoCode.PreExecute(settings, package.MetaData, buffers));
+            buffer.NextRow();
+            data.Address.ProcessInput(package.MetaData, input.ID, buffer);
+            data.GeoCode.ProcessInput(package.MetaData, input.ID, buffer);
+            Assert.Equal("AS01,GE02,", data.Address.GetResultCode() + data.GeoCode.GetResultCode());
+            data.Address.PostExecute(package.MetaData);
+            data.GeoCode.PostExecute(package.MetaData);
+
+            Assert.Contains("B1 Processor: Acme Mail", File.ReadAllText(cass));
+            Assert.Contains("Records verified: 1", File.ReadAllText(cass));
+            Assert.True(File.Exists(soa));
+            Assert.StartsWith("12180\t0001\t01\tGE02", File.ReadAllText(log));
+        }
     }
 }

@@ -154,6 +154,35 @@ namespace Tests.ValtaLia
         }
 
         [Fact]
+        public void EditorSubDialogsAndAboutOpenWithTheirResources()
+        {
+            HostPackage package = New(Csv("Ann Lee,,1 Main St,Troy,NY,12180,,"));
+            Map(package);
+            EVCData data = new EVCData();
+            data.LoadFromMetaData(package.MetaData, null);
+            EVCSettings settings = new EVCSettings();
+            settings.Load(null);
+
+            Form[] forms =
+            {
+                new NameObjectOptionsForm(ref data, settings),
+                new AddressObjectOptionsForm(ref data, settings),
+                new AddressObjectInputColumnsForm(package.MetaData, ref data, settings),
+                new AddressObjectAddressInfoForm(package.MetaData, ref data, settings),
+                new GeoCoderObjectOutputColumnsForm(package.MetaData, ref data, settings),
+                new PhoneObjectOptionsForm(package.MetaData, ref data, settings),
+                new EmailObjectOptionsForm(package.MetaData, ref data, settings),
+                new AboutForm(settings),
+            };
+
+            Assert.All(forms, f => Assert.NotNull(f.Icon));
+            Assert.Contains("1.0.0.4", forms.Last().Controls.Find("stVersion", true)[0].Text);
+            Assert.Contains("trademarks", forms.Last().Controls.Find("stTrademark", true)[0].Text);
+            foreach (Form f in forms)
+                f.Dispose();
+        }
+
+        [Fact]
         public void NewGivesOneInputFourOutputsAndTheUpstreamColumns()
         {
             HostPackage package = New(Csv("Ann Lee,,1 Main St,Troy,NY,12180,,"));

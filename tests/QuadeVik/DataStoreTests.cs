@@ -6,7 +6,7 @@ using Microsoft.SqlServer.Dts.StandIn;
 using QuadeVik;
 using Xunit;
 
-namespace Tests.QuadeVik
+namespace Tests.SharedLibrary
 {
 	/// <summary>
 	/// The data store rules every part's Data class saves and loads its mappings with.

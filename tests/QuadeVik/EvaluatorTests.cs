@@ -3,7 +3,7 @@ using Microsoft.SqlServer.Dts.Runtime.Wrapper;
 using QuadeVik;
 using Xunit;
 
-namespace Tests.QuadeVik
+namespace Tests.SharedLibrary
 {
 	/// <summary>
 	/// The filter (result code), expression and regular expression evaluators the parts' outputs

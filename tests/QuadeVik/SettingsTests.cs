@@ -2,7 +2,7 @@ using System.Xml;
 using QuadeVik;
 using Xunit;
 
-namespace Tests.QuadeVik
+namespace Tests.SharedLibrary
 {
 	/// <summary>
 	/// The settings file the editors keep their recent DSN sources, filters and regular

@@ -1247,6 +1247,7 @@ namespace DorneVan
               duration = (DateTime.Now - transactionStarted).TotalSeconds;
               // A call that returns, even with a fault code, ends the loop. Only exceptions
               // trigger another attempt.
+              testFailed = false;
               break;
             }
             catch(Exception e)

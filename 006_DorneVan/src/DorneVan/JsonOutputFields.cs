@@ -2,7 +2,7 @@ using System.Web.Script.Serialization;
 using System.Collections.Generic;
 
 
-namespace DorneVan
+namespace QuadeVik
 {
     /// <summary>
     /// Shape of the output field configuration, filled by JavaScriptSerializer; property names must

@@ -110,7 +110,7 @@ namespace DorneVan
 
             OutputChanged = false;
             RequestColumns = String.Empty;
-
+            InitInputFieldNameList();
         }
 
         /// <summary>
@@ -465,8 +465,8 @@ namespace DorneVan
 
         /// <summary>
         /// Maps each buffer the pipeline hands in to the component's outputs. outputBuffers is
-        /// filled by the index of the output in the metadata collection. outputPins[k] stores the
-        /// position of that buffer in buffers_ for the pin whose name matches outputPinNames[k].
+        /// filled by the index of the output in the metadata collection. outputPins[k] stores that
+        /// same metadata index for the pin whose name matches outputPinNames[k].
         /// </summary>
         public void PrimeOutput(IDTSComponentMetaData100 componentMetaData_,
             int outputs_, int[] outputIDs_, PipelineBuffer[] buffers_)
@@ -492,7 +492,7 @@ namespace DorneVan
                         {
                             if (componentMetaData_.OutputCollection[j].Name == outputPinNames[k])
                             {
-                                outputPins[k] = i;
+                                outputPins[k] = j;
                             }
                         }
                     }
@@ -639,9 +639,10 @@ namespace DorneVan
                             #endregion End Process Output
 
                             #region Begin Process Associated Parcels Output
-                            // When the component has no associated-parcels output, dupParcelsPinNo
-                            // is -1, and outputBuffers is indexed with it here.
-                            output.ProcessAssocParcelsOutput(dupParcelsPinNo,
+                            // Skipped when the component has no associated-parcels output
+                            // (dupParcelsPinNo is -1).
+                            if (dupParcelsPinNo >= 0)
+                                output.ProcessAssocParcelsOutput(dupParcelsPinNo,
                                                      outputBuffers[dupParcelsPinNo], outputRec);
                             #endregion End Process Associated Parcels Output
 
@@ -1465,13 +1466,13 @@ namespace DorneVan
                 foreach (KeyValuePair<string, string> entry in InputFields)
                 {
                     DataType tempType;
-                    if (FieldDataType(entry.Key, metaData_.InputCollection[0].InputColumnCollection, out tempType))
+                    if (FieldDataType(entry.Value, metaData_.InputCollection[0].InputColumnCollection, out tempType))
                     {
                         // Input values are read as strings, so only the four string types are
                         // accepted.
                         if ((tempType != DataType.DT_STR) && (tempType != DataType.DT_WSTR) && (tempType != DataType.DT_TEXT) && (tempType != DataType.DT_NTEXT))
                         {
-                            errors_ = AppendErrorInfo(errors_, new ErrorInfo(eErrorType.Error, entry.Key, GetLocalizedString("vldInputError"), String.Format(GetLocalizedString("vldInputError1"), entry.Key, tempType.ToString()), GetLocalizedString("vldInputError1t")));
+                            errors_ = AppendErrorInfo(errors_, new ErrorInfo(eErrorType.Error, GetLocalizedString("vldInputError"), entry.Key, String.Format(GetLocalizedString("vldInputError1"), entry.Key, tempType.ToString()), GetLocalizedString("vldInputError1t")));
                         }
                     }
                 }
@@ -1775,7 +1776,7 @@ namespace DorneVan
                     {
                         if (parent.output.IsOutputField(passThroughFields[i].FieldName))
                         {
-                            errors_ = AppendErrorInfo(errors_, new ErrorInfo(eErrorType.Error, GetLocalizedString("vldPassThroughError"), "dgPTPassThrough", String.Format(GetLocalizedString("vldFilterError8"), passThroughFields[i].FieldName), GetLocalizedString("vldFilterError7t")));
+                            errors_ = AppendErrorInfo(errors_, new ErrorInfo(eErrorType.Error, GetLocalizedString("vldPassThruError"), "dgPTPassThrough", String.Format(GetLocalizedString("vldFilterError8"), passThroughFields[i].FieldName), GetLocalizedString("vldFilterError7t")));
                         }
                     }
                 }

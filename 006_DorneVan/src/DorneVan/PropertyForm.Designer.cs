@@ -466,11 +466,13 @@ namespace DorneVan
             this.mmOFPreBuiltDelete});
             this.msOFPreBuilt.Name = "msOFPreBuilt";
             resources.ApplyResources(this.msOFPreBuilt, "msOFPreBuilt");
+            this.msOFPreBuilt.Opening += new System.ComponentModel.CancelEventHandler(this.msOFPreBuilt_Opening);
             // 
             // mmOFPreBuiltDelete
             // 
             this.mmOFPreBuiltDelete.Name = "mmOFPreBuiltDelete";
             resources.ApplyResources(this.mmOFPreBuiltDelete, "mmOFPreBuiltDelete");
+            this.mmOFPreBuiltDelete.Click += new System.EventHandler(this.mmOFPreBuiltDelete_Click);
             // 
             // edOFCustom4
             // 
@@ -949,6 +951,7 @@ namespace DorneVan
             resources.ApplyResources(this.cbInAddressLine2, "cbInAddressLine2");
             this.cbInAddressLine2.FormattingEnabled = true;
             this.cbInAddressLine2.Name = "cbInAddressLine2";
+            this.cbInAddressLine2.DropDownClosed += new System.EventHandler(this.cbInput_DropDownClosed);
             // 
             // cbInAddressLine1
             // 
@@ -956,6 +959,7 @@ namespace DorneVan
             resources.ApplyResources(this.cbInAddressLine1, "cbInAddressLine1");
             this.cbInAddressLine1.FormattingEnabled = true;
             this.cbInAddressLine1.Name = "cbInAddressLine1";
+            this.cbInAddressLine1.DropDownClosed += new System.EventHandler(this.cbInput_DropDownClosed);
             // 
             // stFreeForm
             // 
@@ -969,6 +973,7 @@ namespace DorneVan
             resources.ApplyResources(this.cbInCountry, "cbInCountry");
             this.cbInCountry.FormattingEnabled = true;
             this.cbInCountry.Name = "cbInCountry";
+            this.cbInCountry.DropDownClosed += new System.EventHandler(this.cbInput_DropDownClosed);
             // 
             // cbInFreeForm
             // 
@@ -976,6 +981,7 @@ namespace DorneVan
             resources.ApplyResources(this.cbInFreeForm, "cbInFreeForm");
             this.cbInFreeForm.FormattingEnabled = true;
             this.cbInFreeForm.Name = "cbInFreeForm";
+            this.cbInFreeForm.DropDownClosed += new System.EventHandler(this.cbInput_DropDownClosed);
             // 
             // cbInPostalCode
             // 
@@ -983,6 +989,7 @@ namespace DorneVan
             resources.ApplyResources(this.cbInPostalCode, "cbInPostalCode");
             this.cbInPostalCode.FormattingEnabled = true;
             this.cbInPostalCode.Name = "cbInPostalCode";
+            this.cbInPostalCode.DropDownClosed += new System.EventHandler(this.cbInput_DropDownClosed);
             // 
             // cbInState
             // 
@@ -990,6 +997,7 @@ namespace DorneVan
             resources.ApplyResources(this.cbInState, "cbInState");
             this.cbInState.FormattingEnabled = true;
             this.cbInState.Name = "cbInState";
+            this.cbInState.DropDownClosed += new System.EventHandler(this.cbInput_DropDownClosed);
             // 
             // cbInCity
             // 
@@ -997,6 +1005,7 @@ namespace DorneVan
             resources.ApplyResources(this.cbInCity, "cbInCity");
             this.cbInCity.FormattingEnabled = true;
             this.cbInCity.Name = "cbInCity";
+            this.cbInCity.DropDownClosed += new System.EventHandler(this.cbInput_DropDownClosed);
             // 
             // stPostalCode
             // 
@@ -1076,6 +1085,7 @@ namespace DorneVan
             resources.ApplyResources(this.cbInMAK, "cbInMAK");
             this.cbInMAK.FormattingEnabled = true;
             this.cbInMAK.Name = "cbInMAK";
+            this.cbInMAK.DropDownClosed += new System.EventHandler(this.cbInput_DropDownClosed);
             // 
             // stMAK
             // 
@@ -1089,6 +1099,7 @@ namespace DorneVan
             resources.ApplyResources(this.cbInAddressKey, "cbInAddressKey");
             this.cbInAddressKey.FormattingEnabled = true;
             this.cbInAddressKey.Name = "cbInAddressKey";
+            this.cbInAddressKey.DropDownClosed += new System.EventHandler(this.cbInput_DropDownClosed);
             // 
             // stInFreeForm
             // 
@@ -1108,6 +1119,7 @@ namespace DorneVan
             resources.ApplyResources(this.cbInAccount, "cbInAccount");
             this.cbInAccount.FormattingEnabled = true;
             this.cbInAccount.Name = "cbInAccount";
+            this.cbInAccount.DropDownClosed += new System.EventHandler(this.cbInput_DropDownClosed);
             // 
             // cbInFIPS
             // 
@@ -1115,6 +1127,7 @@ namespace DorneVan
             resources.ApplyResources(this.cbInFIPS, "cbInFIPS");
             this.cbInFIPS.FormattingEnabled = true;
             this.cbInFIPS.Name = "cbInFIPS";
+            this.cbInFIPS.DropDownClosed += new System.EventHandler(this.cbInput_DropDownClosed);
             // 
             // cbInAPN
             // 
@@ -1122,6 +1135,7 @@ namespace DorneVan
             resources.ApplyResources(this.cbInAPN, "cbInAPN");
             this.cbInAPN.FormattingEnabled = true;
             this.cbInAPN.Name = "cbInAPN";
+            this.cbInAPN.DropDownClosed += new System.EventHandler(this.cbInput_DropDownClosed);
             // 
             // stInDesc
             // 

@@ -425,6 +425,33 @@ namespace DorneVan
             return;
         }
 
+        /// <summary>
+        /// Click event is fired when the user clicks on the pre-built filter
+        /// menu item (Delete).
+        /// </summary>
+        /// <param name="sender_">The menu item.</param>
+        /// <param name="e_"></param>
+        private void mmOFPreBuiltDelete_Click(object sender_, EventArgs e_)
+        {
+            // Get the parent tool strip menu and then get the combo box.
+            ComboBox cb = (ComboBox)((ContextMenuStrip)((ToolStripMenuItem)sender_).Owner).SourceControl;
+
+            for (int i = 0; i < cbOFPreBuilts.Length; i++)
+            {
+                if (cbOFPreBuilts[i] == cb)
+                {
+                    if (MDMessageBox.Show(string.Format(GetLocalizedString("proOFPreBuiltDelete1"), cbOFPreBuilts[i].Text),
+                        GetLocalizedString("proOFPreBuiltDelete2"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                        break;
+                    // The saved filter index is one less than the combo index, "<no filter>" comes first.
+                    settings.RemoveFilter(cbOFPreBuilts[i].SelectedIndex - 1);
+                    PopulatePreBuiltRules();
+                    cbPreBuilt_SelectedIndexChanged(null, null);
+                    break;
+                }
+            }
+        }
+
         #region --- Menu Click Handlers ---
 
         /// <summary>
@@ -947,8 +974,7 @@ namespace DorneVan
         {
             // This handler sets the lat/long type to WSTR.
             Data.OutputLatLongDataType = DataType.DT_WSTR;
-            // This converts fields using Data.OutputDataType, not Data.OutputLatLongDataType.
-            Data.ChangeNumericFieldType(Data.OutputDataType);
+            Data.ChangeNumericFieldType(Data.OutputLatLongDataType);
 
             SetMenuControlData();
             return;
@@ -1088,7 +1114,7 @@ namespace DorneVan
             // Window position and settings are saved only after the metadata write.
             this.settings.SaveWindowPos(this, PropertySettings.eForms.Property);
             this.settings.Save();
-            sf.SetMessage(GetLocalizedString("proOkStatus5"));
+            sf.SetMessage(GetLocalizedString("perOkStatus5"));
             sf.SetProgress(100);
             sf.Update();
             // Setting DialogResult closes the modal form once this handler returns.

@@ -71,7 +71,7 @@ namespace DorneVan
                 "AssocParcelsRecordID");
             // Adds the tip for the associated parcels combo.
             this.BalloonTipsList.Add(new MDForm.ControlBalloonInfo(cbAssociatedParcels,
-                GetLocalizedString("InAssociatedParcelsID"), GetLocalizedString("InAssociatedParcelsID1")));
+                GetLocalizedString("InAssociatedParcelsRecordID"), GetLocalizedString("InAssociatedParcelsID1")));
             // Adds the tip for the associated parcels checkbox.
             this.BalloonTipsList.Add(new MDForm.ControlBalloonInfo(chkOutputAssocParcels,
                 GetLocalizedString("chkOutputAssocParcels"), GetLocalizedString("chkOutputAssocParcels1")));

@@ -452,7 +452,7 @@ namespace DorneVan
             {
                 XmlElement dataSection = xmlDoc_.CreateElement("WebServices");
 
-                SetXmlProperty(xmlDoc_, dataSection, "URL", this.WSPreviousUrl); 
+                SetXmlProperty(xmlDoc_, dataSection, "URL", this.WSPropertyUrl);
                 SetXmlProperty(xmlDoc_, dataSection, "Proxy", WSProxy.ToString());
                 SetXmlProperty(xmlDoc_, dataSection, "ProxyURL", WSProxyUrl);
                 SetXmlProperty(xmlDoc_, dataSection, "ProxyUser", IxsaVan.EncryptString(WSProxyUser));

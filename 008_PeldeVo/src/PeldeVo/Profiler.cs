@@ -35,22 +35,22 @@ namespace PeldeVo
         };
 
         /// <summary>
-        /// Values run 0..10 by default and match positions in DefaultOutputPins. Processing (0) is
+        /// Values run 0..10 by default and match positions in DefaultOutputPins. outputPinNone (0) is
         /// the first output created.
         /// </summary>
         public enum eOutputPins
         {
-            Processing,
-            ProfileSession,
-            OverallCounts,
-            ColumnCounts,
-            ValueFrequencies,
-            LengthFrequencies,
-            PatternFrequencies,
-            SoundAlikeFrequencies,
-            DateTimeFrequencies,
-            WordValueFrequencies,
-            WordLengthFrequencies
+            outputPinNone,
+            outputPinProfileSession,
+            outputPinDataCounts,
+            outputPinColumnCounts,
+            outputPinValueFrequency,
+            outputPinLengthFrequency,
+            outputPinPatternFrequency,
+            outputPinSoundAlikeFrequency,
+            outputPinDateTimeFrequency,
+            outputPinWordValueFrequency,
+            outputPinWordLengthFrequency
         }
 
         /// <summary>
@@ -72,19 +72,16 @@ namespace PeldeVo
         }
         
         /// <summary>
-        /// Every row of a buffer not flagged EndOfRowset goes to Data. The flagged buffer is not
-        /// read row by row here; it only triggers FinishProcessing.
+        /// Every row of a buffer goes to Data. The buffer flagged EndOfRowset may hold rows too;
+        /// after its rows it triggers FinishProcessing.
         /// </summary>
         public override void ProcessInput(int inputID_, PipelineBuffer buffer)
         {
-            if (buffer.EndOfRowset == false)
+            while (buffer.NextRow())
             {
-                while (buffer.NextRow())
-                {
-                    Data.ProcessInput(ComponentMetaData, buffer);
-                }
+                Data.ProcessInput(ComponentMetaData, buffer);
             }
-            else
+            if (buffer.EndOfRowset)
             {
                 Data.FinishProcessing();
             }

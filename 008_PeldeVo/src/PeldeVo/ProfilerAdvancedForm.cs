@@ -285,20 +285,20 @@ namespace PeldeVo
                 {
                     info.regExValues = null;
                 }
+
+                // Grid cells show the column value, followed by the limit in brackets when one is set;
+                // for example length 50 with limit 20 shows "50 (20)".
+                SetMaxValue(eProfilerColumns.Length, info.length, info.maxLength);
+                SetMaxValue(eProfilerColumns.Precision, info.precision, info.maxPrecision);
+                SetMaxValue(eProfilerColumns.Scale, info.scale, info.maxScale);
+
+                // Column 9 is only ever set to the marker text here, never cleared, so removing every
+                // advanced setting leaves the earlier text in place.
+                if (info.defaultValue != null ||
+                    info.lowerBound != null || info.upperBound != null ||
+                    !string.IsNullOrEmpty(info.regExValues))
+                    dataGridView[9, rowIndex].Value = string.Format("Advance Settings Implemented...");
             }
-
-            // Grid cells show the column value, followed by the limit in brackets when one is set;
-            // for example length 50 with limit 20 shows "50 (20)".
-            SetMaxValue(eProfilerColumns.Length, info.length, info.maxLength);
-            SetMaxValue(eProfilerColumns.Precision, info.precision, info.maxPrecision);
-            SetMaxValue(eProfilerColumns.Scale, info.scale, info.maxScale);
-
-            // Column 9 is only ever set to the marker text here, never cleared, so removing every
-            // advanced setting leaves the earlier text in place.
-            if (info.defaultValue != null ||
-                info.lowerBound != null || info.upperBound != null ||
-                !string.IsNullOrEmpty(info.regExValues))
-                dataGridView[9, rowIndex].Value = string.Format("Advance Settings Implemented...");
         }
 
         private void SetMaxValue(eProfilerColumns col, int val, string maxVal)

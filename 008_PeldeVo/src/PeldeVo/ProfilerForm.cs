@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 using Microsoft.SqlServer.Dts.Runtime;
 using Microsoft.SqlServer.Dts.Runtime.Wrapper;
-using CalmeRen;
+using TalriRex.Forms;
 using QuadeVik;
 
 
@@ -202,7 +202,7 @@ namespace PeldeVo
 
 		private void mmHelpWebSite_Click (object sender, EventArgs e)
 		{
-			Process.Start (MDHelpUrlsLoc.CalmeRenHtm);
+			Process.Start (MDHelpUrlsLoc.NorviraDataHtm);
 		}
 
 		private void mmHelpAbout_Click (object sender, EventArgs e)

@@ -128,8 +128,8 @@ namespace SydeZo
 
 
         /// <summary>
-        /// Each buffer either carries rows or, once, the end-of-rowset signal; the final call lets
-        /// pending work be flushed to the outputs.
+        /// Every buffer's rows are processed, the last one's too; the buffer flagged end-of-rowset
+        /// then lets pending work be flushed to the outputs.
         /// </summary>
         public override void ProcessInput(int inputID_, PipelineBuffer buffer_)
         {
@@ -139,28 +139,22 @@ namespace SydeZo
             // change after that check.
             if (Settings.IsCommunityMode())
             {
-                if (!buffer_.EndOfRowset)
+                while (buffer_.NextRow())
                 {
-                    while (buffer_.NextRow())
-                    {
-                        Data.ProcessInput(this.ComponentMetaData, inputID_, buffer_);
-                    }
+                    Data.ProcessInput(this.ComponentMetaData, inputID_, buffer_);
                 }
-                else
+                if (buffer_.EndOfRowset)
                 {
                     Data.SetEndOfRowSet();
                 }
             }
             else
             {
-                if (!buffer_.EndOfRowset)
+                while (buffer_.NextRow())
                 {
-                    while (buffer_.NextRow())
-                    {
-                        Data.WSProcessInput(this.ComponentMetaData, inputID_, buffer_);
-                    }
+                    Data.WSProcessInput(this.ComponentMetaData, inputID_, buffer_);
                 }
-                else
+                if (buffer_.EndOfRowset)
                 {
                     Data.FinalizeInput(this.ComponentMetaData, buffer_);
                 }

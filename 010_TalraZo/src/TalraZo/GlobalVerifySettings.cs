@@ -40,7 +40,7 @@ namespace TalraZo
 		public string GlobalEmailUrl = "https://globalemail.norviradata.net/v3/SOAP/globalemail";
 		public string GlobalEmailV4Url = "https://globalemail.norviradata.net/v4/WEB/GlobalEmail/doGlobalEmail";
 
-		public eLicenseTest LicenseMode;
+		public eLicenseTest LicenseMode = eLicenseTest.LicenseMissing;
 		public DateTime LicenseExpiration;
 
 		//Proxy Server Settings

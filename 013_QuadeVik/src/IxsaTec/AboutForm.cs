@@ -6,7 +6,7 @@ using System.Reflection;
 
 namespace IxsaTec
 {
-    public partial class AboutForm : QuadeVik.PelleTo
+    public partial class AboutForm : QuadeVik.MDForm
     {
         public AboutForm(BusinessCoderSettings settings_)
         {

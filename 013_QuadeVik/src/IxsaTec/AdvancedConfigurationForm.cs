@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using QuadeVik;
-using BusinessCoder;
 
 namespace IxsaTec
 {
@@ -490,6 +489,8 @@ namespace IxsaTec
             edThreads.Value = settings.WSTransmissionThreads;
             edTimeOut.Value = settings.WSTimeOut;
             edRetries.Value = settings.WSRetries;
+            edTransactionSize.Maximum = Math.Max(edTransactionSize.Maximum, settings.WSRecordsPerTransmission);
+            edTransactionSize.Value = settings.WSRecordsPerTransmission;
 
             cbAbortOnFailure.Checked = settings.WSAbortOnFailure;
 

@@ -6,8 +6,8 @@ using System;
 using System.Globalization;
 using System.Windows.Forms;
 using QuadeVik;
-using QuadeVik.MDForm;
-using QuadeVik.MDSSISDataStore;
+using static QuadeVik.MDForm;
+using static QuadeVik.MDSSISDataStore;
 using TalriRex.Resources;
 using System.ComponentModel.Design;
 
@@ -21,6 +21,9 @@ namespace IxsaTec
 
     public partial class BusinessCoder : PipelineComponent
     {
+        private BusinessCoderData data;
+        private BusinessCoderSettings settings;
+
         /// <summary>
         /// Constructs the helpers that every pipeline phase below delegates to; the design-time and
         /// runtime calls all go through data.
@@ -85,16 +88,13 @@ namespace IxsaTec
         {
             base.ProcessInput(inputID_, buffer_);
 
-            // A buffer flagged as end of rowset is not walked row by row; it only triggers
-            // FinalizeInput, so any rows it holds are left to data.
-            if (buffer_.EndOfRowset == false)
+            // A buffer flagged as end of rowset may hold rows too; after them it triggers
+            // FinalizeInput.
+            while (buffer_.NextRow() == true)
             {
-                while (buffer_.NextRow() == true)
-                {
-                    data.ProcessInput(ComponentMetaData, inputID_, buffer_);
-                }
+                data.ProcessInput(ComponentMetaData, inputID_, buffer_);
             }
-            else
+            if (buffer_.EndOfRowset)
                 data.FinalizeInput(ComponentMetaData, buffer_);
         }
 

@@ -3120,7 +3120,7 @@ namespace IxsaTec
                 string messageOut;
                 // Any result other than the enum's default value is treated as a failed customer
                 // check.
-                if (webService.CheckService(out messageOut) != default(BusinessCoderService.eResult))
+                if (webService.CheckService(out messageOut) != default(BusinessCoderService.eCustomerStatus))
                 {
                     ReturnVal = AppendErrorInfo(ReturnVal, new ErrorInfo(eErrorType.Error, "Advanced Configuration", "edCustomerId",
                         string.Format("BusinessCoder Customer ID check failed: {0}", messageOut), "Invalid Customer Id"));

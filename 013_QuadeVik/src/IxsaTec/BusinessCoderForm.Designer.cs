@@ -737,12 +737,14 @@ namespace IxsaTec
             this.cbOFPreBuilt4.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             resources.ApplyResources(this.cbOFPreBuilt4, "cbOFPreBuilt4");
             this.cbOFPreBuilt4.FormattingEnabled = true;
+            this.cbOFPreBuilt4.ContextMenuStrip = this.msOFPreBuilt;
             this.cbOFPreBuilt4.Name = "cbOFPreBuilt4";
             this.cbOFPreBuilt4.SelectedIndexChanged += new System.EventHandler(this.cbPreBuilt_SelectedIndexChanged);
             // 
             // edOFCustom4
             // 
             resources.ApplyResources(this.edOFCustom4, "edOFCustom4");
+            this.edOFCustom4.ContextMenuStrip = this.msOFCustom;
             this.edOFCustom4.Name = "edOFCustom4";
             // 
             // bnOFCustom4
@@ -769,12 +771,14 @@ namespace IxsaTec
             this.cbOFPreBuilt3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             resources.ApplyResources(this.cbOFPreBuilt3, "cbOFPreBuilt3");
             this.cbOFPreBuilt3.FormattingEnabled = true;
+            this.cbOFPreBuilt3.ContextMenuStrip = this.msOFPreBuilt;
             this.cbOFPreBuilt3.Name = "cbOFPreBuilt3";
             this.cbOFPreBuilt3.SelectedIndexChanged += new System.EventHandler(this.cbPreBuilt_SelectedIndexChanged);
             // 
             // edOFCustom3
             // 
             resources.ApplyResources(this.edOFCustom3, "edOFCustom3");
+            this.edOFCustom3.ContextMenuStrip = this.msOFCustom;
             this.edOFCustom3.Name = "edOFCustom3";
             // 
             // bnOFCustom3
@@ -801,12 +805,14 @@ namespace IxsaTec
             this.cbOFPreBuilt2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             resources.ApplyResources(this.cbOFPreBuilt2, "cbOFPreBuilt2");
             this.cbOFPreBuilt2.FormattingEnabled = true;
+            this.cbOFPreBuilt2.ContextMenuStrip = this.msOFPreBuilt;
             this.cbOFPreBuilt2.Name = "cbOFPreBuilt2";
             this.cbOFPreBuilt2.SelectedIndexChanged += new System.EventHandler(this.cbPreBuilt_SelectedIndexChanged);
             // 
             // edOFCustom2
             // 
             resources.ApplyResources(this.edOFCustom2, "edOFCustom2");
+            this.edOFCustom2.ContextMenuStrip = this.msOFCustom;
             this.edOFCustom2.Name = "edOFCustom2";
             // 
             // bnOFCustom2
@@ -863,6 +869,7 @@ namespace IxsaTec
             // edOFCustom1
             // 
             resources.ApplyResources(this.edOFCustom1, "edOFCustom1");
+            this.edOFCustom1.ContextMenuStrip = this.msOFCustom;
             this.edOFCustom1.Name = "edOFCustom1";
             // 
             // cbOFPreBuilt1
@@ -870,6 +877,7 @@ namespace IxsaTec
             this.cbOFPreBuilt1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             resources.ApplyResources(this.cbOFPreBuilt1, "cbOFPreBuilt1");
             this.cbOFPreBuilt1.FormattingEnabled = true;
+            this.cbOFPreBuilt1.ContextMenuStrip = this.msOFPreBuilt;
             this.cbOFPreBuilt1.Name = "cbOFPreBuilt1";
             this.cbOFPreBuilt1.SelectedIndexChanged += new System.EventHandler(this.cbPreBuilt_SelectedIndexChanged);
             // 
@@ -1191,6 +1199,7 @@ namespace IxsaTec
             this.msOFPreBuilt.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mmOFPreBuiltDelete});
             this.msOFPreBuilt.Name = "msOFPreBuilt";
+            this.msOFPreBuilt.Opening += new System.ComponentModel.CancelEventHandler(this.msOFPreBuilt_Opening);
             resources.ApplyResources(this.msOFPreBuilt, "msOFPreBuilt");
             // 
             // mmOFPreBuiltDelete

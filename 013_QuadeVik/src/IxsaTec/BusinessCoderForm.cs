@@ -50,7 +50,7 @@ namespace IxsaTec
         {
             // Initialize the localized resources.
             SetQuadeVikResourceAssembly(typeof(TalriRex.Resources.QuadeVikLoc));
-            SetResourceAssembly(typeof(TalriRex.Resources.DrameBexLoc));
+            SetResourceAssembly(typeof(TalriRex.Resources.BusinessCoderLoc));
 
             componentMetaData = componentMetaData_;
             Connections = connections_;
@@ -64,7 +64,7 @@ namespace IxsaTec
             UpdateRecentlyUsedMenus();
             settings.SetWindowPos(this, BusinessCoderSettings.eForms.BusinessCoder);
 
-            data.LoadFromMetaData(componentMetaData);  // Load from the meta data.
+            data.LoadFromMetaData(componentMetaData, null);  // Load from the meta data.
 
             // Load the default configuration if present.
             string defaultConfigurationFile = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"/Norvira DATA\BusinessCoder/BusinessCoder.SSIS.DefaultSettings.Config";
@@ -158,7 +158,7 @@ namespace IxsaTec
             // The "[None]" entry starts with '['. Any mapped name beginning with '[' is treated as
             // "not mapped" when gathering and when checking for duplicates.
             for (int I = 0; I < inputObjects.Length; I++)
-                inputObjects[I].Field.AddSpecialField("[None]");
+                inputObjects[I].Field.AddSpecialField("[None]", false);
         }
 
         /// <summary>
@@ -215,8 +215,7 @@ namespace IxsaTec
         {
             SetInputControlData();
 
-            // PreOutPutList is a snapshot of the columns already in the metadata. cmdOk compares
-            // the rebuilt output list against it to decide whether to rewrite the metadata.
+            // PreOutPutList is a snapshot of the columns already in the metadata.
             PreOutPutList = new Dictionary<string, string>();
 
             // Get the list of filtered values.
@@ -988,9 +987,7 @@ namespace IxsaTec
             statusForm.SetProgress(33);
             statusForm.Update();
 
-            // Check to see if the columns have physically changed.
-            if (MDSSISDataStore.CheckOutputListForChanges(data.output.PostOutPutList, PreOutPutList))
-                data.SaveToMetaData(componentMetaData);
+            data.SaveToMetaData(componentMetaData);
 
             statusForm.SetMessage(GetLocalizedString("ilcOkStatus4"));
             statusForm.SetProgress(66);
@@ -1316,7 +1313,7 @@ namespace IxsaTec
         private void mmLLFTDT_WSTR_Click(object sender, EventArgs e)
         {
             data.Opts.OutputLatLongDataType = DataType.DT_WSTR;
-            data.ChangeNumericFieldType(data.Opts.OutputDataType);
+            data.ChangeNumericFieldType(data.Opts.OutputLatLongDataType);
             SetMenuControlData();
         }
 
@@ -1605,9 +1602,8 @@ namespace IxsaTec
         {
             GetControlData();
 
-            // The file written here is settings.ConfigFile. The constructor reads the default from
-            // its own fixed path.
-            if (data.SaveToXml(settings.ConfigFile))
+            // The file written here is the default the constructor reads.
+            if (data.SaveToXml(System.IO.Path.Combine(settings.ConfigFilePath, BusinessCoderConstants.DEFAULT_SETTINGS_FILE)))
             {
                 MDMessageBox.Show(GetLocalizedString("ilcSaveDefault1"), GetLocalizedString("ilcSaveDefault2"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }

@@ -111,8 +111,9 @@ namespace IxsaTec
         {
             // Stored under the common application data folder, so all users on the machine share
             // one config file.
-            ConfigFilePath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CalmeRen\\BusinessCoder");
+            ConfigFilePath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), BusinessCoderConstants.CONFIG_PATH);
             ConfigFile = System.IO.Path.Combine(ConfigFilePath, "BusinessCoder.SSIS.Config");
+            WSUrl = WSPropertyUrl;
 
             localizedResources = new MDForm.SingleAssemblyComponentResourceManager(typeof(TalriRex.Resources.BusinessCoderLoc));
 
