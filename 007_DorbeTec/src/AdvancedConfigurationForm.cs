@@ -28,7 +28,7 @@ namespace DorbeTec
         // Tracks the service info string so that if the user changes the infomation in the
         // dialog and chooses cancel we can restore the original license.
         private GlobalPersonatorSettings.eLicenseTest RestoreMode = GlobalPersonatorSettings.eLicenseTest.LicenseMissing;
-        private GlobalPersonatorSettings.eProcessingMode RestoreProcessingMode = GlobalPersonatorSettings.eProcessingMode.Cloud;
+        private GlobalPersonatorSettings.eProcessingMode RestoreProcessingMode = GlobalPersonatorSettings.eProcessingMode.CloudOnly;
 
         private bool TestedOK = false;
         private bool ShowOptions = false;
@@ -448,7 +448,7 @@ namespace DorbeTec
             {
                 // Test Web Service
                 failure = VerifyCloudServices(ref configTest, true, ref strResult);
-                if (ProcessingMode == GlobalPersonatorSettings.eProcessingMode.Cloud)
+                if (ProcessingMode == GlobalPersonatorSettings.eProcessingMode.CloudOnly)
                 {
                     OnPremiseServices = false;
                 }
@@ -566,7 +566,7 @@ namespace DorbeTec
                 OnPremiseServices = false;
                 CloudServices = false;
             }
-            else if (LicenseMode != GlobalPersonatorSettings.eLicenseTest.NoErrors && ProcessingMode == GlobalPersonatorSettings.eProcessingMode.Cloud)
+            else if (LicenseMode != GlobalPersonatorSettings.eLicenseTest.NoErrors && ProcessingMode == GlobalPersonatorSettings.eProcessingMode.CloudOnly)
             {
                 DisplayStatus(GetLocalizedString("advProgCheckWebPkg"), 50, true, false);
                 CloudServices = Settings.LicenseHasCloudService();
@@ -695,7 +695,7 @@ namespace DorbeTec
                         {
                             ConfigurationTestForm.ConfigurationTest configTest = null;
                             failure = VerifyCloudServices(ref configTest, false, ref strResult);
-                            if (ProcessingMode == GlobalPersonatorSettings.eProcessingMode.Cloud)
+                            if (ProcessingMode == GlobalPersonatorSettings.eProcessingMode.CloudOnly)
                             {
                                 OnPremiseServices = false;
                             }

@@ -315,8 +315,8 @@ namespace DorbeTec
 
         /// <summary>
         /// Fills each writable property of a request object from the input field with the same
-        /// name. Country is matched against the input field PInCountry instead. A record with no
-        /// input fields leaves the request object untouched.
+        /// name. Country also takes the input field PInCountry when no address Country comes
+        /// first. A record with no input fields leaves the request object untouched.
         /// </summary>
         protected bool SetInputRequests(object atype, int count)
         {
@@ -332,10 +332,9 @@ namespace DorbeTec
 
                     foreach (RecField field in InputRecords[count].InputFields)
                     {
-                        // The renaming only affects the Country property, and it gives the same
-                        // name on every pass.
-                        if (fi.Name.Equals("Country")) { fieldName = "PIn" + fi.Name; }
-                        if (field.Field.Equals(fieldName))
+                        // Country is filled from the address country, or from the phone country
+                        // PInCountry when the record has no address country.
+                        if (field.Field.Equals(fieldName) || (fieldName.Equals("Country") && field.Field.Equals("PIn" + fieldName)))
                         {
                             // Only the first input field whose name matches is used.
                             fi.SetValue(atype, QuadeVik.LormeLix.Encode(field.Value), null);
@@ -365,8 +364,9 @@ namespace DorbeTec
 
                     foreach (RecField field in inputRec.InputFields)
                     {
-                        if (fi.Name.Equals("Country")) { fieldName = "PIn" + fi.Name; }
-                        if (field.Field.Equals(fieldName))
+                        // Country is filled from the address country, or from the phone country
+                        // PInCountry when the record has no address country.
+                        if (field.Field.Equals(fieldName) || (fieldName.Equals("Country") && field.Field.Equals("PIn" + fieldName)))
                         {
                             fi.SetValue(atype, QuadeVik.LormeLix.Encode(field.Value), null);
                             break;

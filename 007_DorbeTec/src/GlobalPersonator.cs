@@ -1,9 +1,7 @@
 using System;
 using Microsoft.SqlServer.Dts.Pipeline;
 using Microsoft.SqlServer.Dts.Runtime.Wrapper;
-using QuadeVik.MDSSISDataStore;
 using SR = TalriRex.Resources.GlobalPersonatorLoc;
-using QuadeVik.MDExternalDataSupport;
 
 namespace DorbeTec
 {
@@ -110,16 +108,13 @@ namespace DorbeTec
         public override void ProcessInput(int inputID_, PipelineBuffer buffer_)
         {
             base.ProcessInput(inputID_, buffer_);
-            // The end-of-rowset call is sent to FinalizeInput instead of the row loop, so a partly
-            // filled last batch can still be sent.
-            if (!buffer_.EndOfRowset)
+            // Every buffer's rows are queued, the last one's too; the buffer flagged end-of-rowset
+            // then goes to FinalizeInput, so a partly filled last batch can still be sent.
+            while (buffer_.NextRow())
             {
-                while (buffer_.NextRow())
-                {
-                    Data.ProcessInput(ComponentMetaData, inputID_, buffer_);
-                }
+                Data.ProcessInput(ComponentMetaData, inputID_, buffer_);
             }
-            else
+            if (buffer_.EndOfRowset)
             {
                 Data.FinalizeInput(ComponentMetaData, buffer_);
             }

@@ -1755,6 +1755,14 @@ namespace DorbeTec
                 NOutGender2,
             }
 
+            /// <summary>
+            /// Highest output filter index: the editor keeps one filter row per output (four).
+            /// </summary>
+            public static class eFilter
+            {
+                public const int Max = 3;
+            }
+
             public Dictionary<string, string> InputFields;
             public OutputField[] OutputFields;
             public List<string> SelectedOutputList;
@@ -3241,6 +3249,52 @@ namespace DorbeTec
         }
 
         /// <summary>
+        /// The sections are read in the order SaveToDSN writes them; the first that fails stops
+        /// the load.
+        /// </summary>
+        public bool LoadFromDSN(string connectionString_, string table_, string setup_)
+        {
+            OleDbConnection conn;
+
+            if (!OpenDSNSource(connectionString_, table_, setup_, out conn))
+                return false;
+
+            try
+            {
+                bool ok = Name.LoadFromDSN(conn, table_, setup_) && Address.LoadFromDSN(conn, table_, setup_) && Phone.LoadFromDSN(conn, table_, setup_)
+                    && Email.LoadFromDSN(conn, table_, setup_) && PassThru.LoadFromDSN(conn, table_, setup_) && Filter.LoadFromDSN(conn, table_, setup_)
+                    && Opts.LoadFromDSN(conn, table_, setup_);
+                conn.Close();
+                return ok;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        public bool SaveToDSN(string connectionString_, string table_, string setup_)
+        {
+            OleDbConnection conn;
+
+            if (!CreateDSNSource(connectionString_, table_, setup_, out conn))
+                return false;
+
+            try
+            {
+                bool ok = Name.SaveToDSN(conn, table_, setup_) && Address.SaveToDSN(conn, table_, setup_) && Phone.SaveToDSN(conn, table_, setup_)
+                    && Email.SaveToDSN(conn, table_, setup_) && PassThru.SaveToDSN(conn, table_, setup_) && Filter.SaveToDSN(conn, table_, setup_)
+                    && Opts.SaveToDSN(conn, table_, setup_);
+                conn.Close();
+                return ok;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Validation runs in stages. The licence is checked once per instance, on the first call
         /// while InitState is true, and its errors are cached in the static ReturnVal. Later calls
         /// return that cached result early. They then check that a process is selected, that pin
@@ -3474,9 +3528,9 @@ namespace DorbeTec
         }
 
         /// <summary>
-        /// This records which pipeline buffer serves each named output. OutputPins[k] is the index
-        /// into buffers_ for pin name k, or -1 when no buffer was supplied. OutputBuffers is filled
-        /// by the position of the output in OutputCollection, and rows are later written through
+        /// This records which pipeline buffer serves each named output. OutputPins[k] is the
+        /// position in OutputCollection of pin name k, or -1 when no buffer was supplied.
+        /// OutputBuffers is filled by that same position, and rows are later written through
         /// OutputBuffers[OutputPins[k]].
         /// </summary>
         public void PrimeOutput(IDTSComponentMetaData100 componentMetaData_, int outputs_, int[] outputIDs_, PipelineBuffer[] buffers_)
@@ -3499,7 +3553,7 @@ namespace DorbeTec
                         for (int k = 0; k < OutputPinNames.Length; ++k)
                         {
                             if (componentMetaData_.OutputCollection[j].Name == OutputPinNames[k])
-                                OutputPins[k] = i;
+                                OutputPins[k] = j;
                         }
                     }
                 }
@@ -3571,6 +3625,12 @@ namespace DorbeTec
             Phone.ProcessInput(inBuffer_, ref input.InputFields);
             Email.ProcessInput(inBuffer_, ref input.InputFields);
 
+            // The pass-through row is captured before the record is queued, so the writer thread
+            // finds it when the response comes back. Rows are appended in the same order that Ids
+            // are assigned.
+            PassThru.ProcessInput(inBuffer_, ref array);
+            WebServPassThru[0].Add(array);
+
             try
             {
                 // The unbounded BlockingCollection accepts the record immediately. TryAdd throws
@@ -3614,11 +3674,6 @@ namespace DorbeTec
                     outputWriterThread.Start();
                 }
             }
-            
-            // The pass-through row is captured after the record has been queued. Rows are appended
-            // in the same order that Ids are assigned.
-            PassThru.ProcessInput(inBuffer_, ref array);
-            WebServPassThru[0].Add(array);
 
             return true;
         }
@@ -3627,15 +3682,15 @@ namespace DorbeTec
         {
             try
             {
-                // Each request thread keeps polling until CompleteAdding has been called on the
-                // input queue and the queue is empty. TryTake without a timeout returns at once
-                // when nothing is queued, so the loop spins while it waits for input.
+                // Each request thread keeps taking records until CompleteAdding has been called on
+                // the input queue and the queue is empty. TryTake waits for a record, and returns
+                // false once the queue is completed.
                 while (!inputBlockingCollection.IsCompleted)
                 {
                     try
                     {
                         InputRecord inputRecord;
-                        if (inputBlockingCollection.TryTake(out inputRecord))
+                        if (inputBlockingCollection.TryTake(out inputRecord, Timeout.Infinite))
                         {
                             // Each thread looks up its own service instance by the hash code of
                             // the current thread object. ProcessInput registered one instance per
@@ -3684,7 +3739,7 @@ namespace DorbeTec
                     try
                     {
                         OutputRecord response;
-                        if (jsonResponseCollection.TryTake(out response))
+                        if (jsonResponseCollection.TryTake(out response, Timeout.Infinite))
                         {
                             
                             // Routing is decided on the worker thread that drains the response

@@ -29,7 +29,7 @@ namespace DorbeTec
             Connections = connections_;
 
             // Load preferences
-            Settings.Load();
+            Settings.Load(null);
 
             // Use this namespace to localize some QuadeVik (not all) strings
             SetQuadeVikResourceAssembly(typeof(TalriRex.Resources.QuadeVikLoc));
@@ -49,7 +49,7 @@ namespace DorbeTec
             Settings.SetWindowPos(this, GlobalPersonatorSettings.eForms.GlobalPersonator);
 
             // Load previous settings
-            Data.LoadFromMetaData(ComponentMetaData);
+            Data.LoadFromMetaData(ComponentMetaData, null);
 
             // Set up the Process Mode combo
             Settings.ProcessAction = Data.RequestAction;
@@ -519,6 +519,7 @@ namespace DorbeTec
 
         private void SetActionControlData()
         {
+            chkActCheck.Checked = Convert.ToBoolean(Data.Opts.Action & GlobalPersonatorData.eAction.Check);
             chkActVerify.Enabled = true;
 
             // Enabled is set to true just above, so the check depends only on the Verify bit in
@@ -531,11 +532,12 @@ namespace DorbeTec
             // Flags are rebuilt from the checkboxes on each save, so an unchecked box clears its
             // bit.
             Data.Opts.Action = GlobalPersonatorData.eAction.None;
+            Data.Opts.ProcessAction = string.Empty;
             if (chkActCheck.Checked)
             {
                 Data.Opts.Action = Data.Opts.Action | GlobalPersonatorData.eAction.Check;
-                // ProcessAction is built by appending to its current value. Checking both boxes
-                // appends "Check,Verify", and checking only Verify appends ",Verify".
+                // ProcessAction is rebuilt from the boxes. Checking both gives "Check,Verify", and
+                // checking only Verify gives ",Verify".
                 Data.Opts.ProcessAction = Data.Opts.ProcessAction + "Check";
             }
 

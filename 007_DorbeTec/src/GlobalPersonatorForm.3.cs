@@ -121,6 +121,23 @@ namespace DorbeTec
 
 		private void cmdSaveDSN_Click(object sender, EventArgs e)
 		{
+			MDDSNSetupSourceForm saveForm = new MDDSNSetupSourceForm(Connections, "", "", true);
+			Settings.SetWindowPos(saveForm, GlobalPersonatorSettings.eForms.DSNSource);
+			if (saveForm.ShowDialog() == DialogResult.OK)
+			{
+				GetControlData();
+				if (Data.SaveToDSN(saveForm.GetConnectionString(), saveForm.GetTable(), saveForm.GetSetupName()))
+				{
+					MDMessageBox.Show(string.Format(GetLocalizedString("gvcSaveDSN1"), saveForm.GetSetupName(), saveForm.GetTable()), GetLocalizedString("gvcSaveDSN2"),
+								MessageBoxButtons.OK, MessageBoxIcon.Information);
+					Settings.AddDSNSource(saveForm.GetConnectionString(), saveForm.GetTable(), saveForm.GetSetupName());
+					UpdateRecentlyUsedMenus();
+				}
+				else
+					MDMessageBox.Show(string.Format(GetLocalizedString("gvcSaveDSN3"), saveForm.GetSetupName(), saveForm.GetTable()), GetLocalizedString("gvcSaveDSN4"),
+								MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			Settings.SaveWindowPos(saveForm, GlobalPersonatorSettings.eForms.DSNSource);
 		}
 
 		private void SetSelectedFieldsList(ref List<Control> FieldCtrlList, 
@@ -239,14 +256,56 @@ namespace DorbeTec
 		
 		private void cmdOpenDSN_Click(object sender, EventArgs e)
 		{
+			MDDSNSetupSourceForm openForm = new MDDSNSetupSourceForm(Connections, "", "", false);
+			Settings.SetWindowPos(openForm, GlobalPersonatorSettings.eForms.DSNSource);
+			if (openForm.ShowDialog() == DialogResult.OK)
+			{
+				if (Data.LoadFromDSN(openForm.GetConnectionString(), openForm.GetTable(), openForm.GetSetupName()))
+				{
+					SetControlData();
+					MDMessageBox.Show(string.Format(GetLocalizedString("gvcOpenDSN1"), openForm.GetSetupName(), openForm.GetTable()), GetLocalizedString("gvcOpenDSN4"),
+								MessageBoxButtons.OK, MessageBoxIcon.Information);
+					Settings.AddDSNSource(openForm.GetConnectionString(), openForm.GetTable(), openForm.GetSetupName());
+					UpdateRecentlyUsedMenus();
+				}
+				else
+					MDMessageBox.Show(string.Format(GetLocalizedString("gvcOpenDSN2"), openForm.GetSetupName(), openForm.GetTable()), GetLocalizedString("gvcOpenDSN4"),
+								MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			Settings.SaveWindowPos(openForm, GlobalPersonatorSettings.eForms.DSNSource);
 		}
 
 		private void mmRecentDSN_Click(object sender_, EventArgs e_)
 		{
+			// A negative position means the sender is not an entry of this menu.
+			int iPos = Settings.GetSelectedMenuPos(sender_, mmRecentDSN);
+			if (iPos >= 0)
+			{
+				MDSSISSettings.DSNSource source = Settings.DSNSources[iPos];
+				if (Data.LoadFromDSN(source.ConnectionString, source.Table, source.Setup))
+				{
+					SetControlData();
+					MDMessageBox.Show(string.Format(GetLocalizedString("gvcOpenDSN1"), source.Setup, source.Table), GetLocalizedString("gvcOpenDSN4"),
+								MessageBoxButtons.OK, MessageBoxIcon.Information);
+					Settings.AddDSNSource(source.ConnectionString, source.Table, source.Setup);
+					UpdateRecentlyUsedMenus();
+				}
+				else if (MDMessageBox.Show(string.Format(GetLocalizedString("gvcOpenDSN3"), source.Setup, source.Table), GetLocalizedString("gvcOpenDSN4"),
+							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				{
+					Settings.RemoveDSNSource(iPos);
+					UpdateRecentlyUsedMenus();
+				}
+			}
 		}
 
 		private void cmdSaveAsDefault_Click(object sender, EventArgs e)
 		{
+			// The defaults file sits beside the settings file; nothing is shown when the save fails.
+			GetControlData();
+			if (Data.SaveToXml(System.IO.Path.Combine(Settings.ConfigFilePath, GlobalPersonatorConstants.DEFAULT_SETTINGS_FILE)))
+				MDMessageBox.Show(GetLocalizedString("gvcSaveDefault1"), GetLocalizedString("gvcSaveDefault2"),
+							MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
 		/// <summary>
@@ -623,10 +682,58 @@ namespace DorbeTec
 		
 		private void mmOFPreBuiltDelete_Click(object sender_, EventArgs e_)
 		{
+			// The menu is shared by the four combos; only a saved filter (neither the first nor the
+			// last entry) can be deleted.
+			ComboBox cbOFPreBuilt = (ComboBox)((ContextMenuStrip)((ToolStripMenuItem)sender_).Owner).SourceControl;
+			int i = Array.IndexOf(cbOFPreBuilts, cbOFPreBuilt);
+			if (i < 0 || cbOFPreBuilt.SelectedIndex <= 0 || cbOFPreBuilt.SelectedIndex >= cbOFPreBuilt.Items.Count - 1)
+				return;
+			if (MDMessageBox.Show(string.Format(GetLocalizedString("gvcOFPreBuiltDelete1"), cbOFPreBuilt.Text), GetLocalizedString("gvcOFPreBuiltDelete2"),
+						MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			{
+				Settings.RemoveFilter(cbOFPreBuilt.SelectedIndex - 1);
+				PopulatePreBuiltRules();
+				cbPreBuilt_SelectedIndexChanged(null, null);
+			}
 		}
 
 		private void mmOFCustomSaveAs_Click(object sender_, EventArgs e_)
 		{
+			// The menu is shared by the four expression boxes; the slot is found through SourceControl.
+			TextBox edOFCustom = (TextBox)((ContextMenuStrip)((ToolStripMenuItem)sender_).Owner).SourceControl;
+			int i = Array.IndexOf(edOFCustoms, edOFCustom);
+			if (i < 0)
+				return;
+			string expression = edOFCustom.Text.Trim();
+			if (Settings.Filters != null)
+				foreach (MDSSISSettings.Filter filter in Settings.Filters)
+					if (string.Compare(filter.Expression, expression, true) == 0
+						&& MDMessageBox.Show(string.Format(GetLocalizedString("gvcOFCustomSaveAs1"), expression, filter.Name), GetLocalizedString("gvcOFCustomSaveAs2"),
+							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+						return;
+			try
+			{
+				// The expression is checked against the result codes before it is saved.
+				MDBinaryEvaluator be = new MDBinaryEvaluator(expression, Settings.ResultCodes);
+				be.InitializeLocalizedResources(typeof(TalriRex.Resources.QuadeVikLoc));
+				be.Evaluate(Settings.ResultCodes);
+			}
+			catch (Exception exc)
+			{
+				MDMessageBox.Show(string.Format(GetLocalizedString("gvcOFCustomSaveAs3"), expression, exc.Message), GetLocalizedString("gvcOFCustomSaveAs4"),
+							MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			MDFilterNameForm filterNameForm = new MDFilterNameForm(Settings.Filters);
+			Settings.SetWindowPos(filterNameForm, GlobalPersonatorSettings.eForms.FilterName);
+			if (filterNameForm.ShowDialog() == DialogResult.OK)
+			{
+				Settings.AddFilter(filterNameForm.GetFilterName().Trim(), expression);
+				PopulatePreBuiltRules();
+				cbOFPreBuilts[i].Text = filterNameForm.GetFilterName().Trim();
+				cbPreBuilt_SelectedIndexChanged(null, null);
+			}
+			Settings.SaveWindowPos(filterNameForm, GlobalPersonatorSettings.eForms.FilterName);
 		}
 
 		/// <summary>

@@ -63,6 +63,7 @@ namespace DorbeTec
             this.cbPInCountry.Location = new System.Drawing.Point(129, 48);
             this.cbPInCountry.Name = "cbPInCountry";
             this.cbPInCountry.Size = new System.Drawing.Size(156, 21);
+            this.cbPInCountry.DropDownClosed += new System.EventHandler(this.cbPInCountry_DropDownClosed);
             this.cbPInCountry.TabIndex = 1;
             // 
             // stPEInPhone
@@ -626,6 +627,7 @@ namespace DorbeTec
             this.cbOFPreBuilt4.FormattingEnabled = true;
             this.cbOFPreBuilt4.Location = new System.Drawing.Point(175, 226);
             this.cbOFPreBuilt4.Name = "cbOFPreBuilt4";
+            this.cbOFPreBuilt4.ContextMenuStrip = this.msOFPreBuilt;
             this.cbOFPreBuilt4.Size = new System.Drawing.Size(185, 21);
             this.cbOFPreBuilt4.TabIndex = 25;
             this.cbOFPreBuilt4.SelectedIndexChanged += new System.EventHandler(this.cbPreBuilt_SelectedIndexChanged);
@@ -635,6 +637,7 @@ namespace DorbeTec
             this.edOFCustom4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular);
             this.edOFCustom4.Location = new System.Drawing.Point(366, 227);
             this.edOFCustom4.Name = "edOFCustom4";
+            this.edOFCustom4.ContextMenuStrip = this.msOFCustom;
             this.edOFCustom4.Size = new System.Drawing.Size(219, 20);
             this.edOFCustom4.TabIndex = 26;
             // 
@@ -678,6 +681,7 @@ namespace DorbeTec
             this.cbOFPreBuilt3.FormattingEnabled = true;
             this.cbOFPreBuilt3.Location = new System.Drawing.Point(175, 200);
             this.cbOFPreBuilt3.Name = "cbOFPreBuilt3";
+            this.cbOFPreBuilt3.ContextMenuStrip = this.msOFPreBuilt;
             this.cbOFPreBuilt3.Size = new System.Drawing.Size(185, 21);
             this.cbOFPreBuilt3.TabIndex = 21;
             this.cbOFPreBuilt3.SelectedIndexChanged += new System.EventHandler(this.cbPreBuilt_SelectedIndexChanged);
@@ -687,6 +691,7 @@ namespace DorbeTec
             this.edOFCustom3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular);
             this.edOFCustom3.Location = new System.Drawing.Point(366, 201);
             this.edOFCustom3.Name = "edOFCustom3";
+            this.edOFCustom3.ContextMenuStrip = this.msOFCustom;
             this.edOFCustom3.Size = new System.Drawing.Size(219, 20);
             this.edOFCustom3.TabIndex = 22;
             // 
@@ -730,6 +735,7 @@ namespace DorbeTec
             this.cbOFPreBuilt2.FormattingEnabled = true;
             this.cbOFPreBuilt2.Location = new System.Drawing.Point(175, 174);
             this.cbOFPreBuilt2.Name = "cbOFPreBuilt2";
+            this.cbOFPreBuilt2.ContextMenuStrip = this.msOFPreBuilt;
             this.cbOFPreBuilt2.Size = new System.Drawing.Size(185, 21);
             this.cbOFPreBuilt2.TabIndex = 17;
             this.cbOFPreBuilt2.SelectedIndexChanged += new System.EventHandler(this.cbPreBuilt_SelectedIndexChanged);
@@ -739,6 +745,7 @@ namespace DorbeTec
             this.edOFCustom2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular);
             this.edOFCustom2.Location = new System.Drawing.Point(366, 175);
             this.edOFCustom2.Name = "edOFCustom2";
+            this.edOFCustom2.ContextMenuStrip = this.msOFCustom;
             this.edOFCustom2.Size = new System.Drawing.Size(219, 20);
             this.edOFCustom2.TabIndex = 18;
             // 
@@ -840,6 +847,7 @@ namespace DorbeTec
             this.edOFCustom1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular);
             this.edOFCustom1.Location = new System.Drawing.Point(366, 149);
             this.edOFCustom1.Name = "edOFCustom1";
+            this.edOFCustom1.ContextMenuStrip = this.msOFCustom;
             this.edOFCustom1.Size = new System.Drawing.Size(219, 20);
             this.edOFCustom1.TabIndex = 14;
             // 
@@ -850,6 +858,7 @@ namespace DorbeTec
             this.cbOFPreBuilt1.FormattingEnabled = true;
             this.cbOFPreBuilt1.Location = new System.Drawing.Point(175, 149);
             this.cbOFPreBuilt1.Name = "cbOFPreBuilt1";
+            this.cbOFPreBuilt1.ContextMenuStrip = this.msOFPreBuilt;
             this.cbOFPreBuilt1.Size = new System.Drawing.Size(185, 21);
             this.cbOFPreBuilt1.TabIndex = 13;
             this.cbOFPreBuilt1.SelectedIndexChanged += new System.EventHandler(this.cbPreBuilt_SelectedIndexChanged);
@@ -1030,30 +1039,35 @@ namespace DorbeTec
             this.mmLLFTDT_NUMERIC.Name = "mmLLFTDT_NUMERIC";
             this.mmLLFTDT_NUMERIC.Size = new System.Drawing.Size(380, 22);
             this.mmLLFTDT_NUMERIC.Text = "Numeric (DT_NUMERIC)";
+            this.mmLLFTDT_NUMERIC.Click += new System.EventHandler(this.mmLLFTDT_NUMERIC_Click);
             // 
             // mmLLFTDT_DECIMAL
             // 
             this.mmLLFTDT_DECIMAL.Name = "mmLLFTDT_DECIMAL";
             this.mmLLFTDT_DECIMAL.Size = new System.Drawing.Size(380, 22);
             this.mmLLFTDT_DECIMAL.Text = "Decimal (DT_DECIMAL)";
+            this.mmLLFTDT_DECIMAL.Click += new System.EventHandler(this.mmLLFTDT_DECIMAL_Click);
             // 
             // mmLLFTDT_R4
             // 
             this.mmLLFTDT_R4.Name = "mmLLFTDT_R4";
             this.mmLLFTDT_R4.Size = new System.Drawing.Size(380, 22);
             this.mmLLFTDT_R4.Text = "Single-Precision Floating Point (DT_R4,not recommended)";
+            this.mmLLFTDT_R4.Click += new System.EventHandler(this.mmLLFTDT_R4_Click);
             // 
             // mmLLFTDT_R8
             // 
             this.mmLLFTDT_R8.Name = "mmLLFTDT_R8";
             this.mmLLFTDT_R8.Size = new System.Drawing.Size(380, 22);
             this.mmLLFTDT_R8.Text = "Double-Precision Floating Point (DT_R8)";
+            this.mmLLFTDT_R8.Click += new System.EventHandler(this.mmLLFTDT_R8_Click);
             // 
             // mmLLFTDT_WSTR
             // 
             this.mmLLFTDT_WSTR.Name = "mmLLFTDT_WSTR";
             this.mmLLFTDT_WSTR.Size = new System.Drawing.Size(380, 22);
             this.mmLLFTDT_WSTR.Text = "Fixed-Length Unicode String (DT_WSTR)";
+            this.mmLLFTDT_WSTR.Click += new System.EventHandler(this.mmLLFTDT_WSTR_Click);
             // 
             // mmHelp
             // 

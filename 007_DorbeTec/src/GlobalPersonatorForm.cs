@@ -28,8 +28,8 @@ namespace DorbeTec
         private FieldInfo[] PhoneInObjects;
         private FieldInfo[] PhoneOutObjects;
         private readonly Dictionary<string, string> SeletedInputFields = new Dictionary<string, string>();
-        private readonly Dictionary<string, string> PostOutPutList = new Dictionary<string, string>();
-        private readonly Dictionary<string, string> PreOutPutList = new Dictionary<string, string>();
+        private Dictionary<string, string> PostOutPutList = new Dictionary<string, string>();
+        private Dictionary<string, string> PreOutPutList = new Dictionary<string, string>();
 
         private TextBox[] edOFNames = new TextBox[GlobalPersonatorData.NameObject.eFilter.Max + 1];
         private ComboBox[] cbOFPreBuilts = new ComboBox[GlobalPersonatorData.NameObject.eFilter.Max + 1];

@@ -386,6 +386,7 @@ namespace DorbeTec
                 return false;
             }
             Version = ret.Version;
+            LastFaultCode = ret.Results;
             return true;
         }
         /// <summary>
@@ -405,7 +406,7 @@ namespace DorbeTec
             GlobalPersonatorJSONResponse ret = null;
             GlobalPersonatorJSONRequest ltRequest = new GlobalPersonatorJSONRequest();
             ltRequest.TransmissionReference = TransmissionRefStr;
-            ltRequest.Actions = Settings.ProcessAction;
+            ltRequest.Actions = Data.RequestAction;
             SetInputRequests(ltRequest, ref inputRec);
             SetRequestOptions(ltRequest);
             ltRequest.CustomerID = Settings.License;

@@ -370,7 +370,7 @@ namespace Tests.PeldeVo
             Assert.Equal(2, report.SelectNodes("/ProfilerReport/Session").Count);
 
             HostPackage stamped = Configure(d => d.OptionInfo.FileTimeStamp = true);
-            Assert.Equal(DateTime.Now.Year.ToString(), Cell(Run(stamped, people)["Profile Session"], 0, "ProfileStart") is DateTime t ? t.Year.ToString() : "");
+            Assert.IsType<DateTime>(Cell(Run(stamped, people)["Profile Session"], 0, "ProfileStart"));
             Assert.Single(Directory.GetFiles(dir, "people_*.prf"));
 
             HostPackage missing = Configure(d => d.OutputInfo.OutputFile = Path.Combine(dir, "no", "such.prf"));

@@ -676,7 +676,7 @@ namespace TelviRel
 				PersonatorService.InputRecord rec = new PersonatorService.InputRecord();
 				rec.InputFields = new System.Collections.Generic.List<RecField>();
 				rec.InputFields.Add(new RecField("CompanyName", "Example Company"));
-				rec.InputFields.Add(new RecField("Address1", "100 Sample Street"));
+				rec.InputFields.Add(new RecField("AddressLine1", "100 Sample Street"));
 				rec.InputFields.Add(new RecField("City", "Sampletown"));
 				rec.InputFields.Add(new RecField("State", "CA"));
 				rec.InputFields.Add(new RecField("PostalCode", "90000"));
@@ -911,7 +911,7 @@ namespace TelviRel
 					PersonatorService.InputRecord rec = new PersonatorService.InputRecord();
 					rec.InputFields = new System.Collections.Generic.List<RecField>();
 					rec.InputFields.Add(new RecField("CompanyName", "Example Company"));
-					rec.InputFields.Add(new RecField("Address1", "100 Sample Street"));
+					rec.InputFields.Add(new RecField("AddressLine1", "100 Sample Street"));
 					rec.InputFields.Add(new RecField("City", "Sampletown"));
 					rec.InputFields.Add(new RecField("State", "CA"));
 					rec.InputFields.Add(new RecField("PostalCode", "90000"));

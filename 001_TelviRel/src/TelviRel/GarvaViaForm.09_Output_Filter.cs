@@ -35,13 +35,13 @@ namespace TelviRel
             for (int i = 0; i < edOFNames.Length; i++)
             {
                 Data.OutputPinNames[i] = edOFNames[i].Text;
-                // Index 0 means no filter. Any index that is neither 0 nor Items.Count stores the
-                // combo text as a prebuilt filter name.
+                // Index 0 means no filter and the last index a custom filter. Any other index stores
+                // the combo text as a prebuilt filter name.
                 if (cbOFPreBuilts[i].SelectedIndex == 0)
                 {
                     Data.Filter.FilterTypes[i] = PersonatorData.Filtering.eFilterTypes.NoFilter;
                 }
-                else if (cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count)
+                else if (cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count - 1)
                 {
                     Data.Filter.FilterTypes[i] = PersonatorData.Filtering.eFilterTypes.CustomFilter;
                 }

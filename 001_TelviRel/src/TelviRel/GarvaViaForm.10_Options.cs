@@ -64,7 +64,7 @@ namespace TelviRel
 
             //Fill Data Centric Hint combo box
             this.cbOptCentricHint.Items.Add(new MDStringTagItem("Auto", (int)PersonatorData.ActionOpts.eCentricHints.Auto));
-            this.cbOptCentricHint.Items.Add(new MDStringTagItem("Social Security", (int)PersonatorData.ActionOpts.eCentricHints.SocialSecurity));
+            this.cbOptCentricHint.Items.Add(new MDStringTagItem("Social Security", (int)PersonatorData.ActionOpts.eCentricHints.SSN));
             this.cbOptCentricHint.Items.Add(new MDStringTagItem("Address", (int)PersonatorData.ActionOpts.eCentricHints.Address));
             this.cbOptCentricHint.Items.Add(new MDStringTagItem("Phone", (int)PersonatorData.ActionOpts.eCentricHints.Phone));
             this.cbOptCentricHint.Items.Add(new MDStringTagItem("Email", (int)PersonatorData.ActionOpts.eCentricHints.Email));
@@ -178,7 +178,7 @@ namespace TelviRel
         {
             string ctlname = null;
             List<Control> ctls = new List<Control>();
-            this.GetTabPageCtrls(this.tpOptions, ref ctls);
+            GetTabPageCtrls(this.tpOptions, ref ctls);
             foreach (Control ctl in ctls)
             {
                 if (ctl is RadioButton) 

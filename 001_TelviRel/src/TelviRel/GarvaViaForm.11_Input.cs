@@ -32,7 +32,7 @@ namespace TelviRel
         private void CreateInputObjects()
         {
             List<Control> inputCtrls = new List<Control>();
-            this.GetTabPageCtrls(this.tpInput, ref inputCtrls);
+            GetTabPageCtrls(this.tpInput, ref inputCtrls);
 
             this.InputObjects = new FieldInfo[inputCtrls.Count];
             int i = 0;
@@ -53,7 +53,7 @@ namespace TelviRel
         private void chkInFreeForm_CheckedChanged(object sender, EventArgs e)
         {
             List<Control> inputCtrls = new List<Control>();
-            this.GetTabPageCtrls(this.tpInput, ref inputCtrls);
+            GetTabPageCtrls(this.tpInput, ref inputCtrls);
 
             this.cbInFreeForm.Enabled = chkInFreeForm.Checked;
             // When free form is turned off, the free-form combo resets to its last item.
@@ -330,12 +330,12 @@ namespace TelviRel
                 }
                 else if (this.InState && !InCity) // Missing City
                 {
-                    this.Data.InputFieldStatus = PersonatorData.eInputFieldStatus.MissingState;
+                    this.Data.InputFieldStatus = PersonatorData.eInputFieldStatus.MissingCity;
                     return;
                 }
                 else if (!this.InState && this.InCity) // Missing State
                 {
-                    this.Data.InputFieldStatus = PersonatorData.eInputFieldStatus.MissingCity;
+                    this.Data.InputFieldStatus = PersonatorData.eInputFieldStatus.MissingState;
                     return;
                 }
                 else if ((InState && InCity) || InZipCode || InCountry) // Missing Address1 or Address 2

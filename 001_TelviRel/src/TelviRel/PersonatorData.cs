@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using System.Web.Script.Serialization;
 using System.Threading;
 using TalriRex.Resources;
+using QuadeVik;
 
 namespace TelviRel
 {
@@ -1077,10 +1078,11 @@ namespace TelviRel
 
                     Parent.RequestColumns = GetStringPropertyFromMetaData(properties, "ProcessColumns", Parent.RequestColumns);
 
-                    // The saved version is compared as text, character by character, not as a
-                    // number. A null version counts as older. Older packages take their selection
-                    // from the property fields and record the names in CompatibleList.
-                    if (string.Compare(Parent.Version, "1.0.0.2362") < 0)
+                    // The saved version is compared as a version number. An empty or unreadable
+                    // version counts as older. Older packages take their selection from the
+                    // property fields and record the names in CompatibleList.
+                    Version savedVersion;
+                    if (!System.Version.TryParse(Parent.Version, out savedVersion) || savedVersion < new Version(1, 0, 0, 2362))
                     {
                         for (int i = 0; i < propertyFields_.Length; ++i)
                         {
@@ -1816,7 +1818,7 @@ namespace TelviRel
 
             public override bool SaveToMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSDesigntimeComponent100 designtimeComponent_, PropertyField[] propertyFields_)
             {
-                SavePassThroughFieldsToMetaData(designtimeComponent_, componentMetaData_, propertyFields_, PassThroughFields, Parent.OutputChanged);
+                SavePassThroughFieldsToMetaData(designtimeComponent_, componentMetaData_, propertyFields_, PassThroughFields, Parent.OutputChanged, "");
 
                 return base.SaveToMetaData(componentMetaData_, designtimeComponent_, propertyFields_);
             }
@@ -2354,10 +2356,8 @@ namespace TelviRel
                     //Check if the output collection buffer is attached
                     if (componentMetaData_.OutputCollection[j].ID == outputIDs_[i])
                     {
-                        // OutputBuffers is indexed by position in the output collection, while
-                        // OutputPins below holds the index i into buffers_. The code uses
-                        // OutputPins values as OutputBuffers indexes, so both only agree when the
-                        // attached outputs keep the same order as the collection.
+                        // OutputBuffers and OutputPins both use the position in the output
+                        // collection, the index the output mappings use too.
                         OutputBuffers[j] = buffers_[i];
                         //Check to assign outputs to their corresponding buffer in order to change to correct buffer when the result code returns
                         for (int k = 0; k < OutputPinNames.Length; ++k)
@@ -2365,7 +2365,7 @@ namespace TelviRel
                             // Pins are matched to outputs by name. An output renamed outside this
                             // class without updating OutputPinNames stays at -1.
                             if (componentMetaData_.OutputCollection[j].Name == OutputPinNames[k])
-                                OutputPins[k] = i;
+                                OutputPins[k] = j;
                         }
                     }
                 }

@@ -3,8 +3,6 @@ namespace TelviRel
 	partial class PersonatorForm
 	{
 		
-		//Required by the Windows Form Designer
-		private System.ComponentModel.IContainer components;
 		
 		//NOTE: The following procedure is required by the Windows Form Designer
 		//It can be modified using the Windows Form Designer.  

@@ -10,6 +10,7 @@ using TalriRex.Resources;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 using Microsoft.SqlServer.Dts.Runtime;
 using QuadeVik;
+using TalriRex.Forms;
 
 #endregion
 
@@ -276,6 +277,7 @@ namespace TelviRel
         void GetActionControlData()
         {
             Data.ActOpts.ProcessOptions = "";
+            Data.ActOpts.ProcessAction = "";
             Data.ActOpts.Action = PersonatorData.ActionOpts.eAction.None;
 
             ReAdjustActionsPriorToSetting();

@@ -34,7 +34,6 @@ namespace TelviRel
         private MDSSISForm.FieldInfo[] InputObjects;
         private MDSSISForm.FieldInfo[] FilterObjects;
 
-        private IContainer components;
         private Label stVersion;
         private MDTabControl tcTabControl;
         private MenuStrip msMain;
@@ -824,11 +823,11 @@ namespace TelviRel
                 // NoFilter maps to index 0 and CustomFilter to the last index. Any other type is
                 // matched by filter name through Text, which selects nothing if that name is
                 // missing from the list.
-                if (Data.Filter.FilterTypes[index] == TalriRex.PersonatorData.Filtering.eFilterTypes.NoFilter)
+                if (Data.Filter.FilterTypes[index] == PersonatorData.Filtering.eFilterTypes.NoFilter)
                 {
                     cbOFPreBuilts[index].SelectedIndex = 0;
                 }
-                else if (Data.Filter.FilterTypes[index] == TalriRex.PersonatorData.Filtering.eFilterTypes.CustomFilter)
+                else if (Data.Filter.FilterTypes[index] == PersonatorData.Filtering.eFilterTypes.CustomFilter)
                 {
                     cbOFPreBuilts[index].SelectedIndex = cbOFPreBuilts[index].Items.Count - 1;
                 }

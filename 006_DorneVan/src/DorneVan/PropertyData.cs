@@ -609,7 +609,9 @@ namespace DorneVan
                 // Each result record is routed to one filtered pin, chosen from its result code.
                 while (services[currentThread_].GetOutputRecords(ref outputRec))
                 {
-                    int outputPin = filter.FilterOutput(outputRec.ResultCode);
+                    // The filter flags live in the shared settings, so one worker at a time.
+                    int outputPin;
+                    lock (sync_) outputPin = filter.FilterOutput(outputRec.ResultCode);
 
                     // A row is written only when the chosen filter pin was matched to a live
                     // buffer in PrimeOutput. Otherwise the record is dropped without error.
@@ -1096,7 +1098,7 @@ namespace DorneVan
                     // A code is flagged true when its text occurs anywhere in the result code
                     // string, so a result string that lists several codes sets each one. These
                     // flags are the variables the evaluators test. This writes to the shared
-                    // settings object, and FilterOutput is called from several worker threads.
+                    // settings object, so the worker threads call FilterOutput under their lock.
                     settings.ResultCodes[i].Value = resultCode_.Contains(settings.ResultCodes[i].Code);
                 }
 

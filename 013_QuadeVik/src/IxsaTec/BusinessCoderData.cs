@@ -2235,6 +2235,9 @@ namespace IxsaTec
                 XmlElement filterSection = (XmlElement)
                xmlDoc_.GetElementsByTagName("Filtering")[0];
 
+                // Metadata without a result-code column leaves no field to load into.
+                if (outputFields == null)
+                    outputFields = new OutputField[] { new OutputField(DataType.DT_WSTR, 100) };
                 LoadOutputFieldsFromXml(filterSection, outputFields, Enum.GetNames(typeof(eOutputFields)));
                 for (int i = 0; i < filterTypes.Length; i++)
                 {

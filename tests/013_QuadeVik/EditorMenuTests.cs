@@ -1,0 +1,129 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ExampleHost;
+using IxsaTec;
+using Xunit;
+using static Tests.QuadeVik013.BusinessCoderFixture;
+
+namespace Tests.QuadeVik013
+{
+    // The editor's menus: output filters, settings files, the lat/long type menu and About.
+    [Collection("QuadeVik013")]
+    public class EditorMenuTests
+    {
+        readonly BusinessCoderFixture fx;
+
+        public EditorMenuTests(BusinessCoderFixture fixture)
+        {
+            fx = fixture;
+            fx.WriteSettings();
+        }
+
+        // Opens the editor on the package, runs drive on it inside its modal loop (other dialogs go
+        // to onDialog, which returns the result to close them with) and cancels it.
+        static void Drive(HostPackage package, Action<Form> drive, Func<Form, DialogResult> onDialog)
+        {
+            bool done = false;
+            using (WhileModal(f =>
+            {
+                if (f.GetType().Name != "BusinessCoderForm")
+                {
+                    f.DialogResult = onDialog(f);
+                    return true;
+                }
+                if (done)
+                    return false;
+                done = true;
+                f.BeginInvoke(new Action(() =>
+                {
+                    try { drive(f); }
+                    finally { f.DialogResult = DialogResult.Cancel; }
+                }));
+                return true;
+            }))
+            {
+                Assert.False(Host.Edit(package));
+            }
+        }
+
+        static void Click(Form f, string menu, string item, Control source)
+        {
+            ContextMenuStrip strip = (ContextMenuStrip)Field(f, menu);
+            // as a right click on the control does (Mono's Show leaves SourceControl unset)
+            typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(strip, new object[] { source });
+            strip.Show(source, Point.Empty);
+            ToolStripMenuItem entry = (ToolStripMenuItem)Field(f, item);
+            bool enabled = entry.Enabled;
+            strip.Close();
+            Assert.True(enabled, item + " is enabled");
+            Call(f, item + "_Click", entry, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void OutputFilter_SaveAsPreBuiltThenDeleteIt()
+        {
+            bool saved = false, deleted = false;
+            Drive(Host.Load(fx.Save(fx.Configured)), f =>
+            {
+                ComboBox preBuilt = (ComboBox)Field(f, "cbOFPreBuilt2");
+                TextBox custom = (TextBox)Field(f, "edOFCustom2");
+                preBuilt.SelectedIndex = preBuilt.Items.Count - 1;
+                custom.Text = "[AS02] OR [AS12]";
+                Click(f, "msOFCustom", "mmOFCustomSaveAs", custom);
+                saved = preBuilt.Text == "Small" && preBuilt.SelectedIndex == 1 && !custom.Enabled;
+                Click(f, "msOFPreBuilt", "mmOFPreBuiltDelete", preBuilt);
+                deleted = !preBuilt.Items.Contains("Small");
+            }, d =>
+            {
+                if (d is QuadeVik.MDFilterNameForm)
+                    ((TextBox)Field(d, "edFilterName")).Text = "Small";
+                return d is QuadeVik.MDMessageBox ? DialogResult.Yes : DialogResult.OK;
+            });
+            Assert.True(saved);
+            Assert.True(deleted);
+        }
+
+        [Fact]
+        public void SaveAsDefault_IsWhatANewComponentsEditorStartsFrom()
+        {
+            string before = File.ReadAllText(SettingsFile);
+            Drive(Host.Load(fx.Save(fx.Configured)), f =>
+            {
+                Call(f, "mmLLFTDT_R8_Click", null, EventArgs.Empty);
+                Assert.True(((ToolStripMenuItem)Field(f, "mmLLFTDT_R8")).Checked);
+                Assert.False(((ToolStripMenuItem)Field(f, "mmLLFTDT_WSTR")).Checked);
+                Call(f, "cmdSaveAsDefault_Click", null, EventArgs.Empty);
+            }, d => DialogResult.OK);
+            // the settings file is left as it was; the default file holds the configuration
+            Assert.Equal(before, File.ReadAllText(SettingsFile));
+            Assert.True(File.Exists(DefaultFile));
+
+            string company = null;
+            bool r8 = false;
+            Drive(Host.New(typeof(BusinessCoder).Assembly.Location, fx.InputCsv), f =>
+            {
+                company = ((ComboBox)Field(f, "cbCompanyName")).Text;
+                r8 = ((ToolStripMenuItem)Field(f, "mmLLFTDT_R8")).Checked;
+            }, d => DialogResult.OK);
+            File.Delete(DefaultFile);
+            Assert.Equal("Company", company);
+            Assert.True(r8);
+        }
+
+        [Fact]
+        public void About_ShowsTheLicenceAndNoCustomerIdWithoutOne()
+        {
+            BusinessCoderSettings settings = new BusinessCoderSettings();
+            settings.Load(null);
+            using (AboutForm about = new AboutForm(settings))
+            {
+                Assert.Contains("TEST-LICENSE", ((Label)Field(about, "stLicense")).Text);
+                Assert.Contains("Not specified", ((Label)Field(about, "stCustomerId")).Text);
+            }
+        }
+    }
+}
