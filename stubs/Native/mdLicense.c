@@ -9,9 +9,10 @@
  * finalizer and Dispose both call mdLicenseDestroy) is harmless.
  */
 
-/* mdLicense.eTestResults.InvalidLicense and eTestTokenResults.InvalidToken */
-#define INVALID_LICENSE 1
-#define INVALID_TOKEN   1
+/* mdLicense.eTestResults.InvalidLicense | InvalidProduct and eTestTokenResults.InvalidToken |
+   InvalidProduct: a licence that is not valid holds no product either. */
+#define INVALID_LICENSE 3
+#define INVALID_TOKEN   3
 
 static int handle;
 static const char empty[] = "";

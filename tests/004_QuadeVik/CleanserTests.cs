@@ -98,7 +98,8 @@ namespace Tests.QuadeVik004
 
         /// <summary>
         /// Runs a dialog-opening step on an STA thread while a timer hands each open form to
-        /// drive(form); any form still open after 30 s is cancelled, so nothing waits for a click.
+        /// drive(form), posted to the form so that a dialog it opens is driven on a later tick; any
+        /// form still open after 30 s is cancelled, so nothing waits for a click.
         /// </summary>
         static T WithForms<T>(Func<T> step, Action<Form> drive)
         {
@@ -107,6 +108,7 @@ namespace Tests.QuadeVik004
             Thread thread = new Thread(() =>
             {
                 DateTime end = DateTime.Now.AddSeconds(30);
+                HashSet<Form> driving = new HashSet<Form>();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
                 timer.Tick += (s, e) =>
                 {
@@ -114,8 +116,8 @@ namespace Tests.QuadeVik004
                     {
                         if (DateTime.Now > end)
                             form.DialogResult = DialogResult.Cancel;
-                        else
-                            drive(form);
+                        else if (driving.Add(form))
+                            form.BeginInvoke((Action)(() => { try { drive(form); } finally { driving.Remove(form); } }));
                     }
                 };
                 timer.Start();
@@ -160,7 +162,7 @@ namespace Tests.QuadeVik004
 
             bool ok = WithForms(() => Host.Edit(package), form =>
             {
-                seen.Add(form.GetType().Name);
+                seen.Add(form.GetType().Name); Console.WriteLine("DRIVE " + form.GetType().Name + " " + form.Text);
                 if (form is CleanserForm && !done)
                 {
                     done = true;

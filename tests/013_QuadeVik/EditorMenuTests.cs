@@ -50,7 +50,8 @@ namespace Tests.QuadeVik013
             }
         }
 
-        static void Click(Form f, string menu, string item, Control source)
+        // Opens the context menu on the control and tells whether the item is enabled there.
+        static bool Offered(Form f, string menu, string item, Control source)
         {
             ContextMenuStrip strip = (ContextMenuStrip)Field(f, menu);
             // as a right click on the control does (Mono's Show leaves SourceControl unset)
@@ -59,20 +60,26 @@ namespace Tests.QuadeVik013
             ToolStripMenuItem entry = (ToolStripMenuItem)Field(f, item);
             bool enabled = entry.Enabled;
             strip.Close();
-            Assert.True(enabled, item + " is enabled");
-            Call(f, item + "_Click", entry, EventArgs.Empty);
+            return enabled;
+        }
+
+        static void Click(Form f, string menu, string item, Control source)
+        {
+            Assert.True(Offered(f, menu, item, source), item + " is enabled");
+            Call(f, item + "_Click", Field(f, item), EventArgs.Empty);
         }
 
         [Fact]
         public void OutputFilter_SaveAsPreBuiltThenDeleteIt()
         {
-            bool saved = false, deleted = false;
+            bool saved = false, deleted = false, deleteOfferedOnCustom = true;
             Drive(Host.Load(fx.Save(fx.Configured)), f =>
             {
                 ComboBox preBuilt = (ComboBox)Field(f, "cbOFPreBuilt2");
                 TextBox custom = (TextBox)Field(f, "edOFCustom2");
                 preBuilt.SelectedIndex = preBuilt.Items.Count - 1;
                 custom.Text = "[AS02] OR [AS12]";
+                deleteOfferedOnCustom = Offered(f, "msOFPreBuilt", "mmOFPreBuiltDelete", preBuilt);
                 Click(f, "msOFCustom", "mmOFCustomSaveAs", custom);
                 saved = preBuilt.Text == "Small" && preBuilt.SelectedIndex == 1 && !custom.Enabled;
                 Click(f, "msOFPreBuilt", "mmOFPreBuiltDelete", preBuilt);
@@ -83,12 +90,13 @@ namespace Tests.QuadeVik013
                     ((TextBox)Field(d, "edFilterName")).Text = "Small";
                 return d is QuadeVik.MDMessageBox ? DialogResult.Yes : DialogResult.OK;
             });
+            Assert.False(deleteOfferedOnCustom);
             Assert.True(saved);
             Assert.True(deleted);
         }
 
         [Fact]
-        public void SaveAsDefault_IsWhatANewComponentsEditorStartsFrom()
+        public void SaveAsDefault_IsWhatANewComponentsEditorStartsFromAndReopensFromTheRecentList()
         {
             string before = File.ReadAllText(SettingsFile);
             Drive(Host.Load(fx.Save(fx.Configured)), f =>
@@ -102,16 +110,24 @@ namespace Tests.QuadeVik013
             Assert.Equal(before, File.ReadAllText(SettingsFile));
             Assert.True(File.Exists(DefaultFile));
 
-            string company = null;
+            string company = null, reopened = null;
             bool r8 = false;
             Drive(Host.New(typeof(BusinessCoder).Assembly.Location, fx.InputCsv), f =>
             {
-                company = ((ComboBox)Field(f, "cbCompanyName")).Text;
+                ComboBox combo = (ComboBox)Field(f, "cbCompanyName");
+                company = combo.Text;
                 r8 = ((ToolStripMenuItem)Field(f, "mmLLFTDT_R8")).Checked;
+                // the same file opened again from the recent list
+                combo.Text = "[None]";
+                ((BusinessCoderSettings)Field(f, "settings")).AddCfgFile(DefaultFile);
+                Call(f, "UpdateRecentlyUsedMenus");
+                Call(f, "mmRecentCfg_Click", ((ToolStripMenuItem)Field(f, "mmRecentCfg")).DropDownItems[0], EventArgs.Empty);
+                reopened = combo.Text;
             }, d => DialogResult.OK);
             File.Delete(DefaultFile);
             Assert.Equal("Company", company);
             Assert.True(r8);
+            Assert.Equal("Company", reopened);
         }
 
         [Fact]

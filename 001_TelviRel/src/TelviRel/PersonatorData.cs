@@ -2531,8 +2531,10 @@ namespace TelviRel
             while (Services[currentThread_].GetRecord(ref outRec))
             {
                 // The returned pin number is an index into OutputPins, not an output ID. It runs 0
-                // to 3, in the order of the filter slots.
-                outPin = Filter.FilterOutput(outRec.ResultCode);
+                // to 3, in the order of the filter slots. FilterOutput sets flags on the shared result
+                // codes, so batches finishing on other threads wait their turn.
+                lock (this)
+                    outPin = Filter.FilterOutput(outRec.ResultCode);
 
                 //Add output codes - check if the pin is attached
                 if (OutputPins[outPin] >= 0 && OutputBuffers[OutputPins[outPin]] != null)

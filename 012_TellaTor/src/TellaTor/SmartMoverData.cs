@@ -189,7 +189,7 @@ namespace TellaTor
         {
           if (!CCOAsvc.TestWebService(out errorMsg, 1))
           {
-            errorCode = NCOAsvc.GetPAFErrorCode();
+            errorCode = CCOAsvc.GetPAFErrorCode();
             ReturnVal = AppendErrorInfo(ReturnVal, new ErrorInfo(eErrorType.Error
                                           , GetLocalizedString("vldAdvancedError")
                                           , "edLicense"
@@ -563,7 +563,7 @@ namespace TellaTor
               // Pins are matched by output name, so OutputPinNames must equal the names in the
               // metadata output collection.
               if (componentMetaData_.OutputCollection[j].Name == OutputPinNames[k])
-                OutputPins[k] = i;
+                OutputPins[k] = j;
             }
           }
         }
@@ -1584,7 +1584,7 @@ namespace TellaTor
             // Selected names are stored without the "Out" prefix, so it is added back here.
             outputFields = (int)Enum.Parse(typeof(eOutputFields), "Out" + selectedOutput);
 
-            SetStringInXml(xmlDoc_, section, selectedOutput, 
+            SetStringInXml(xmlDoc_, section, "Out" + selectedOutput, 
              string.Format("{0},{1},{2}"
                            , OutputFields[outputFields].FieldName
                            , OutputFields[outputFields].DataType.ToString()
@@ -1593,8 +1593,8 @@ namespace TellaTor
           }
         }
 
-        // Options go into a separate "ProcessOptions" element. Only that element is appended to
-        // xmlSection_.
+        // Options go into a separate "ProcessOptions" element, appended after the fields.
+        xmlSection_.AppendChild(section);
         section = (XmlElement)xmlDoc_.CreateElement("ProcessOptions");
 
         // save the config string
@@ -1637,22 +1637,22 @@ namespace TellaTor
         LoadOutputFieldsFromDSN(connection_, table_, setup_, "SmartMover", OutputFields, Enum.GetNames(typeof(eOutputFields)));
 
         // load the enumerated values
-        NameFormat     = (eNameFormat) GetEnumerationFromDSN(connection_, table_, setup_, "SmartMover", "NameFormat", typeof(eNameFormat), (int)NameFormat);
-        Country        = (eCountries)  GetEnumerationFromDSN(connection_, table_, setup_, "SmartMover", "Country", typeof(eCountries), (int)Country);
-        ProcessingOptions = GetStringFromDSN(connection_, table_, setup_, "SmartMover", "ProcessingOptions", ProcessingOptions);
-        SummaryReports = GetBoolFromDSN(connection_, table_, setup_, "SmartMover", "SummaryReports", SummaryReports);
-        AppendJobId    = GetBoolFromDSN(connection_, table_, setup_, "SmartMover", "AppendJobId", AppendJobId);
-        OutputJobId    = GetBoolFromDSN(connection_, table_, setup_, "SmartMover", "OutputJobId", OutputJobId);
+        NameFormat     = (eNameFormat) GetEnumerationFromDSN(connection_, table_, setup_, "ProcessOptions", "NameFormat", typeof(eNameFormat), (int)NameFormat);
+        Country        = (eCountries)  GetEnumerationFromDSN(connection_, table_, setup_, "ProcessOptions", "Country", typeof(eCountries), (int)Country);
+        ProcessingOptions = GetStringFromDSN(connection_, table_, setup_, "ProcessOptions", "ProcessingOptions", ProcessingOptions);
+        SummaryReports = GetBoolFromDSN(connection_, table_, setup_, "ProcessOptions", "SummaryReports", SummaryReports);
+        AppendJobId    = GetBoolFromDSN(connection_, table_, setup_, "ProcessOptions", "AppendJobId", AppendJobId);
+        OutputJobId    = GetBoolFromDSN(connection_, table_, setup_, "ProcessOptions", "OutputJobId", OutputJobId);
         
-        Columns        = GetStringFromDSN(connection_, table_, setup_, "SmartMover", "Columns", Columns);
-        ListName       = GetStringFromDSN(connection_, table_, setup_, "SmartMover", "ListName", ListName);
-        COASummaryFile = GetStringFromDSN(connection_, table_, setup_, "SmartMover", "COASummaryFile", COASummaryFile);
-        CASSFormFile   = GetStringFromDSN(connection_, table_, setup_, "SmartMover", "CASSFormFile", CASSFormFile);
+        Columns        = GetStringFromDSN(connection_, table_, setup_, "ProcessOptions", "Columns", Columns);
+        ListName       = GetStringFromDSN(connection_, table_, setup_, "ProcessOptions", "ListName", ListName);
+        COASummaryFile = GetStringFromDSN(connection_, table_, setup_, "ProcessOptions", "COASummaryFile", COASummaryFile);
+        CASSFormFile   = GetStringFromDSN(connection_, table_, setup_, "ProcessOptions", "CASSFormFile", CASSFormFile);
         
-        JobIDOverride  = GetBoolFromDSN(connection_, table_, setup_, "SmartMover", "JobIDOverride", JobIDOverride);
-        OverridingJobID= GetStringFromDSN(connection_, table_, setup_, "SmartMover", "OverridingJobID", OverridingJobID);
-        UserVarJobID   = GetStringFromDSN(connection_, table_, setup_, "SmartMover", "UserVarJobID", UserVarJobID);
-        PafID          = GetStringFromDSN(connection_, table_, setup_, "SmartMover", "PafID", PafID);
+        JobIDOverride  = GetBoolFromDSN(connection_, table_, setup_, "ProcessOptions", "JobIDOverride", JobIDOverride);
+        OverridingJobID= GetStringFromDSN(connection_, table_, setup_, "ProcessOptions", "OverridingJobID", OverridingJobID);
+        UserVarJobID   = GetStringFromDSN(connection_, table_, setup_, "ProcessOptions", "UserVarJobID", UserVarJobID);
+        PafID          = GetStringFromDSN(connection_, table_, setup_, "ProcessOptions", "PafID", PafID);
 
         if (IsBackwardCompat)
         {
@@ -1691,7 +1691,7 @@ namespace TellaTor
                               , table_
                               , setup_
                               , "SmartMover"
-                              , field
+                              , "Out" + field
                               , string.Format("{0},{1},{2}"
                                               , OutputFields[outputFields].FieldName
                                               , OutputFields[outputFields].DataType.ToString()
@@ -2053,8 +2053,8 @@ namespace TellaTor
               errorInfo = AppendErrorInfo(
                              errorInfo
                            , new ErrorInfo(eErrorType.Error
-                                 , kvp.Key
                                  , GetLocalizedString("vldDataTypet")
+                                 , kvp.Key
                                  , string.Format(GetLocalizedString("vldDataType1"), kvp.Key, cDataType.ToString() )
                                  , GetLocalizedString("vldDataType")
                                  )
@@ -2572,7 +2572,7 @@ namespace TellaTor
 
       public override bool SaveToMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSDesigntimeComponent100 designtimeComponent_, PropertyField[] propertyFields_)
       {
-        SavePassThroughFieldsToMetaData(designtimeComponent_, componentMetaData_, propertyFields_, PassThroughFields, Parent.OutputChanged);
+        SavePassThroughFieldsToMetaData(designtimeComponent_, componentMetaData_, propertyFields_, PassThroughFields, Parent.OutputChanged, "");
 
         return base.SaveToMetaData(componentMetaData_, designtimeComponent_, propertyFields_);
       }
@@ -2633,6 +2633,8 @@ namespace TellaTor
 
         // PassThroughFields must be loaded before PreExecute runs, because its length sizes the
         // mappings.
+        if (PassThroughFields == null)
+          PassThroughFields = new InputField[0];
         OutputMappings = new int[4, PassThroughFields.Length];
 
         MapPassThroughFieldsFromMetaData(componentMetaData_, bufferManager_, ref PassThroughFields, ref OutputMappings);

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using QuadeVik;
+using TalriRex.Forms;
 using System.IO;
 using System.Reflection;
 using System.Web;
@@ -763,7 +764,7 @@ namespace TellaTor
 				// After a confirmed change, the cached static state in SmartMoverData is cleared
 				// so it is rebuilt, and the community links are refreshed.
 				SmartMoverData.ReturnVal = null;
-				SmartMoverData.InitState = false;	
+				SmartMoverData.InitState = true;	
 				ToggleCommunityLables(false);
 			}
 		}

@@ -19,7 +19,7 @@ namespace TellaTor
         }
         private void mmHelpWebSite_Click(object sender_, EventArgs e_)
         {
-            System.Diagnostics.Process.Start(QuadeVik.MDHelpUrlsLoc.CalmeRenHtm);
+            System.Diagnostics.Process.Start(QuadeVik.MDHelpUrlsLoc.NorviraDataHtm);
         }
         private void mmHelpAbout_Click(object sender_, EventArgs e_)
         {
@@ -279,7 +279,7 @@ namespace TellaTor
 
                 if (error_ != null)
                 {
-                    if (error_.Tab == GetLocalizedString("vldInputError"))
+                    if (error_.Tab == GetLocalizedString("vldInputRule"))
                     {
                         SetInputError(error_);
                     }
@@ -287,7 +287,7 @@ namespace TellaTor
                     {
                         SetOutputError(error_);
                     }
-                    else if (error_.Tab == GetLocalizedString("vldPassThruError"))
+                    else if (error_.Tab == GetLocalizedString("vldPassThroughError"))
                     {
                         SetPassThroughError(error_);
                     }

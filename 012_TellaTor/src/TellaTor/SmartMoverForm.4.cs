@@ -192,7 +192,7 @@ namespace TellaTor
         if ((ctrl.Text != "") && (ctrl.Text[0] != '['))
         {
           GetFieldControlData(OutputObjects[fieldEnum], ref Data.SmartMover.OutputFields[fieldEnum]);
-          Data.SmartMover.SelectedOutputList.Add(enumName);
+          Data.SmartMover.SelectedOutputList.Add(enumName.Replace("Out", ""));
           PostOutPutList.Add(enumName, ctrl.Text);
         }
       }
@@ -208,7 +208,7 @@ namespace TellaTor
           string field = "smJobID";
           Int32 fieldEnum = (Int32)System.Enum.Parse(typeof(SmartMoverData.SmartMoverObject.eOutputFields), enumName);
           Data.SmartMover.OutputFields[fieldEnum].FieldName = field;
-          Data.SmartMover.SelectedOutputList.Add(enumName);
+          Data.SmartMover.SelectedOutputList.Add(enumName.Replace("Out", ""));
           PostOutPutList.Add(enumName, field);
         }
 
