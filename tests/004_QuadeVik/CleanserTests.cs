@@ -133,12 +133,11 @@ namespace Tests.QuadeVik004
             return result;
         }
 
+        /// <summary>The installer's default settings, which a new component's editor loads: no rules.</summary>
         static void DefaultSettingsFile()
         {
             Directory.CreateDirectory(ConfigPath);
-            string file = Path.Combine(ConfigPath, "Cleanser.SSIS.DefaultSettings.Config");
-            if (!File.Exists(file))
-                File.WriteAllText(file, "<Cleanser><Version>1.0.0</Version></Cleanser>");
+            File.WriteAllText(Path.Combine(ConfigPath, "Cleanser.SSIS.DefaultSettings.Config"), "<Cleanser><Version>1.0.0</Version></Cleanser>");
         }
 
         [Fact]
@@ -162,7 +161,7 @@ namespace Tests.QuadeVik004
 
             bool ok = WithForms(() => Host.Edit(package), form =>
             {
-                seen.Add(form.GetType().Name); Console.WriteLine("DRIVE " + form.GetType().Name + " " + form.Text);
+                seen.Add(form.GetType().Name);
                 if (form is CleanserForm && !done)
                 {
                     done = true;
