@@ -742,9 +742,10 @@ namespace DorbeTec
                 version = version.Substring(0, 3);
                 if (string.Compare("2.0", version) != 0) //Older format, values will be moved to new standards
                 {
-                    //Reverse the order so that we move old Keys to new Values
+                    //Reverse the order so that we move old Keys to new Values; a current name with
+                    //two old names is read under the later one.
                     foreach (KeyValuePair<string, string> kvp in CompatibleFields)
-                        ReverseCompatibleFields.Add(kvp.Value, kvp.Key);
+                        ReverseCompatibleFields[kvp.Value] = kvp.Key;
                     IsBackwardCompat = true;
                 }
             }
@@ -843,6 +844,7 @@ namespace DorbeTec
             public override bool LoadFromXml(XmlDocument xmlDoc_, XmlElement xmlSection_)
             {
                 string version = GetStringFromXml(xmlSection_, "Version", "1.0.0.0");
+                SetBackwardCompatibility(version);
 
                 XmlElement section = (XmlElement)xmlDoc_.GetElementsByTagName("AddressObject")[0];
 

@@ -21,16 +21,20 @@ namespace Tests.ZensaNo
         {
             HostPackage package = Part.New(Part.Csv("source", "First,Last,Street,Zip", "John,Smith,12 Main St,55101"), Part.Csv("lookup", "Last,Street,Zip"));
             bool saved = false;
+            System.Drawing.Size size = System.Drawing.Size.Empty;
             // The OK button stays disabled without a licence; the test clicks behind that check.
             Part.Drive(Part.OpenForm<MatchUPForm>, () => saved = Host.Edit(package), form =>
             {
                 if (!Part.Field<TabPage>(form, "tpFieldMapping").Enabled) return false;
+                size = form.ClientSize;
                 Part.Field<ComboBox>(form, "cbMatchcode").Text = "Address, Last Name";
                 Part.Call(form, "cmdOk_Click", null, EventArgs.Empty);
                 return true;
             });
 
             Assert.True(saved);
+            // The editor opens at its designed 783x572 client size at least (the font may scale it up).
+            Assert.True(size.Width >= 783 && size.Height >= 572, size.ToString());
             Assert.Equal("LicenseModeForm", Part.Closed[0]);
             Assert.Equal("Address, Last Name", Property(package, "MatchcodeName"));
             Assert.Equal(new[] { "Zip,Zip9", "Last,LastName", "Street,Address" }, new[] { Property(package, "SourceMapping0"), Property(package, "SourceMapping1"), Property(package, "SourceMapping2") });
