@@ -1,4 +1,4 @@
-// The class RecField of 013_QuadeVik/src/IxsaTec/Settings.cs, moved here so that 012 and 013 build
+// The class RecField, moved here from 013_QuadeVik/src/IxsaTec/Settings.cs so that 012 and 013 build
 // the one copy (012's callers use it and 012 has none).
 namespace QuadeVik
 {

@@ -49,7 +49,7 @@ namespace Tests.TalraZo
             addr.FillOnPremiseBucket(new InputRecord
             {
                 Id = 7,
-                InputFields = new List<RecField> { new RecField("AddressLine1", "12 High Street"), new RecField("Locality", "Springfield"), new RecField("Country", "US") }
+                InputFields = new List<global::TalraZo.RecField> { new global::TalraZo.RecField("AddressLine1", "12 High Street"), new global::TalraZo.RecField("Locality", "Springfield"), new global::TalraZo.RecField("Country", "US") }
             });
             Assert.True(addr.SubmitRecordSet(fx.Configured.MetaData));
 

@@ -7,6 +7,7 @@ using System.Web.Script.Serialization;
 using System.Text;
 using System.Web;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
+using QuadeVik;
 
 namespace IxsaTec
 {

@@ -11,17 +11,6 @@ using System.Xml;
 
 namespace IxsaTec
 {
-    public class RecField
-    {
-        public string Field;
-        public string Value;
-        public RecField(string fld, string val)
-        {
-            Field = fld;
-            Value = val;
-        }
-    }
-
     public class BusinessCoderSettings : MDSSISSettings
     {
         public enum eForms
