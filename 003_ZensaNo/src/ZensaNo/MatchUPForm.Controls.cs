@@ -185,7 +185,5 @@ namespace ZensaNo
         private System.Windows.Forms.PictureBox pbLogo;
         private System.Windows.Forms.Label stVersion;
         private System.Windows.Forms.LinkLabel lkNoLicense;
-        private System.Drawing.SizeF AutoScaleDimensions;
-        private System.Drawing.Size ClientSize;
     }
 }
