@@ -489,9 +489,10 @@ namespace DorbeTec
             bool failed = false;
             string resultText = null;
             // Separate settings object so an untested license, proxy or timeout never reaches the
-            // caller's Settings.
+            // caller's Settings. The service address is the configured one.
             GlobalPersonatorSettings CloudSettings = new GlobalPersonatorSettings();
 
+            CloudSettings.GlobalPersonatorUrl = Settings.GlobalPersonatorUrl;
             CloudSettings.License = edLicense.Text;
             CloudSettings.Proxy = cbProxy.Checked;
             CloudSettings.ProxyPassword = edProxyPassword.Text;

@@ -2633,8 +2633,6 @@ namespace TellaTor
 
         // PassThroughFields must be loaded before PreExecute runs, because its length sizes the
         // mappings.
-        if (PassThroughFields == null)
-          PassThroughFields = new InputField[0];
         OutputMappings = new int[4, PassThroughFields.Length];
 
         MapPassThroughFieldsFromMetaData(componentMetaData_, bufferManager_, ref PassThroughFields, ref OutputMappings);

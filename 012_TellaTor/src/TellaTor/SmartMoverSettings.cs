@@ -106,6 +106,10 @@ namespace TellaTor
             ResultCodes = new MDBinaryEvaluator.EvalField[DefaultCodes.Length];
             for (int i = 0; i < DefaultCodes.Length; ++i)
                 ResultCodes[i] = new MDBinaryEvaluator.EvalField((int)eResultCodeType.SmartMover, DefaultCodes[i], resourceManager.GetString("rslt" + DefaultCodes[i]));
+
+            // A new instance already holds the file's values: SmartMoverObject and Filtering use one
+            // (its AddressCheckUrl, ResultCodes) without loading it.
+            Load(null);
         }
 
         public void SaveWindowPos(Form window_, eForms form_)
