@@ -299,6 +299,8 @@ namespace Tests.TellaTor
                     }
                     else if (form is ReprintReportsForm && shown == null)
                         form.BeginInvoke((Action)(() => Field<Button>(form, "cmdOk").PerformClick()));
+                    else if (form is ReprintReportsForm)
+                        form.DialogResult = DialogResult.Cancel;
             };
             timer.Start();
             DialogResult result;
@@ -312,7 +314,7 @@ namespace Tests.TellaTor
                 timer.Dispose();
             }
 
-            Assert.Equal(DialogResult.OK, result);
+            Assert.True(result == DialogResult.OK, shown);
             Assert.Contains("<td>JOB42</td>", File.ReadAllText(ncoa));
             Assert.Contains("CASS Summary", File.ReadAllText(cass));
             Assert.StartsWith("JOB42 (", settings.GetLastJobIdList()[0]);
