@@ -127,7 +127,7 @@ namespace Tests.QuadeVik013
                 Assert.False(Host.Edit(package));
             }
             Assert.False(okEnabled);
-            Assert.Contains("Customer ID check failed", error);
+            Assert.Contains("WebService Date Error", error);
             Assert.True(stillOpen);
             Assert.Equal("WebAddress", InputType(package, "Web"));
         }

@@ -497,7 +497,10 @@ namespace SydeZo
 				// output pin, so one batch can feed several outputs.
 				while (Services[currentThread_].GetRecord(ref outRecord))
 				{
-					int outPin = Filter.FilterOutput(outRecord.ResultCode);
+					// FilterOutput sets flags on the shared result-code list, so the worker threads
+					// call it under the lock.
+					int outPin;
+					lock (sync_) outPin = Filter.FilterOutput(outRecord.ResultCode);
 					// A record whose pin has no mapped output, or whose buffer was not primed, is
 					// dropped without error.
 					if (OutputPins[outPin] >= 0 && OutputBuffers[OutputPins[outPin]] != null)

@@ -767,7 +767,8 @@ namespace ValtaLia
             {
                 outputRecord.ResultCode = WSGetResultCode(outputRecord);
 
-                outputPin = Filter.FilterOutput(outputRecord.ResultCode);
+                // FilterOutput sets flags on the shared result codes, so the batch threads take turns.
+                lock (this) outputPin = Filter.FilterOutput(outputRecord.ResultCode);
                 // A pin with a negative mapping or a null buffer is not connected. Records
                 // filtered to it are dropped and do not advance OutRow.
                 if (outputPins_[outputPin] >= 0 && outputBuffers_[outputPins_[outputPin]] != null)
