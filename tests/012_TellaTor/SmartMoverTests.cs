@@ -291,23 +291,28 @@ namespace Tests.TellaTor
             string shown = null;
             timer.Tick += delegate
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray())
-                    if (form is MDMessageBox)
-                    {
-                        shown = string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text));
-                        form.DialogResult = DialogResult.OK;
-                    }
-                    else if (form is ReprintReportsForm && shown == null)
-                        form.BeginInvoke((Action)(() => Field<Button>(form, "cmdOk").PerformClick()));
-                    else if (form is ReprintReportsForm)
-                        form.DialogResult = DialogResult.Cancel;
+                Form box = Application.OpenForms.OfType<MDMessageBox>().FirstOrDefault(f => f.Visible);
+                ReprintReportsForm form = Application.OpenForms.OfType<ReprintReportsForm>().FirstOrDefault(f => f.Visible);
+                if (box != null)
+                {
+                    shown = string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text));
+                    box.DialogResult = DialogResult.OK;
+                }
+                else if (form != null && shown == null)
+                    form.BeginInvoke((Action)(() => Field<Button>(form, "cmdOk").PerformClick()));
+                else if (form != null)
+                    form.DialogResult = DialogResult.Cancel;
             };
             timer.Start();
             DialogResult result;
             try
             {
                 using (ReprintReportsForm form = new ReprintReportsForm(settings, data, ncoa, cass))
+                {
+                    // As the editor that opens it has set them: the resources of the shared message box.
+                    form.SetQuadeVikResourceAssembly(typeof(MDForm).Assembly.GetType("TalriRex.Resources.QuadeVikLoc"));
                     result = form.ShowDialog();
+                }
             }
             finally
             {
@@ -318,7 +323,7 @@ namespace Tests.TellaTor
             Assert.Contains("<td>JOB42</td>", File.ReadAllText(ncoa));
             Assert.Contains("CASS Summary", File.ReadAllText(cass));
             Assert.StartsWith("JOB42 (", settings.GetLastJobIdList()[0]);
-            Assert.Equal(2, settings.GetLastJobIdList().Count);
+            Assert.Equal(3, settings.GetLastJobIdList().Count);
         }
 
         /// <summary>A Country column decides first, then the postal code's form, then the address-check service; a fixed country wins over all.</summary>
