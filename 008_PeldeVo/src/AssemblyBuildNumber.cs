@@ -21,6 +21,8 @@ using System;
 [assembly: CLSCompliant(false)]  
 [assembly: AssemblyKeyFile("PeldeVo.snk")]
 
+// A second copy of the attribute class that the shared library builds: kept out of the build.
+#if ASSEMBLYBUILDNUMBER_SECOND_COPY
 [AttributeUsage(AttributeTargets.Assembly)]
 public class AssemblyBuildNumber : Attribute {
   public string BuildNumber;
@@ -29,3 +31,4 @@ public class AssemblyBuildNumber : Attribute {
     BuildNumber = buildNumber;
   }
 }
+#endif

@@ -20,6 +20,8 @@ using System.Runtime.InteropServices;
 [assembly: CLSCompliant(false)]
 [assembly: AssemblyBuildNumber("1.0.0")]
 
+// A second copy of the attribute class that the shared library builds: kept out of the build.
+#if ASSEMBLYBUILDNUMBER_SECOND_COPY
 [AttributeUsage(AttributeTargets.Assembly)]
 public class AssemblyBuildNumber : Attribute
 {
@@ -29,3 +31,4 @@ public class AssemblyBuildNumber : Attribute
         this.BuildNumber = buildNumber;
     }
 }
+#endif
