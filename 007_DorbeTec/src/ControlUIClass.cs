@@ -57,7 +57,10 @@ namespace DorbeTec
     }
 }
 
+// A second copy of the delegate that the shared library builds: kept out of the build.
+#if DEACTIVATEEVENTHANDLER_SECOND_COPY
 namespace QuadeVik
 {
     public delegate void DeActivateEventHandler();
 }
+#endif
