@@ -517,7 +517,7 @@ namespace Microsoft.SqlServer.Dts.StandIn
 		void Fire(string kind, int code, string subComponent, string description)
 		{
 			DtsEvent e = new DtsEvent { Kind = kind, Code = code, SubComponent = subComponent, Description = description };
-			Events.Add(e);
+			lock (Events) Events.Add(e);
 			Console.WriteLine(e);
 		}
 

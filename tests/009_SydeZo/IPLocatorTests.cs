@@ -294,7 +294,9 @@ namespace Tests.SydeZo
             HostPackage package = Configure();
 
             Assert.ThrowsAny<Exception>(() => ExecuteBehindTheCheck(package));
-            Assert.Contains(package.MetaData.Events, e => e.ToString().StartsWith("error:") && e.ToString().Contains("IPLocator error"));
+            DtsEvent[] events;
+            lock (package.MetaData.Events) events = package.MetaData.Events.ToArray();
+            Assert.Contains(events, e => e.ToString().StartsWith("error:") && e.ToString().Contains("IPLocator error"));
         }
 
         [Fact]
