@@ -560,6 +560,20 @@ namespace ZensaNo
 
 		#region Mapping Fixup
 
+#if SHISTORICALMAPPING_SECOND_COPY // sHISTORICALMAPPING is built from MatchUPForm.7.cs
+		/// <summary>
+		/// Snapshot of one mapping slot under the previous matchcode: the item label, the data type
+		/// chosen for the input, the item type the matchcode expects, and the mapped input column.
+		/// </summary>
+		struct sHISTORICALMAPPING
+		{
+			public string Label;
+			public QuadeVik.mdMatchcode.MatchcodeMapping MapSource;
+			public QuadeVik.mdMatchcode.MatchcodeMapping MapTarget;
+			public string Field;
+		}
+
+#endif
 		private void SetMatchcodeMappings(string oldMatchcode_, string newMatchcode_)
 		{
 			// Skips the rebuild only when a previous matchcode exists and the name is unchanged.

@@ -47,7 +47,111 @@ namespace QuadeVik
 			Any
 		}
 
+#if CYDATRA8_SECOND_COPY // declared again in CydaTra.9.cs, which the builder and tables use
+		public enum eExType
+		{
+			Operators = 0,
+			Functions,
+			Literals,
+			Variables,
+			Columns,
+			Other
+		}
+		public enum eDatePart
+		{
+			Day,
+			DayOfYear,
+			WeekDay,			// English language day-of-the-week
+			Hour,
+			Millisecond,
+			Minute,
+			Month,
+			Quarter,
+			Second,
+			Week,
+			Year
+		}
 
+		/// <summary>
+		/// One pick-list entry for the expression editor. Prefix is the label shown and also the
+		/// sort key. Expression is the template text, with &lt;...&gt; placeholders.
+		/// </summary>
+		public class ExElement
+		{
+			public eExType ExpressionType;
+			public string Prefix;
+			public string Expression;
+			public string Tip;						// Tool Tip
+			public string SortKey;
+
+			public ExElement(eExType ExpressionType, string Prefix, string Expression, string Tip)
+			{
+				this.ExpressionType = ExpressionType;
+				this.Prefix = Prefix;
+				this.Expression = Expression;
+				SortKey = this.Prefix;
+				// Literals, Variables, Columns and Other all rank at or above Literals, so they
+				// get a generated tip. Prefix must then be non-null. A ":" is prepended unless
+				// Prefix starts with "@" or "[". For example, Prefix "(DT_NTEXT)" with Tip
+				// "Convert..." gives ":(DT_NTEXT) - Convert...". A null or empty Tip leaves just
+				// the marked Prefix.
+				if ((int)this.ExpressionType >= (int)eExType.Literals)
+					this.Tip = ((!this.Prefix.StartsWith("@") && !this.Prefix.StartsWith("[")) ? ":" : "") + this.Prefix + (!string.IsNullOrEmpty(Tip) ? (" - " + Tip) : "");
+				else
+					this.Tip = Tip;
+			}
+
+		}
+		private class DatePartSearch
+		{
+			public eDatePart DatePart;
+			public string Substring;
+
+			public DatePartSearch(string Substring, eDatePart DatePart)
+			{
+				this.DatePart = DatePart;
+				this.Substring = Substring;
+			}
+
+			/// <summary>
+			/// Returns the text of this date-part name as it appears in Expression, or null when
+			/// the name is not there as a whole word. Expression must not be null. An empty
+			/// Expression, or one shorter than the name, gives null.
+			/// </summary>
+			public string Search(string Expression)
+			{
+				string Part = null;		// Found part or NULL
+				int Pos = 0;
+
+				if (this.Substring.Length <= Expression.Length)
+				{
+					// A match at the very start is compared upper-cased, so "dd" or "Dd" both
+					// match "DD". It counts only if no letter follows, so "M" does not match the
+					// start of "MONTH". The slice returned keeps the caller's casing.
+					if (((Part = Expression.Substring(0, this.Substring.Length).ToUpper()) == this.Substring) &&		// Start of expression
+						(this.Substring.Length == Expression.Length || (!char.IsLetter(Expression, this.Substring.Length)))) // End of expression or end of part
+					{
+						return Expression.Substring(0, this.Substring.Length);
+					}
+#endif
+
+#if CYDATRA8_SECOND_COPY // declared again in CydaTra.9.cs, which the builder and tables use
+					// This later search is case-sensitive. A position of 0 was already handled by
+					// the start-of-expression test, so 0 and -1 (not found) both end the search.
+					// Only the first occurrence is tried: for "MONTH", "M" is found at 0 and
+					// yields null.
+					if ((Pos = Expression.IndexOf(this.Substring)) <= 0)                                                                                                           // End of expression or end of part
+						return null;
+
+					// The part counts only when it stands alone. The character before it and the
+					// character after it (if there is one) must not be letters.
+					if (!char.IsLetter(Expression, Pos - 1) && (Pos + this.Substring.Length == Expression.Length || !char.IsLetter(Expression, Pos + this.Substring.Length)))      // End of expression or end of part
+						return Expression.Substring(Pos, this.Substring.Length);
+				}
+				return null;
+			}
+		} // DatePartSearch Class
+#endif
 		/// <summary>
 		/// Maps each accepted date-part name, upper-case, to its eDatePart. Several names share one
 		/// part. "Y" maps to DayOfYear and "W" maps to WeekDay, as listed. Entries are in ascending
@@ -93,6 +197,20 @@ namespace QuadeVik
 			new DatePartSearch("YY", eDatePart.Year),
 			new DatePartSearch("YYYY", eDatePart.Year)
 		};
+#if CYDATRA8_SECOND_COPY // declared again in CydaTra.9.cs, which the builder and tables use
+		/// <summary>
+		/// Sorts in descending order because Y is compared with X. Among names that share a prefix,
+		/// the longer one comes first: "YYYY", "YY", "Y". CompareTo here is culture-sensitive, not
+		/// ordinal.
+		/// </summary>
+		private class DatePartSearchComparer : IComparer
+		{
+			public int Compare(object X, object Y)          // IComparer Interface
+			{
+				return ((DatePartSearch)Y).Substring.CompareTo(((DatePartSearch)X).Substring);
+			}
+		} // DatePartSearchComparer Class
+#endif
 		private static DatePartSearchComparer DatePartComparer = new DatePartSearchComparer();
 
 		/// <summary>
@@ -235,6 +353,27 @@ namespace QuadeVik
 			new ExElement(eExType.Other, "(DT_FILETIME)", "(DT_FILETIME)<expression>", "Convert <expression> to a filetime.")
 		};
 
+#if CYDATRA8_SECOND_COPY // declared again in CydaTra.9.cs, which the builder and tables use
+		/// <summary>
+		/// Links a cast keyword to the delegate that evaluates it and the delegate that tests it,
+		/// with the number of items the cast consumes.
+		/// </summary>
+		private class CastRec
+		{
+			public string Keyword;
+			public CastFunction Evaluator;
+			public CastFunction Tester;
+			public int Items;
+
+			public CastRec(string Keyword, CastFunction Evaluator, CastFunction Tester, int Items)
+			{
+				this.Keyword = Keyword;
+				this.Evaluator = Evaluator;
+				this.Tester = Tester;
+				this.Items = Items;
+			}
+		}
+#endif
 		/// <summary>
 		/// A keyword without a closing ")" takes parameters before its ")". Items is those
 		/// parameters plus the cast expression: "(DT_STR" has len, codepage and the expression, so
@@ -271,6 +410,29 @@ namespace QuadeVik
 			new CastRec("(DT_WSTR", EvalCastDT_WSTR, TestCastDT_WSTR, 2)
 		};
 
+#if CYDATRA8_SECOND_COPY // declared again in CydaTra.9.cs, which the builder and tables use
+		/// <summary>
+		/// Links an operator's text to its operator type, its evaluate and test delegates, and the
+		/// number of operands it takes.
+		/// </summary>
+		private class OperatorRec
+		{
+			public string Operator;
+			public EvalItem.eOperators OperatorType;
+			public EvalFunction Evaluator;
+			public EvalFunction Tester;
+			public int Items;
+
+			public OperatorRec(string Operator, EvalItem.eOperators OperatorType, EvalFunction Evaluator, EvalFunction Tester, int Items)
+			{
+				this.Operator = Operator;
+				this.OperatorType = OperatorType;
+				this.Evaluator = Evaluator;
+				this.Tester = Tester;
+				this.Items = Items;
+			}
+		} // OperatorRec Class
+#endif
 		/// <summary>
 		/// Each two-character operator comes before the one-character operator it begins with
 		/// ("&gt;=" before "&gt;", "||" before "|", "!=" before "!"). Reordering could split a
@@ -303,6 +465,27 @@ namespace QuadeVik
 			new OperatorRec(",", EvalItem.eOperators.Comma, null, null, 0)
 		};
 
+#if CYDATRA8_SECOND_COPY // declared again in CydaTra.9.cs, which the builder and tables use
+		/// <summary>
+		/// Links an upper-case function name, including its "(", to its evaluate and test delegates
+		/// and its argument count.
+		/// </summary>
+		private class FunctionRec
+		{
+			public string Function;
+			public EvalFunction Evaluator;
+			public EvalFunction Tester;
+			public int Items;
+
+			public FunctionRec(string Function, EvalFunction Evaluator, EvalFunction Tester, int Items)
+			{
+				this.Function = Function;
+				this.Evaluator = Evaluator;
+				this.Tester = Tester;
+				this.Items = Items;
+			}
+		} // FunctionRec Class
+#endif
 		/// <summary>
 		/// Each name includes its "(" so one name cannot match the start of a longer one: "LEN("
 		/// does not match "LEFT(", and "TOKEN(" does not match "TOKENCOUNT(". Items is the argument

@@ -238,6 +238,43 @@ namespace ValtaLia  {
 			private const int						szGOutCensusTract					=  6;
 			#endregion
 	
+#if GEOCODEOBJECT_ENUMS_SECOND_COPY // the GeoCodeObject enums are built from EVCData.6.cs
+			public enum eAddressSource	{
+				None,
+				SingleLine,
+				AddressObject
+			};
+			public enum eInputFields {
+				Address,
+				Address1,
+				Address2,
+				Locality,
+				AdminArea,
+				PostalCode,
+				Country,
+				OrgName
+			}
+
+			public enum eOutputFields {
+				GOutLatitude,
+				GOutLongitude,
+				GOutCounty,
+				GOutCountyFIPS,
+				GOutPlaceCode,
+				GOutPlaceName,
+				GOutTimeZone,
+				GOutTimeZoneCode,
+        GOutCBSACode,
+        GOutCBSALevel,
+        GOutCBSATitle,
+        GOutCBSADivisionCode,
+        GOutCBSADivisionLevel,
+        GOutCBSADivisionTitle,
+				GOutCensusBlock,
+				GOutCensusTract
+			}
+	
+#endif
 			public eAddressSource AddressSource;
 			/// <summary>
 			/// Array lengths follow the enums. A new enum member also needs its own entry in the
