@@ -2930,7 +2930,7 @@ namespace IxsaTec
             {
                 // This polls while input is open and sends only full batches. Partial batches wait
                 // until adding is complete.
-                while (inputBlockingCollection.IsCompleted == false)
+                while (inputBlockingCollection.IsAddingCompleted == false)
                 {
                     try
                     {
