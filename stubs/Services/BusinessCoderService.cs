@@ -22,6 +22,7 @@ using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Web.Script.Serialization;
+using static ServiceStandIn.ServiceJson;
 
 namespace ServiceStandIn
 {
@@ -194,10 +195,5 @@ namespace ServiceStandIn
             return ranges.Where(x => n >= x.Lo && n <= x.Hi).Select(x => x.Code);
         }
 
-        static string Str(Dictionary<string, object> d, string key)
-        {
-            object v;
-            return d != null && d.TryGetValue(key, out v) && v != null ? Convert.ToString(v, CultureInfo.InvariantCulture) : "";
-        }
     }
 }

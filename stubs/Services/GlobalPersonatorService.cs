@@ -24,6 +24,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
 using QuadeVik;
+using static ServiceStandIn.ServiceJson;
 
 namespace ServiceStandIn
 {
@@ -67,12 +68,6 @@ namespace ServiceStandIn
             response["Phone"] = answer ? Phone(req) : new Dictionary<string, object> { { "Results", "" } };
             response["Email"] = answer ? Email(req) : new Dictionary<string, object> { { "Results", "" } };
             return json.Serialize(response);
-        }
-
-        static string Str(Dictionary<string, object> d_, string key_)
-        {
-            object v;
-            return d_ != null && d_.TryGetValue(key_, out v) && v != null ? v.ToString() : "";
         }
 
         static bool Sent(Dictionary<string, object> d_, string key_)

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
+using static ServiceStandIn.ServiceJson;
 
 namespace ServiceStandIn
 {
@@ -33,7 +34,7 @@ namespace ServiceStandIn
             contentType = "application/json; charset=utf-8";
             JavaScriptSerializer json = new JavaScriptSerializer();
             Dictionary<string, object> req = json.Deserialize<Dictionary<string, object>>(body);
-            string options = GlobalVerifyJson.Str(req, "Options");
+            string options = ServiceJson.Str(req, "Options");
             Dictionary<string, object> response = GlobalVerifyJson.Envelope(req, "7.0.0.1");
             if ((string)response["TransmissionResults"] != "")
             {
@@ -46,20 +47,20 @@ namespace ServiceStandIn
             foreach (Dictionary<string, object> rec in GlobalVerifyJson.Records(req))
             {
                 Dictionary<string, object> r = new Dictionary<string, object>();
-                r["RecordID"] = GlobalVerifyJson.Str(rec, "RecordID");
+                r["RecordID"] = ServiceJson.Str(rec, "RecordID");
                 List<string> lines = new List<string>();
                 for (int i = 1; i <= 8; i++)
                 {
-                    string line = GlobalVerifyJson.Str(rec, "AddressLine" + i).Trim();
+                    string line = ServiceJson.Str(rec, "AddressLine" + i).Trim();
                     r["AddressLine" + i] = line;
                     if (line != "") lines.Add(line);
                 }
                 foreach (string f in new string[] { "Organization", "DoubleDependentLocality", "DependentLocality", "Locality",
                                                     "SubAdministrativeArea", "AdministrativeArea", "PostalCode", "SubNationalArea" })
                 {
-                    r[f] = GlobalVerifyJson.Str(rec, f).Trim();
+                    r[f] = ServiceJson.Str(rec, f).Trim();
                 }
-                string country = GlobalVerifyJson.Str(rec, "Country").Trim();
+                string country = ServiceJson.Str(rec, "Country").Trim();
                 if (country == "") country = GlobalVerifyJson.Option(options, "CountryOfOrigin");
                 r["CountryName"] = country;
                 r["CountryISO3166_1_Alpha2"] = Regex.IsMatch(country, "^[A-Za-z]{2}$") ? country.ToUpperInvariant() : "";
@@ -110,12 +111,6 @@ namespace ServiceStandIn
     // Shared helpers of the four GlobalVerify* stand-ins (010_TalraZo's cloud services).
     public static class GlobalVerifyJson
     {
-        public static string Str(Dictionary<string, object> d, string key)
-        {
-            object v;
-            return d != null && d.TryGetValue(key, out v) && v != null ? v.ToString() : "";
-        }
-
         public static IEnumerable<Dictionary<string, object>> Records(Dictionary<string, object> req)
         {
             object v;

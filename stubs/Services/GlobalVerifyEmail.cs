@@ -34,8 +34,8 @@ namespace ServiceStandIn
             foreach (Dictionary<string, object> rec in GlobalVerifyJson.Records(req))
             {
                 Dictionary<string, object> r = new Dictionary<string, object>();
-                r["RecordID"] = GlobalVerifyJson.Str(rec, "RecordID");
-                string email = GlobalVerifyJson.Str(rec, "Email").Trim();
+                r["RecordID"] = ServiceJson.Str(rec, "RecordID");
+                string email = ServiceJson.Str(rec, "Email").Trim();
                 Match m = Regex.Match(email, @"^([^@\s]+)@(([^@\s.]+\.)*)([^@\s.]+)$");
                 bool ok = m.Success && m.Groups[2].Value != "";
                 r["EmailAddress"] = email;

@@ -36,9 +36,9 @@ namespace ServiceStandIn
             foreach (Dictionary<string, object> rec in GlobalVerifyJson.Records(req))
             {
                 Dictionary<string, object> r = new Dictionary<string, object>();
-                r["RecordID"] = GlobalVerifyJson.Str(rec, "RecordID");
-                r["Company"] = GlobalVerifyJson.Str(rec, "Company").Trim();
-                string full = GlobalVerifyJson.Str(rec, "FullName").Trim();
+                r["RecordID"] = ServiceJson.Str(rec, "RecordID");
+                r["Company"] = ServiceJson.Str(rec, "Company").Trim();
+                string full = ServiceJson.Str(rec, "FullName").Trim();
                 List<string> parts = new List<string>();
                 if (full.Contains(","))
                 {

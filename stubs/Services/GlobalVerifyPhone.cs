@@ -34,8 +34,8 @@ namespace ServiceStandIn
             foreach (Dictionary<string, object> rec in GlobalVerifyJson.Records(req))
             {
                 Dictionary<string, object> r = new Dictionary<string, object>();
-                r["RecordID"] = GlobalVerifyJson.Str(rec, "RecordID");
-                string number = GlobalVerifyJson.Str(rec, "PhoneNumber").Trim();
+                r["RecordID"] = ServiceJson.Str(rec, "RecordID");
+                string number = ServiceJson.Str(rec, "PhoneNumber").Trim();
                 string digits = Regex.Replace(number, "[^0-9]", "");
                 string[] groups = Regex.Split(number.TrimStart('+'), "[^0-9]+");
                 List<string> g = new List<string>();
@@ -69,7 +69,7 @@ namespace ServiceStandIn
                 r["PhoneNationalDestinationCode"] = ndc;
                 r["PhoneSubscriberNumber"] = subscriber;
                 r["InternationalPhoneNumber"] = dialing != "" ? "+" + dialing + ndc + subscriber : "";
-                r["CountryAbbreviation"] = GlobalVerifyJson.Str(rec, "Country").Trim();
+                r["CountryAbbreviation"] = ServiceJson.Str(rec, "Country").Trim();
                 r["Results"] = digits.Length >= 7 && digits.Length <= 15 ? "PS01" : "PE01";
                 records.Add(r);
             }

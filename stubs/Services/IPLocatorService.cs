@@ -15,6 +15,7 @@ using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Web.Script.Serialization;
+using static ServiceStandIn.ServiceJson;
 
 namespace ServiceStandIn
 {
@@ -168,10 +169,5 @@ namespace ServiceStandIn
             return (lat >= -10) ? "Asia" : "Oceania";
         }
 
-        private static string Str(Dictionary<string, object> d, string key)
-        {
-            object v;
-            return (d != null && d.TryGetValue(key, out v) && v != null) ? Convert.ToString(v, CultureInfo.InvariantCulture) : "";
-        }
     }
 }

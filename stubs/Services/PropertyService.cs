@@ -21,6 +21,7 @@ using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
+using static ServiceStandIn.ServiceJson;
 
 namespace ServiceStandIn
 {
@@ -259,10 +260,5 @@ namespace ServiceStandIn
             return s.Length > 0 && s.All(char.IsDigit);
         }
 
-        private static string Str(Dictionary<string, object> d, string key)
-        {
-            object v;
-            return (d != null && d.TryGetValue(key, out v) && v != null) ? Convert.ToString(v, CultureInfo.InvariantCulture) : "";
-        }
     }
 }
