@@ -32,22 +32,11 @@ namespace ServiceStandIn
         public string Answer(HttpListenerRequest request, string body, out string contentType)
         {
             contentType = "application/json; charset=utf-8";
-            JavaScriptSerializer json = new JavaScriptSerializer();
-            Dictionary<string, object> req = json.Deserialize<Dictionary<string, object>>(body);
-            string options = ServiceJson.Str(req, "Options");
-            Dictionary<string, object> response = GlobalVerifyJson.Envelope(req, "7.0.0.1");
-            if ((string)response["TransmissionResults"] != "")
+            return GlobalVerifyJson.Answer(body, "7.0.0.1", (req, rec, r) =>
             {
-                return json.Serialize(response);
-            }
-
-            string separator = GlobalVerifyJson.Separator(GlobalVerifyJson.Option(options, "LineSeparator"));
-            bool extras = string.Equals(GlobalVerifyJson.Option(options, "USExtras"), "On", StringComparison.OrdinalIgnoreCase);
-            List<object> records = new List<object>();
-            foreach (Dictionary<string, object> rec in GlobalVerifyJson.Records(req))
-            {
-                Dictionary<string, object> r = new Dictionary<string, object>();
-                r["RecordID"] = ServiceJson.Str(rec, "RecordID");
+                string options = ServiceJson.Str(req, "Options");
+                string separator = GlobalVerifyJson.Separator(GlobalVerifyJson.Option(options, "LineSeparator"));
+                bool extras = string.Equals(GlobalVerifyJson.Option(options, "USExtras"), "On", StringComparison.OrdinalIgnoreCase);
                 List<string> lines = new List<string>();
                 for (int i = 1; i <= 8; i++)
                 {
@@ -101,16 +90,36 @@ namespace ServiceStandIn
                     x["PlaceName"] = r["Locality"];
                     r["Extras"] = x;
                 }
-                records.Add(r);
-            }
-            response["Records"] = records;
-            return json.Serialize(response);
+            });
         }
     }
 
     // Shared helpers of the four GlobalVerify* stand-ins (010_TalraZo's cloud services).
     public static class GlobalVerifyJson
     {
+        // The frame every GlobalVerify answer shares: the envelope, then one answer record a request
+        // record, started with its RecordID and filled by the service.
+        public static string Answer(string body, string version, Action<Dictionary<string, object>, Dictionary<string, object>, Dictionary<string, object>> fill)
+        {
+            JavaScriptSerializer json = new JavaScriptSerializer();
+            Dictionary<string, object> req = json.Deserialize<Dictionary<string, object>>(body);
+            Dictionary<string, object> response = Envelope(req, version);
+            if ((string)response["TransmissionResults"] != "")
+            {
+                return json.Serialize(response);
+            }
+            List<object> records = new List<object>();
+            foreach (Dictionary<string, object> rec in Records(req))
+            {
+                Dictionary<string, object> r = new Dictionary<string, object>();
+                r["RecordID"] = Str(rec, "RecordID");
+                fill(req, rec, r);
+                records.Add(r);
+            }
+            response["Records"] = records;
+            return json.Serialize(response);
+        }
+
         public static IEnumerable<Dictionary<string, object>> Records(Dictionary<string, object> req)
         {
             object v;

@@ -23,18 +23,8 @@ namespace ServiceStandIn
         public string Answer(HttpListenerRequest request, string body, out string contentType)
         {
             contentType = "application/json; charset=utf-8";
-            JavaScriptSerializer json = new JavaScriptSerializer();
-            Dictionary<string, object> req = json.Deserialize<Dictionary<string, object>>(body);
-            Dictionary<string, object> response = GlobalVerifyJson.Envelope(req, "4.0.0.1");
-            if ((string)response["TransmissionResults"] != "")
+            return GlobalVerifyJson.Answer(body, "4.0.0.1", (req, rec, r) =>
             {
-                return json.Serialize(response);
-            }
-            List<object> records = new List<object>();
-            foreach (Dictionary<string, object> rec in GlobalVerifyJson.Records(req))
-            {
-                Dictionary<string, object> r = new Dictionary<string, object>();
-                r["RecordID"] = ServiceJson.Str(rec, "RecordID");
                 string email = ServiceJson.Str(rec, "Email").Trim();
                 Match m = Regex.Match(email, @"^([^@\s]+)@(([^@\s.]+\.)*)([^@\s.]+)$");
                 bool ok = m.Success && m.Groups[2].Value != "";
@@ -47,10 +37,7 @@ namespace ServiceStandIn
                 }
                 r["DateChecked"] = DateTime.Today.ToString("yyyy-MM-dd");
                 r["Results"] = ok ? "ES01" : "EE01";
-                records.Add(r);
-            }
-            response["Records"] = records;
-            return json.Serialize(response);
+            });
         }
     }
 }

@@ -25,18 +25,8 @@ namespace ServiceStandIn
         public string Answer(HttpListenerRequest request, string body, out string contentType)
         {
             contentType = "application/json; charset=utf-8";
-            JavaScriptSerializer json = new JavaScriptSerializer();
-            Dictionary<string, object> req = json.Deserialize<Dictionary<string, object>>(body);
-            Dictionary<string, object> response = GlobalVerifyJson.Envelope(req, "3.0.1.1");
-            if ((string)response["TransmissionResults"] != "")
+            return GlobalVerifyJson.Answer(body, "3.0.1.1", (req, rec, r) =>
             {
-                return json.Serialize(response);
-            }
-            List<object> records = new List<object>();
-            foreach (Dictionary<string, object> rec in GlobalVerifyJson.Records(req))
-            {
-                Dictionary<string, object> r = new Dictionary<string, object>();
-                r["RecordID"] = ServiceJson.Str(rec, "RecordID");
                 r["Company"] = ServiceJson.Str(rec, "Company").Trim();
                 string full = ServiceJson.Str(rec, "FullName").Trim();
                 List<string> parts = new List<string>();
@@ -65,10 +55,7 @@ namespace ServiceStandIn
                 string p = Bare(prefix);
                 r["Gender"] = p == "MR" ? "M" : (p == "MRS" || p == "MS" || p == "MISS") ? "F" : "U";
                 r["Results"] = full == "" ? "NE01" : (first != "" && last != "" ? "NS01" : "NS02");
-                records.Add(r);
-            }
-            response["Records"] = records;
-            return json.Serialize(response);
+            });
         }
 
         static string Bare(string token)

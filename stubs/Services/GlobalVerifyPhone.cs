@@ -23,18 +23,8 @@ namespace ServiceStandIn
         public string Answer(HttpListenerRequest request, string body, out string contentType)
         {
             contentType = "application/json; charset=utf-8";
-            JavaScriptSerializer json = new JavaScriptSerializer();
-            Dictionary<string, object> req = json.Deserialize<Dictionary<string, object>>(body);
-            Dictionary<string, object> response = GlobalVerifyJson.Envelope(req, "4.0.0.1");
-            if ((string)response["TransmissionResults"] != "")
+            return GlobalVerifyJson.Answer(body, "4.0.0.1", (req, rec, r) =>
             {
-                return json.Serialize(response);
-            }
-            List<object> records = new List<object>();
-            foreach (Dictionary<string, object> rec in GlobalVerifyJson.Records(req))
-            {
-                Dictionary<string, object> r = new Dictionary<string, object>();
-                r["RecordID"] = ServiceJson.Str(rec, "RecordID");
                 string number = ServiceJson.Str(rec, "PhoneNumber").Trim();
                 string digits = Regex.Replace(number, "[^0-9]", "");
                 string[] groups = Regex.Split(number.TrimStart('+'), "[^0-9]+");
@@ -71,10 +61,7 @@ namespace ServiceStandIn
                 r["InternationalPhoneNumber"] = dialing != "" ? "+" + dialing + ndc + subscriber : "";
                 r["CountryAbbreviation"] = ServiceJson.Str(rec, "Country").Trim();
                 r["Results"] = digits.Length >= 7 && digits.Length <= 15 ? "PS01" : "PE01";
-                records.Add(r);
-            }
-            response["Records"] = records;
-            return json.Serialize(response);
+            });
         }
     }
 }
