@@ -13,6 +13,7 @@ using QuadeVik;
 using TelviRel;
 using Xunit;
 using Filtering = TelviRel.PersonatorData.Filtering;
+using static Tests.Common.Reflect;
 
 namespace Tests.TelviRel
 {
@@ -107,16 +108,6 @@ namespace Tests.TelviRel
         {
             filter.FilterTypes[pin] = expression == "" ? Filtering.eFilterTypes.NoFilter : Filtering.eFilterTypes.CustomFilter;
             filter.CustomFilters[pin] = expression;
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        static object Call(object owner, string name, params object[] args)
-        {
-            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
         }
 
         /// <summary>Runs the host's steps from behind Validate; primeOrder is the order the outputs are primed in.</summary>

@@ -11,6 +11,7 @@ using Microsoft.SqlServer.Dts.Runtime.Wrapper;
 using QuadeVik;
 using Xunit;
 using MatchObject = DorriRex.FuzzyMatchingData.MatchObject;
+using static Tests.Common.Reflect;
 
 namespace Tests.DorriRex
 {
@@ -270,11 +271,6 @@ namespace Tests.DorriRex
         static bool Top(Form form)
         {
             return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible) == form;
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         [Fact]

@@ -13,6 +13,7 @@ using QuadeVik;
 using SydeZo;
 using Xunit;
 using Filtering = SydeZo.IPLocatorData.Filtering;
+using static Tests.Common.Reflect;
 
 namespace Tests.SydeZo
 {
@@ -94,11 +95,6 @@ namespace Tests.SydeZo
         {
             filter.FilterTypes[pin] = expression == "" ? Filtering.eFilterTypes.NoFilter : Filtering.eFilterTypes.CustomFilter;
             filter.CustomFilters[pin] = expression;
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         /// <summary>

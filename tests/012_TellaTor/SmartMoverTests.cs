@@ -13,6 +13,7 @@ using TellaTor;
 using Xunit;
 using Filtering = TellaTor.SmartMoverData.Filtering;
 using Fields = TellaTor.SmartMoverData.SmartMoverObject.eOutputFields;
+using static Tests.Common.Reflect;
 
 namespace Tests.TellaTor
 {
@@ -121,11 +122,6 @@ namespace Tests.TellaTor
         {
             filter.FilterTypes[pin] = expression == "" ? Filtering.eFilterTypes.NoFilter : Filtering.eFilterTypes.CustomFilter;
             filter.CustomFilters[pin] = expression;
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Static).GetValue(owner);
         }
 
         /// <summary>Rows of each output as "Id:Result:column".</summary>
