@@ -2087,6 +2087,7 @@ namespace DorneVan
                     IDTSOutput100 Output = componentMetaData_.OutputCollection[0];
                     parent.RequestColumns = GetStringPropertyFromMetaData(properties, "ProcessColumns", parent.RequestColumns);
                     hasAssocParcels = GetBoolPropertyFromMetaData(properties, "AssocParcels", hasAssocParcels);
+                    parent.OutputLatLongDataType = (DataType)GetEnumeratedPropertyFromMetaData(properties, "OutputLatLongDataType", typeof(DataType), (int)parent.OutputLatLongDataType);
                     foreach (IDTSOutputColumn100 outColumn in Output.OutputColumnCollection)
                     {
                         foreach (IDTSCustomProperty100 property in outColumn.CustomPropertyCollection)
@@ -2152,6 +2153,7 @@ namespace DorneVan
                 // Re-creates all property output columns, and stores the requested groups as
                 // "ProcessColumns".
                 SetCustomProperty(componentMetaData_.CustomPropertyCollection, "AssocParcels", hasAssocParcels.ToString());
+                SetCustomProperty(componentMetaData_.CustomPropertyCollection, "OutputLatLongDataType", parent.OutputLatLongDataType.ToString());
 
 
                 if (FieldSelected.Count > 0)
