@@ -2,12 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using ExampleHost;
 using Microsoft.SqlServer.Dts.Pipeline;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 using Microsoft.SqlServer.Dts.StandIn;
 using ValtaLia;
 using Xunit;
+using static Tests.Common.Reflect;
 
 namespace Tests.ValtaLia
 {
@@ -160,6 +162,53 @@ namespace Tests.ValtaLia
                 Assert.Equal("Success", wa.PhoneVerifier);
                 Assert.Equal("Success", wa.EmailVerifier);
                 Assert.Equal("3342", wa.AddressVerifierVersion);
+            }
+            finally
+            {
+                ServiceStandIn.ServiceServer.Stop();
+            }
+        }
+
+        [Fact]
+        public void WebServiceTestReportsAnEmptyUrlAsFailed_GoesOnWithTheOthers_AndTheFormStaysOpen()
+        {
+            int port = ServiceStandIn.ServiceServer.Start(0);
+            try
+            {
+                // No settings file: every URL box is empty; only the appliance's name service is set.
+                EVCSettings settings = new EVCSettings();
+                settings.Load(null);
+                AdvancedConfigurationForm form = new AdvancedConfigurationForm(ref settings);
+                form.Controls.OfType<ComboBox>().Single(c => c.Name == "cbProcessingMode").SelectedIndex = (int)EVCSettings.eProcessingMode.WebAppliance;
+                form.Controls.Find("edWANameUrl", true)[0].Text = "http://127.0.0.1:" + port + "/evc/name";
+                List<string> seen = new List<string>();
+                bool clicked = false;
+                using (Timer timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (o, e) =>
+                    {
+                        WebServiceTestForm results = Application.OpenForms.OfType<WebServiceTestForm>().FirstOrDefault(f => f.Visible);
+                        if (results != null)
+                        {
+                            seen.Add(Field<TextBox>(results, "edNameParser").Text);
+                            seen.Add(Field<TextBox>(results, "edAddressVerifier").Text);
+                            results.DialogResult = DialogResult.OK;
+                        }
+                        else if (!clicked)
+                        {
+                            clicked = true;
+                            form.BeginInvoke((Action)(() =>
+                            {
+                                Call(form, "cmdWebServiceTest_Click", null, EventArgs.Empty);
+                                seen.Add("open: " + (form.Visible && !form.IsDisposed));
+                                form.DialogResult = DialogResult.Cancel;
+                            }));
+                        }
+                    };
+                    timer.Start();
+                    form.ShowDialog();
+                }
+                Assert.Equal(new[] { "Success", "Connectivity: Invalid URI: The URI is empty.", "open: True" }, seen);
             }
             finally
             {

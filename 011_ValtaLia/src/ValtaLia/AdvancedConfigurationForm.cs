@@ -241,19 +241,27 @@ namespace ValtaLia
 			int customerId;
 			Settings.GetCustomerId(edLicense.Text.Trim(), out customerId);
 
-			EVCData.WebServiceObject service = new EVCData.WebServiceObject(customerId, edLicense.Text.Trim(), Settings.MailboxLookupMode.ToString(),
-				urls[0].Text.Trim(), urls[1].Text.Trim(), urls[2].Text.Trim(), urls[3].Text.Trim(), urls[4].Text.Trim(), urls[5].Text.Trim(),
-				cbProxy.Checked, edProxyUrl.Text.Trim(), edProxyUser.Text, edProxyPassword.Text, Settings.WSCompression, 1, Settings.WSTimeOut, Settings.EmailTimeToWait);
-
 			string[] answers = new string[ServiceNames.Length];
 			string[] versions = new string[ServiceNames.Length];
 			for (int i = 0; i < ServiceNames.Length; i++)
 			{
-				string result;
-				EVCData.WebServiceObject.eCustomerStatus status = appliance ? service.CheckAppliance((EVCData.WebServiceObject.eServices)i, out result)
-					: service.CheckService((EVCData.WebServiceObject.eServices)i, out result);
-				answers[i] = status == EVCData.WebServiceObject.eCustomerStatus.Valid ? "Success" : string.Format("{0}: {1}", status, result);
-				versions[i] = service.GetVersion();
+				// Each service is tested on an object of its own, at its own URL, so that a URL which
+				// is empty or no URL fails its own service only, as a service that does not answer.
+				string url = urls[i].Text.Trim(), result;
+				try
+				{
+					EVCData.WebServiceObject service = new EVCData.WebServiceObject(customerId, edLicense.Text.Trim(), Settings.MailboxLookupMode.ToString(),
+						url, url, url, url, url, url,
+						cbProxy.Checked, edProxyUrl.Text.Trim(), edProxyUser.Text, edProxyPassword.Text, Settings.WSCompression, 1, Settings.WSTimeOut, Settings.EmailTimeToWait);
+					EVCData.WebServiceObject.eCustomerStatus status = appliance ? service.CheckAppliance((EVCData.WebServiceObject.eServices)i, out result)
+						: service.CheckService((EVCData.WebServiceObject.eServices)i, out result);
+					answers[i] = status == EVCData.WebServiceObject.eCustomerStatus.Valid ? "Success" : string.Format("{0}: {1}", status, result);
+					versions[i] = service.GetVersion();
+				}
+				catch (UriFormatException e)
+				{
+					answers[i] = string.Format("{0}: {1}", EVCData.WebServiceObject.eCustomerStatus.Connectivity, e.Message);
+				}
 			}
 
 			WebServiceTestForm.ConfigurationTest test = new WebServiceTestForm.ConfigurationTest();
