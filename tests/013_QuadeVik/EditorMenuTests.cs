@@ -131,6 +131,36 @@ namespace Tests.QuadeVik013
         }
 
         [Fact]
+        public void SaveConfiguration_ThenOpenConfiguration_WritesTheFileAndReadsItBackIntoTheControls()
+        {
+            string file = Path.Combine(fx.Dir, "setup.cfg"), reopened = null;
+            System.Collections.Generic.List<string> said = new System.Collections.Generic.List<string>();
+            Drive(Host.Load(fx.Save(fx.Configured)), f =>
+            {
+                ComboBox combo = (ComboBox)Field(f, "cbCompanyName");
+                Call(f, "cmdSaveCfg_Click", null, EventArgs.Empty);
+                combo.Text = "[None]";
+                Call(f, "cmdOpenCfg_Click", null, EventArgs.Empty);
+                reopened = combo.Text;
+            }, d =>
+            {
+                // Mono's file dialog: the file name typed in, then its Save / Open button
+                if (d.GetType().Name == "DialogForm")
+                {
+                    object dialog = Field(d, "owner");
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                }
+                else
+                    said.Add(d.Text + ": " + ((Label)Field(d, "stMessage")).Text);
+                return DialogResult.OK;
+            });
+            Assert.True(File.Exists(file));
+            Assert.Equal("Company", reopened);
+            Assert.Equal(new[] { "Save Configuration: Configuration saved to \"" + file + "\".", "Open Configuration: Configuration loaded from \"" + file + "\"." }, said);
+        }
+
+        [Fact]
         public void About_ShowsTheLicenceAndNoCustomerIdWithoutOne()
         {
             BusinessCoderSettings settings = new BusinessCoderSettings();
