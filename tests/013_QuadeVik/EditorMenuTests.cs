@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -134,7 +135,7 @@ namespace Tests.QuadeVik013
         public void SaveConfiguration_ThenOpenConfiguration_WritesTheFileAndReadsItBackIntoTheControls()
         {
             string file = Path.Combine(fx.Dir, "setup.cfg"), reopened = null;
-            System.Collections.Generic.List<string> said = new System.Collections.Generic.List<string>();
+            List<string> said = new List<string>();
             Drive(Host.Load(fx.Save(fx.Configured)), f =>
             {
                 ComboBox combo = (ComboBox)Field(f, "cbCompanyName");
