@@ -32,7 +32,7 @@ namespace QuadeVik
         location = new Point(cellBounds_.Left - 1 + cellBounds_.Width / 2, cellBounds_.Top - 1 + cellBounds_.Height / 2);
 
         // Set the location and draw the check box.
-        if (value_ != null && ((bool)value_) == true)
+        if ((value_ is bool && ((bool)value_) == true) || (value_ is CheckState && (CheckState)value_ == CheckState.Checked))
         {
           location.X -= CheckBoxRenderer.GetGlyphSize(graphics_, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedDisabled).Width / 2;
           location.Y -= CheckBoxRenderer.GetGlyphSize(graphics_, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedDisabled).Height / 2;
@@ -87,8 +87,8 @@ namespace QuadeVik
 
         // Text is drawn only when the formatted value is a string; otherwise the button shows no
         // caption.
-        if (FormattedValue is string)
-          TextRenderer.DrawText(graphics, (string)FormattedValue, this.DataGridView.Font, buttonArea, Color.FromKnownColor(KnownColor.GrayText));
+        if (formattedValue is string)
+          TextRenderer.DrawText(graphics, (string)formattedValue, this.DataGridView.Font, buttonArea, Color.FromKnownColor(KnownColor.GrayText));
       }
       else
       {
