@@ -931,6 +931,7 @@ namespace TelviRel
 						try
 						{
 							service.TestRecordSet(Settings);
+							error_ = "";
 							break;
 						}
 						catch (System.Exception ex_)
@@ -950,7 +951,7 @@ namespace TelviRel
 						return;
 					}
 
-					// error_ keeps the message of the last exception even if a later attempt
+					// error_ keeps the message of the last exception only when no attempt
 					// succeeded.
 					if (error_ != "")
 					{
