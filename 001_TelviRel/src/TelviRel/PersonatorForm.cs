@@ -366,7 +366,10 @@ namespace TelviRel
                 {
                     if (e.Node.FullPath.StartsWith("Basic"))
                     {
-                        string parentPath = "Select All\\" + e.Node.Text;
+                        string outGroup = MDStringUtility.ToProperCase(Data.Output.AllOutputFields["MD_" + text]);
+                        string parentPath = string.Format("Select All\\{0}\\{1}", outGroup, e.Node.Text);
+                        if (outGroup.Equals("Non Group"))
+                            parentPath = "Select All\\" + e.Node.Text;
                         tvOutputCol.SetNodeCheckedStatus(parentPath, e.Node.Checked, selectAllParent.Nodes);
                     }
                     else
@@ -604,7 +607,7 @@ namespace TelviRel
                     groupFound = true;
                 }
 
-                if (groupFound && iTmp > 1)
+                if (groupFound && iTmp > 0)
                 {
                     if (!endOfGroup)
                         finalRequest.Add(tmpSelect);
