@@ -345,9 +345,9 @@ namespace QuadeVik
 				case eDatePart.DayOfYear:
 				case eDatePart.Day:
 				case eDatePart.WeekDay:
-					// The result is the fractional total, not truncated. For example, 36 hours
-					// gives 1.5 days.
-					return new EvalItem(((DateTime)param1.Value - (DateTime)param2.Value).TotalDays, Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
+					// The fractional total is truncated to whole units. For example, 36 hours
+					// gives 1 day.
+					return new EvalItem((long)((DateTime)param1.Value - (DateTime)param2.Value).TotalDays, Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
 
 				case eDatePart.Week:
 					// Week numbers come from the current culture's calendar, with weeks starting
@@ -359,16 +359,16 @@ namespace QuadeVik
 					return new EvalItem((long)(diffYear * 52 + diffWeek), Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
 
 				case eDatePart.Hour:
-					return new EvalItem(((DateTime)param1.Value - (DateTime)param2.Value).TotalHours, Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
+					return new EvalItem((long)((DateTime)param1.Value - (DateTime)param2.Value).TotalHours, Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
 
 				case eDatePart.Minute:
-					return new EvalItem(((DateTime)param1.Value - (DateTime)param2.Value).TotalMinutes, Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
+					return new EvalItem((long)((DateTime)param1.Value - (DateTime)param2.Value).TotalMinutes, Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
 
 				case eDatePart.Second:
-					return new EvalItem(((DateTime)param1.Value - (DateTime)param2.Value).TotalSeconds, Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
+					return new EvalItem((long)((DateTime)param1.Value - (DateTime)param2.Value).TotalSeconds, Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
 
 				case eDatePart.Millisecond:
-					return new EvalItem(((DateTime)param1.Value - (DateTime)param2.Value).TotalMilliseconds, Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
+					return new EvalItem((long)((DateTime)param1.Value - (DateTime)param2.Value).TotalMilliseconds, Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
 
 				default:
 					throw new Exception("DATEDIFF: Invalid DatePart parameter");
@@ -465,15 +465,32 @@ namespace QuadeVik
 				throw new Exception("Type error: FINDSTRING(<stringExp>, <stringExp>, <numericExp>)");
 			}
 
-			// Zero and negative values are rejected before the 1-based value is turned into a
-			// 0-based index.
+			// Zero and negative occurrence values are rejected.
 			if (param1.GetLong() <= 0)
 			{
 				throw new Exception("FINDSTRING: Occurrence must be greater than 0");
 			}
 
 			//The .NET string.IndexOf() function does 0-based string indexing
-			return new EvalItem((long)(((string)param3.Value).IndexOf((string)param2.Value, (int)param1.GetLong() - 1) + 1), Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
+			return new EvalItem((long)(FindNthIndex((string)param3.Value, (string)param2.Value, param1.GetLong()) + 1), Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_I4);
+		}
+
+		private static int FindNthIndex(string text, string value, long occurrence)
+		{
+			int index = -1;
+			for (long i = 0; i < occurrence; i++)
+			{
+				if (index + 1 > text.Length)
+				{
+					return -1;
+				}
+				index = text.IndexOf(value, index + 1);
+				if (index < 0)
+				{
+					return -1;
+				}
+			}
+			return index;
 		}
 
 		private static EvalItem EvalFloor(EvalItem param1, EvalItem param2, EvalItem param3, EvalItem param4)

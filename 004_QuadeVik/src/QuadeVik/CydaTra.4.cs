@@ -41,8 +41,22 @@ namespace QuadeVik
             if (param1.GetLong() <= 0)
                 throw new Exception("FINDSTRING: Occurrence must be greater than 0");
             // The result is 1-based, and 0 means the text was not found, because IndexOf returns
-            // -1. The numeric argument is used as the 1-based position where the search starts.
-            return new EvalItem((long)(((string)param3.Value).IndexOf((string)param2.Value, (int)param1.GetLong() - 1) + 1), DataType.DT_I4);
+            // -1. The numeric argument is the occurrence of the searched text to find.
+            return new EvalItem((long)(FindNthIndex((string)param3.Value, (string)param2.Value, param1.GetLong()) + 1), DataType.DT_I4);
+        }
+
+        static int FindNthIndex(string text, string value, long occurrence)
+        {
+            int index = -1;
+            for (long i = 0; i < occurrence; i++)
+            {
+                if (index + 1 > text.Length)
+                    return -1;
+                index = text.IndexOf(value, index + 1);
+                if (index < 0)
+                    return -1;
+            }
+            return index;
         }
 
         static EvalItem EvalFloor(EvalItem param1, EvalItem param2, EvalItem param3, EvalItem param4)
