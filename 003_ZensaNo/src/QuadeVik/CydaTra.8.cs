@@ -365,6 +365,11 @@ namespace QuadeVik
 				bool TypeSorted = false;
 				for (int j = 0; j < newElements.Length; j++)
 				{
+					if (newElements[j].DisplayName == null)
+					{
+						newElements[j] = elements2[i];
+						break;
+					}
 					TypeSorted |= elements2[i].Type == newElements[j].Type;	
 					// elements1 must already be grouped by Type and sorted by DisplayName,
 					// ignoring case. Each new element goes before the first same-type entry whose
