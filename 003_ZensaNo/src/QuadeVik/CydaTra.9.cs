@@ -77,7 +77,7 @@ namespace QuadeVik
             new OperatorRec("*",    EvalItem.eOperators.Multiply,             new EvalFunction(EvalMultiply),            new EvalFunction(TestMultiply),            2),   //  16   Multiplication              "*"
             new OperatorRec("/",    EvalItem.eOperators.Divide,               new EvalFunction(EvalDivide),              new EvalFunction(TestDivide),              2),   //  17   Division                    "/"
             new OperatorRec("%",    EvalItem.eOperators.Modulus,              new EvalFunction(EvalModulus),             new EvalFunction(TestModulus),             2),   //  18   Modulus                     "%"
-            new OperatorRec("~",    EvalItem.eOperators.BitwiseNot,           new EvalFunction(EvalBitwiseNot),          new EvalFunction(TestBitwiseNot),          2),   //  19   Bitwise Not                 "~"
+            new OperatorRec("~",    EvalItem.eOperators.BitwiseNot,           new EvalFunction(EvalBitwiseNot),          new EvalFunction(TestBitwiseNot),          1),   //  19   Bitwise Not                 "~"
             new OperatorRec("(",    EvalItem.eOperators.LeftParenthesis,      null,                                      null,                                      0),   //  20   [(]                         "("
             new OperatorRec(")",    EvalItem.eOperators.RightParenthesis,     null,                                      null,                                      2),   //  21   )                           ")"
             new OperatorRec(",",    EvalItem.eOperators.Comma,                null,                                      null,                                      0),   //  22   ,                           ","
