@@ -531,7 +531,7 @@ namespace QuadeVik
             if ((param1.IsNumeric() && !param2.IsNumeric())
                 || (param1.IsDateTime() && !param2.IsDateTime())
                 || (param1.IsString() && !param2.IsString())
-                || (param1.IsBoolean() || param2.IsBoolean()))
+                || (param1.IsBoolean() && !param2.IsBoolean()))
                 throw new Exception("Type error: <boolExp> ? <exp> : <exp>");
             return param1;
         }

@@ -816,7 +816,7 @@ namespace QuadeVik
             if (param1.IsNull() || param2.IsNull())
                 return param1;
             if ((param1.IsNumeric() && !param2.IsNumeric()) || (param1.IsDateTime() && !param2.IsDateTime()) ||
-                (param1.IsString() && !param2.IsString()) || (param1.IsBoolean() || param2.IsBoolean()))
+                (param1.IsString() && !param2.IsString()) || (param1.IsBoolean() && !param2.IsBoolean()))
                 throw new Exception("Type error: <boolExp> ? <exp> : <exp>");
 
             // The result takes the type of param1. param2 only has to belong to the same family of
