@@ -451,7 +451,7 @@ namespace QuadeVik
             if (sValue.Length > castParam1)
                 throw new Exception(string.Format("DT_STR: Truncation while casting from {0}", param1.DataType.ToString()));
 
-			return new EvalItem(sValue, DataType.DT_STR) { CodePage = castParam1 };
+			return new EvalItem(sValue, DataType.DT_STR) { CodePage = castParam2 };
         }
 
 		/// <summary>
