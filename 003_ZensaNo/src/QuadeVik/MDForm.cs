@@ -105,8 +105,7 @@ namespace QuadeVik
 
     /// <summary>
     /// This shows an error balloon, and any exception while showing it is swallowed.
-    /// BalloonEventHandlerAdded is set once per form, so the close handlers are attached only to
-    /// the control passed on the first call.
+    /// The close handlers are attached once to each control passed in.
     /// </summary>
     public void ShowBalloon(Control control_, string caption_, string message_)
     {
@@ -119,13 +118,13 @@ namespace QuadeVik
         Balloon.Title = caption_;
         Balloon.Text = message_;
         Balloon.Show();
-        if (!BalloonEventHandlerAdded)
-        {
-          BalloonEventHandlerAdded = true;
-          control_.Move += new EventHandler(OnCloseBalloonTip);
-          control_.LostFocus += new EventHandler(OnCloseBalloonTip);
-          control_.MouseLeave += new EventHandler(OnCloseBalloonTip);
-        }
+        BalloonEventHandlerAdded = true;
+        control_.Move -= new EventHandler(OnCloseBalloonTip);
+        control_.Move += new EventHandler(OnCloseBalloonTip);
+        control_.LostFocus -= new EventHandler(OnCloseBalloonTip);
+        control_.LostFocus += new EventHandler(OnCloseBalloonTip);
+        control_.MouseLeave -= new EventHandler(OnCloseBalloonTip);
+        control_.MouseLeave += new EventHandler(OnCloseBalloonTip);
       }
       catch
       {

@@ -23,8 +23,8 @@ namespace QuadeVik
         protected MDBalloonTip ControlBalloon;
 
         /// <summary>
-        /// Guards the dismiss handlers that ShowBalloon attaches, so they are attached once per
-        /// form and not once per call.
+        /// Set once ShowBalloon has attached its dismiss handlers; they are attached once per
+        /// control and not once per call.
         /// </summary>
         protected bool BalloonEventHandlerAdded;
         private ControlBalloonInfo[] ControlBalloonTips;
@@ -153,17 +153,16 @@ namespace QuadeVik
                 Balloon.Text = message_;
                 Balloon.Show();
 
-                // After the first call, the Move, LostFocus and MouseLeave handlers stay on that
-                // first control only. Error balloons shown later on other controls are closed
-                // through other paths.
-                if (!BalloonEventHandlerAdded)
-                {
-                    BalloonEventHandlerAdded = true;
-                    // Dismiss balloon tip when the control is moved, loses focus, or the mouse leaves the control's area.
-                    control_.Move += OnCloseBalloonTip;
-                    control_.LostFocus += OnCloseBalloonTip;
-                    control_.MouseLeave += OnCloseBalloonTip;
-                }
+                // The Move, LostFocus and MouseLeave handlers are attached once to each control
+                // passed in.
+                BalloonEventHandlerAdded = true;
+                // Dismiss balloon tip when the control is moved, loses focus, or the mouse leaves the control's area.
+                control_.Move -= OnCloseBalloonTip;
+                control_.Move += OnCloseBalloonTip;
+                control_.LostFocus -= OnCloseBalloonTip;
+                control_.LostFocus += OnCloseBalloonTip;
+                control_.MouseLeave -= OnCloseBalloonTip;
+                control_.MouseLeave += OnCloseBalloonTip;
             }
             catch
             {

@@ -139,7 +139,7 @@ namespace QuadeVik
         }
 
         /// <summary>
-        /// Close handlers are attached only on the first call, to that call's control.
+        /// Close handlers are attached once to each control passed in.
         /// </summary>
         public void ShowBalloon(System.Windows.Forms.Control control_, string caption_, string message_)
         {
@@ -153,13 +153,13 @@ namespace QuadeVik
                 Balloon.Text = message_;
                 Balloon.Show();
 
-                if (!BalloonEventHandlerAdded)
-                {
-                    BalloonEventHandlerAdded = true;
-                    control_.Move += new System.EventHandler(OnCloseBalloonTip);
-                    control_.LostFocus += new System.EventHandler(OnCloseBalloonTip);
-                    control_.MouseLeave += new System.EventHandler(OnCloseBalloonTip);
-                }
+                BalloonEventHandlerAdded = true;
+                control_.Move -= new System.EventHandler(OnCloseBalloonTip);
+                control_.Move += new System.EventHandler(OnCloseBalloonTip);
+                control_.LostFocus -= new System.EventHandler(OnCloseBalloonTip);
+                control_.LostFocus += new System.EventHandler(OnCloseBalloonTip);
+                control_.MouseLeave -= new System.EventHandler(OnCloseBalloonTip);
+                control_.MouseLeave += new System.EventHandler(OnCloseBalloonTip);
 
             }
             // SSIS 64-bit designer causes exception on x86 users.

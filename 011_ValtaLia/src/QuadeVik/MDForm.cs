@@ -121,7 +121,7 @@ namespace QuadeVik
 
 		/// <summary>
 		/// Any exception here is swallowed and no balloon appears. The close handlers are attached
-		/// only on the first call, and only to that call's control.
+		/// once to each control passed in.
 		/// </summary>
 		public void ShowBalloon(Control control_, string caption_, string message_)
 		{
@@ -135,13 +135,13 @@ namespace QuadeVik
 				Balloon.Text				= message_;
 				Balloon.Show();
 			
-				if (!BalloonEventHandlerAdded)
-				{
-					BalloonEventHandlerAdded = true;
-					control_.Move					 += new EventHandler(OnCloseBalloonTip);
-					control_.LostFocus		 += new EventHandler(OnCloseBalloonTip);
-					control_.MouseLeave		 += new EventHandler(OnCloseBalloonTip);
-				}
+				BalloonEventHandlerAdded = true;
+				control_.Move					 -= new EventHandler(OnCloseBalloonTip);
+				control_.Move					 += new EventHandler(OnCloseBalloonTip);
+				control_.LostFocus		 -= new EventHandler(OnCloseBalloonTip);
+				control_.LostFocus		 += new EventHandler(OnCloseBalloonTip);
+				control_.MouseLeave		 -= new EventHandler(OnCloseBalloonTip);
+				control_.MouseLeave		 += new EventHandler(OnCloseBalloonTip);
 			}
 			catch
 			{ }
