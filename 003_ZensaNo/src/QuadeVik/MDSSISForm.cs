@@ -67,7 +67,7 @@ namespace QuadeVik
 
 
     /// <summary>
-    /// Each field is filled on a pool thread, and this call blocks until every field has signalled.
+    /// Each field is filled on the calling thread, which owns the controls, and this call returns once every field has signalled.
     /// An empty array returns at once.
     /// </summary>
     protected void InitializeFieldObjects(FieldInfo[] fieldInfo_, List<FieldColumns> fieldList)
@@ -84,11 +84,11 @@ namespace QuadeVik
 
           ThreadArgs ThrdArgs = new ThreadArgs(fieldInfo_[indx], fieldList, threadEvents[indx]);
 
-          ThreadPool.QueueUserWorkItem(new WaitCallback(InitializeFieldControls),ThrdArgs);
+          InitializeFieldControls(ThrdArgs);
         }
 
 
-       //lets wait for other threads to finish
+       //lets wait for every field to signal
        foreach (AutoResetEvent signal in threadEvents)
        {
            signal.WaitOne();
@@ -251,7 +251,7 @@ namespace QuadeVik
     #endregion
 
     /// <summary>
-    /// Bundles the arguments for the pool thread, because WaitCallback takes a single object.
+    /// Bundles the arguments for InitializeFieldControls, because it takes a single object.
     /// </summary>
     protected struct ThreadArgs
     {
