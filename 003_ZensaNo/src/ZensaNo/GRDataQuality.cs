@@ -252,10 +252,9 @@ namespace ZensaNo {
         public GRDataQuality(MatchUPData data_, IDTSVirtualInputColumnCollection100 virtualColumns_) {
             Data = data_;
             VirtualColumns = virtualColumns_;
-            // These arrays are taken by reference, so edits made in the dialog reach Data.MatchUP
-            // even if the user cancels.
-            rulesOrder = Data.MatchUP.GRDataQualityRulesOrder;
-            rulesEnabled = Data.MatchUP.GRDataQualityRulesEnabled;
+            // Copies of these arrays are edited, and reach Data.MatchUP only when OK is pressed.
+            rulesOrder = (MatchUPData.MatchUPObject.eGRQualityRules[])Data.MatchUP.GRDataQualityRulesOrder.Clone();
+            rulesEnabled = (bool[])Data.MatchUP.GRDataQualityRulesEnabled.Clone();
             InitializeComponent();
         }
 
