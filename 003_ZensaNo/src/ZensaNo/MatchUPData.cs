@@ -160,7 +160,7 @@ namespace ZensaNo {
             // Short-circuit evaluation means a failing part stops the later parts from loading.
             if (!MatchUP.LoadFromMetaData(componentMetaData_, SourcePropertyFields) ||
                 !Survivor.LoadFromMetaData(componentMetaData_) ||
-                !LookupPassThru.LoadFromMetaData(componentMetaData_, SourcePropertyFields) ||
+                !LookupPassThru.LoadFromMetaData(componentMetaData_, LookupPropertyFields) ||
                 !Filter.LoadFromMetaData(componentMetaData_, SourcePropertyFields)) {
                 return false;
             }
