@@ -323,7 +323,7 @@ namespace ZensaNo
 				new MatchUPData.MatchUPObject.ConfidenceDeduction[0],
 				new MatchUPData.MatchUPObject.ConfidenceDeduction[] {
 					new MatchUPData.MatchUPObject.ConfidenceDeduction("AC01",-0.1),
-					new MatchUPData.MatchUPObject.ConfidenceDeduction("AS02",-0.1),
+					new MatchUPData.MatchUPObject.ConfidenceDeduction("AC02",-0.1),
 					new MatchUPData.MatchUPObject.ConfidenceDeduction("AC03",-0.07),
 					new MatchUPData.MatchUPObject.ConfidenceDeduction("AC06",-0.05),
 					new MatchUPData.MatchUPObject.ConfidenceDeduction("AC07",-0.05),

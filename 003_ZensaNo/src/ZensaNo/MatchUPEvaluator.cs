@@ -379,7 +379,7 @@ namespace ZensaNo
          /// </summary>
          private static ConfidenceDeduction[] AddressConfidenceDeduction = new ConfidenceDeduction[]{
                         new ConfidenceDeduction("AC01", -0.10),
-                        new ConfidenceDeduction("AS02", -0.10),
+                        new ConfidenceDeduction("AC02", -0.10),
                         new ConfidenceDeduction("AC03", -0.07),
                         new ConfidenceDeduction("AC06", -0.05),
                         new ConfidenceDeduction("AC07", -0.05),
