@@ -354,9 +354,13 @@ namespace ZensaNo
                     if(!dgSrvPassThrough.Rows[row].Cells[0].ReadOnly)
                     {
                         dgSrvPassThrough.Rows[row].Cells[0].Value = value;
-                        // Assumes the pass-through rows are in the same order as
-                        // Data.Survivor.Columns, using the row index as the list index.
-                        Data.Survivor.Columns[row].Output = value;
+                        // The column is found by name, since pass-through rows may be a subset
+                        // of Data.Survivor.Columns.
+                        MatchUPData.Survivorship.Column col = Data.Survivor.Columns.Find(c => string.Compare(c.Name, (string)dgSrvPassThrough.Rows[row].Cells[1].Value, true) == 0);
+                        if(col != null)
+                        {
+                            col.Output = value;
+                        }
                     }
                 }
                 // Sets the box to the resulting state, which may be indeterminate if some rows are
@@ -577,6 +581,7 @@ namespace ZensaNo
                 // Called as if the survivorship radio button changed, which rebuilds every grid
                 // row from Data.Survivor.Columns in its new order.
                 rbSrvSurvivorship_CheckedChanged(rbSrvSurvivorship, null);
+                SrvSurvivorshipChanging = false;
             }
         }
 
