@@ -271,7 +271,7 @@ private bool VerifyName() {
     // For a new column whose name matches an input column (trimmed, ignoring case), the type,
     // width, precision and scale are copied from that input column. This overwrites what the user
     // chose, and because SaveChanges runs it before reading the controls, the copied values are
-    // the ones saved.
+    // the ones saved. An input type not offered in the list copies nothing.
     if (Column == null) {
         foreach (Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSVirtualInputColumn100 t in VirtualColumns) {
             if (string.Compare(t.Name, edName.Text.Trim(), true) == 0) {
@@ -280,10 +280,13 @@ private bool VerifyName() {
                 Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType tempDT = ((t.DataType == Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_STR || t.DataType == Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_TEXT) || t.DataType == Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_NTEXT) ? Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_WSTR : t.DataType;
                 // Setting SelectedIndex first raises cbDataType_SelectedIndexChanged, so the
                 // width, precision and scale ranges are set before the values below are assigned.
-                cbDataType.SelectedIndex = QuadeVik.MDStringTagItem.FindItem(cbDataType.Items, (int)tempDT);
-                edWidth.Value = t.Length;
-                edPrecision.Value = t.Precision;
-                edScale.Value = t.Scale;
+                int typeIndex = QuadeVik.MDStringTagItem.FindItem(cbDataType.Items, (int)tempDT);
+                if (typeIndex >= 0) {
+                    cbDataType.SelectedIndex = typeIndex;
+                    edWidth.Value = Math.Min(Math.Max(t.Length, edWidth.Minimum), edWidth.Maximum);
+                    edPrecision.Value = t.Precision;
+                    edScale.Value = t.Scale;
+                }
             }
         }
     } return true;
