@@ -65,13 +65,13 @@ namespace ZensaNo
 				}
 
 				// find highest frequency
-				int maxFrequency = 0;
-                for (int i = 0; i < frequencyCount.Length; ++i)
+				int maxFrequency = firstRecord_;
+                for (int i = firstRecord_; i < frequencyCount.Length; ++i)
                 {
                     // The strict greater-than keeps the earliest index on a tie. If every count is
-                    // zero, index 0 wins, even when it lies before firstRecord_ or its value is
-                    // null.
-                    if (frequencyCount[i] > frequencyCount[maxFrequency])
+                    // zero, the first non-null record from firstRecord_ on wins.
+                    if (frequencyCount[i] > frequencyCount[maxFrequency]
+                        || (survivorRecs_[maxFrequency].ColumnValue == null && survivorRecs_[i].ColumnValue != null))
                         maxFrequency = i;
                 }
 
