@@ -612,9 +612,9 @@ namespace ZensaNo
         {
             // Get and prepare Data
             MatchUPEvaluator datSourceExpression = SurvivorColumn.SourceExpression;
-            // This writes the unsaved text box contents straight into the column's own evaluator
-            // before the editor opens, so the column's expression changes even if the editor or
-            // this dialog is cancelled.
+            string savedExpression = datSourceExpression.Expression;
+            // This writes the unsaved text box contents into the column's own evaluator only while
+            // the editor is open; the saved text is put back when the editor closes.
             datSourceExpression.Expression = tbSrcExpression.Text;
 
             // Create
@@ -632,14 +632,16 @@ namespace ZensaNo
                 // Save if OK
                 tbSrcExpression.Text = fExpressionEditor.GetExpression().Expression;
             }
+            datSourceExpression.Expression = savedExpression;
         }
 
         private void bnPrExpression_Click(object sender, EventArgs e)
         {
             // Get and prepare Data
             MatchUPEvaluator datSourceExpression = SurvivorColumn.PrioritizationExpression;
+            string savedExpression = datSourceExpression.Expression;
             // As in the source handler, the column's prioritization evaluator takes the text box
-            // contents before the editor opens, whatever the dialog result turns out to be.
+            // contents only while the editor is open, and its saved text is put back afterwards.
             datSourceExpression.Expression = tbPrExpression.Text;
 
             // Create
@@ -656,6 +658,7 @@ namespace ZensaNo
                 // Save if OK
                 tbPrExpression.Text = fExpressionEditor.GetExpression().Expression;
             }
+            datSourceExpression.Expression = savedExpression;
         }
 
         /// <summary>
