@@ -532,9 +532,10 @@ namespace ZensaNo {
 
                 for (int i = firstRecord_; i < survivorRecs_.Count; i++) {
                     if (survivorRecs_[i].ColumnValue != null) {
-                        // Only Int64, UInt64, Double and Decimal values are added, and zero values
-                        // are skipped. Other types, such as int or string, are ignored here
-                        // because this method does not widen them.
+                        // Narrow integer types are widened first, then only Int64, UInt64, Double
+                        // and Decimal values are added, and zero values are skipped. Other types,
+                        // such as strings, are ignored here.
+                        survivorRecs_[i].ColumnValue = ConvertIntTypes(survivorRecs_[i].ColumnValue);
                         if (survivorRecs_[i].ColumnValue.GetType() == typeof(Int64) && (Int64)survivorRecs_[i].ColumnValue != 0) {
                             AddDiagnosticField(ref dupeBuffer_[survivorRecs_[i].GRPosition].OutputDiagnostic, columnName_);
                             add += (Int64)survivorRecs_[i].ColumnValue;
