@@ -397,6 +397,8 @@ namespace QuadeVik
             } else if (param1.IsLong()) {
                 // Negating long.MinValue overflows; unchecked it stays long.MinValue.
                 return new EvalItem(-param1.GetLong(), DataType.DT_I8);
+            } else if (param1.IsULong()) {
+                return new EvalItem((long)-(decimal)param1.GetULong(), DataType.DT_I8);
             }
             return new EvalItem();
         }

@@ -57,9 +57,14 @@ namespace QuadeVik
                 long value = -param1.GetLong();
                 return new EvalItem(value, DataType.DT_I8);
             }
+            else if (param1.IsULong())
+            {
+                long value = (long)-(decimal)param1.GetULong();
+                return new EvalItem(value, DataType.DT_I8);
+            }
 
-            // Reached only when a numeric item is none of double, decimal or long, and then it
-            // returns a null item.
+            // Reached only when a numeric item is none of double, decimal, long or unsigned long,
+            // and then it returns a null item.
             return new EvalItem();
         }
 
