@@ -218,7 +218,7 @@ namespace QuadeVik
 
 			// The result is the UTF-16 code unit of the first character only. For example, "A"
 			// gives 65.
-			return new EvalItem((long)((string)param1.Value)[0], Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_UI2);
+			return new EvalItem((ulong)((string)param1.Value)[0], Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_UI2);
 		}
 
 		private static EvalItem EvalDateAdd(EvalItem param1, EvalItem param2, EvalItem param3, EvalItem param4)

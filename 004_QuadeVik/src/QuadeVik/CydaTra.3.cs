@@ -82,8 +82,8 @@ namespace QuadeVik
             if (result.Length > castParam1)
                 throw new Exception(String.Format("DT_STR: Truncation while casting from {0}", param1.DataType.ToString()));
 
-            // castParam1 is stored as CodePage as well as used for the length limit above.
-            return new EvalItem(result, DataType.DT_STR) { CodePage = castParam1 };
+            // castParam1 is the length limit above; castParam2 is stored as CodePage.
+            return new EvalItem(result, DataType.DT_STR) { CodePage = castParam2 };
         }
 
         private static EvalItem EvalCastDT_TEXT(EvalItem param1, Int32 castParam1, Int32 castParam2)
@@ -308,7 +308,7 @@ namespace QuadeVik
             else if (!param1.IsString())
                 throw new Exception("Type error: CODEPOINT(<stringExp>)");
             else
-                return new EvalItem((Int64)((String)param1.Value)[0], DataType.DT_UI2);
+                return new EvalItem((UInt64)((String)param1.Value)[0], DataType.DT_UI2);
         }
         #endregion
 
@@ -393,10 +393,10 @@ namespace QuadeVik
                 case eDatePart.DayOfYear:
                 case eDatePart.Day:
                 case eDatePart.WeekDay:
-                    // For Day, DayOfYear and WeekDay this is elapsed time, so the value keeps any
-                    // fraction of a day (12 hours gives 0.5). It is not a count of calendar-day
+                    // For Day, DayOfYear and WeekDay this is elapsed time in whole days, with any
+                    // fraction of a day dropped (12 hours gives 0). It is not a count of calendar-day
                     // boundaries.
-                    return new EvalItem((((DateTime)param1.Value) - ((DateTime)param2.Value)).TotalDays, DataType.DT_I4);
+                    return new EvalItem((Int64)(((DateTime)param1.Value) - ((DateTime)param2.Value)).TotalDays, DataType.DT_I4);
                 case eDatePart.Week:
                     // Weeks are counted as the difference in week-of-year plus 52 per year of
                     // difference, so a 53-week year is not counted separately. Week numbers use
@@ -406,14 +406,14 @@ namespace QuadeVik
                     return new EvalItem((Int64)((((DateTime)param1.Value).Year - ((DateTime)param2.Value).Year) * 52 + weeks), DataType.DT_I4);
                 case eDatePart.Hour:
                     // The hour, minute, second and millisecond differences are also elapsed
-                    // TimeSpan totals and can be fractional.
-                    return new EvalItem((((DateTime)param1.Value) - ((DateTime)param2.Value)).TotalHours, DataType.DT_I4);
+                    // TimeSpan totals with any fraction dropped.
+                    return new EvalItem((Int64)(((DateTime)param1.Value) - ((DateTime)param2.Value)).TotalHours, DataType.DT_I4);
                 case eDatePart.Minute:
-                    return new EvalItem((((DateTime)param1.Value) - ((DateTime)param2.Value)).TotalMinutes, DataType.DT_I4);
+                    return new EvalItem((Int64)(((DateTime)param1.Value) - ((DateTime)param2.Value)).TotalMinutes, DataType.DT_I4);
                 case eDatePart.Second:
-                    return new EvalItem((((DateTime)param1.Value) - ((DateTime)param2.Value)).TotalSeconds, DataType.DT_I4);
+                    return new EvalItem((Int64)(((DateTime)param1.Value) - ((DateTime)param2.Value)).TotalSeconds, DataType.DT_I4);
                 case eDatePart.Millisecond:
-                    return new EvalItem((((DateTime)param1.Value) - ((DateTime)param2.Value)).TotalMilliseconds, DataType.DT_I4);
+                    return new EvalItem((Int64)(((DateTime)param1.Value) - ((DateTime)param2.Value)).TotalMilliseconds, DataType.DT_I4);
                 default:
                     throw new System.Exception("DATEDIFF: Invalid DatePart parameter");
             }
