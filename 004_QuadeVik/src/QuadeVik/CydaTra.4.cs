@@ -602,6 +602,11 @@ namespace QuadeVik
                 bool match = false;
                 for (int j = 0; j < elements.Length; ++j)
                 {
+                    if (elements[j].DisplayName == null)
+                    {
+                        elements[j] = elements2[i];
+                        break;
+                    }
                     // match stays true once a same-Type entry has been passed. The first later
                     // entry of a different Type then marks the end of that group, which is where
                     // the insertion happens.
