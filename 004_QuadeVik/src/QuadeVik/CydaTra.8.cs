@@ -459,7 +459,7 @@ namespace QuadeVik
 			new OperatorRec("*", EvalItem.eOperators.Multiply, EvalMultiply, TestMultiply, 2),
 			new OperatorRec("/", EvalItem.eOperators.Divide, EvalDivide, TestDivide, 2),
 			new OperatorRec("%", EvalItem.eOperators.Modulus, EvalModulus, TestModulus, 2),
-			new OperatorRec("~", EvalItem.eOperators.BitwiseNot, EvalBitwiseNot, TestBitwiseNot, 2),
+			new OperatorRec("~", EvalItem.eOperators.BitwiseNot, EvalBitwiseNot, TestBitwiseNot, 1),
 			new OperatorRec("(", EvalItem.eOperators.LeftParenthesis, null, null, 0),
 			new OperatorRec(")", EvalItem.eOperators.RightParenthesis, null, null, 2),
 			new OperatorRec(",", EvalItem.eOperators.Comma, null, null, 0)
