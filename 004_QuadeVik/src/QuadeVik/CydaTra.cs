@@ -169,6 +169,13 @@ namespace QuadeVik
                                 "Variable {0} does not exist",
                                 ((EvalItem)evalArray[i]).VariableName));
                         }
+                        finally
+                        {
+                            if (vars != null)
+                            {
+                                vars.Unlock();
+                            }
+                        }
                     }
                     else
                     {
