@@ -400,9 +400,9 @@ namespace QuadeVik
                 }
                 else
                 {
-                    // As with FLOOR, param1 is returned unchanged, so the result type follows
-                    // param1 rather than being fixed.
-                    return param1;
+                    // The value being rounded is param2 (param1 is the digit count), so the result
+                    // type follows param2.
+                    return param2;
                 }
             }
         }

@@ -203,6 +203,7 @@ namespace QuadeVik
 
                     if (bufferColumnIndex >= 0)
                     {
+                        varRec.Value.DataType = inputColumn.DataType;
                         // Integer types are widened to Int64 or UInt64 and date types go through
                         // the shared helper. Any type not listed leaves the previous value in
                         // place and still returns.

@@ -234,9 +234,9 @@ namespace QuadeVik
                 throw (new Exception("Type error: ROUND(<numericExp>, <numericExp>)"));
             }
 
-            // ROUND keeps the type of param1. With the reversed order, param1 is the last argument
-            // of ROUND(<numericExp>, <numericExp>).
-            return param1;
+            // ROUND keeps the type of its first argument. With the reversed order, that is param2
+            // in ROUND(<numericExp>, <numericExp>).
+            return param2;
         }
 
         private static EvalItem TestRTrim(EvalItem param1, EvalItem param2, EvalItem param3, EvalItem param4)
@@ -444,9 +444,8 @@ namespace QuadeVik
 
         /// <summary>
         /// This must run after ParseExpression. Otherwise the stack holds nothing and every column
-        /// and variable is removed. The matching here is case-sensitive, unlike AddColumn and the
-        /// lookups, so a reference written in different case from the registered name causes that
-        /// record to be dropped.
+        /// and variable is removed. The matching here ignores case, like AddColumn and the
+        /// lookups.
         /// </summary>
         public void OptimizeColumnAndVariableLists()
         {
@@ -462,7 +461,7 @@ namespace QuadeVik
                 {
                     if (testItem.Type == EvalItem.eTypes.Column)
                     {
-                        if (String.Compare(testItem.VariableName.Trim(), ColumnValues[ii].Name.Trim()) == 0)
+                        if (String.Compare(testItem.VariableName.Trim(), ColumnValues[ii].Name.Trim(), true) == 0)
                         {
                             foundit = true;
                             break;
@@ -485,7 +484,7 @@ namespace QuadeVik
                 {
                     if (testItem.Type == EvalItem.eTypes.Variable)
                     {
-                        if (String.Compare(testItem.VariableName.Trim(), VariableValues[ii].Name.Trim()) == 0)
+                        if (String.Compare(testItem.VariableName.Trim(), VariableValues[ii].Name.Trim(), true) == 0)
                         {
                             foundit = true;
                             break;
@@ -606,6 +605,7 @@ namespace QuadeVik
                     // Only a non-negative index reaches the type switch.
                     if (colNum >= 0)
                     {
+                        varRec.Value.DataType = inputColumn.DataType;
                         // The switch runs on the input column's declared type, not on the type
                         // stored in the record. Signed integers and DT_UI2/DT_UI4 are widened to
                         // long so arithmetic sees one integer type. DT_I8 stays long, while DT_UI1
