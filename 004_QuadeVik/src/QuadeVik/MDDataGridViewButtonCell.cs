@@ -37,9 +37,9 @@ namespace QuadeVik
         ButtonRenderer.DrawButton(graphics, buttonArea, System.Windows.Forms.VisualStyles.PushButtonState.Disabled);
         // Text is drawn only when the formatted value is a string, using the grid's font in the
         // system grey-text colour to match the disabled button.
-        if (this.FormattedValue is System.String)
+        if (formattedValue is System.String)
           TextRenderer.DrawText(graphics,
-                (string)this.FormattedValue,
+                (string)formattedValue,
                 this.DataGridView.Font,
                 buttonArea, SystemColors.GrayText);
       }

@@ -110,10 +110,10 @@ namespace QuadeVik
 				ButtonRenderer.DrawButton(graphics, buttonRect, PushButtonState.Disabled);
 
 				// Text is drawn in GrayText to match the disabled button look.
-				if (this.FormattedValue is string)
+				if (formattedValue is string)
 				{
 					TextRenderer.DrawText(graphics,
-						(string)this.FormattedValue, 
+						(string)formattedValue, 
 						DataGridView.Font, 
 						buttonRect, 
 						SystemColors.GrayText);
