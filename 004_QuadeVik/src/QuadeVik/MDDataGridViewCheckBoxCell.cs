@@ -33,8 +33,8 @@ namespace QuadeVik
         // - 1 + 20 = 29.
         pt.X = cellBounds_.Left - 1 + cellBounds_.Width / 2;
         pt.Y = cellBounds_.Top - 1 + cellBounds_.Height / 2;
-        // A null value is drawn as unchecked. A non-null value must be a bool, or the cast throws.
-        if ((ReadOnly == true) && (value_ != null && (bool)value_))
+        // A value that is not a bool (null or database null, for example) is drawn as unchecked.
+        if ((ReadOnly == true) && (value_ is bool && (bool)value_))
         {
           // Moves back by half the glyph so the glyph is centred. For example a 13-pixel glyph
           // moves X by 13 / 2 = 6 (integer division), giving 23.
