@@ -53,6 +53,8 @@ namespace QuadeVik
       {
         // Reset the error message.
         PrepareError = "";
+        MultiRegEx.Clear();
+        MultiReplace.Clear();
 
         // Check that the regular expression structure is valid.
         if ( RegExInfo.Type == MDSSISSettings.eRegExType.TableSource )
@@ -139,6 +141,8 @@ namespace QuadeVik
           }
           catch ( Exception e )
           {
+            MultiRegEx.Clear();
+            MultiReplace.Clear();
             PrepareError = e.Message;
             return false;
           }

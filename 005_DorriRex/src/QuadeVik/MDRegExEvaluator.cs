@@ -37,11 +37,13 @@ namespace QuadeVik
 
 		/// <summary>
 		/// Returns false and stores a message for GetPrepareError when something fails; the rule
-		/// lists are only appended to, so calling Prepare again adds the table rules a second time.
+		/// lists are cleared first, and again when reading the table fails.
 		/// </summary>
 		public bool Prepare()
 		{
 			PrepareError = "";
+			MultiRegEx.Clear();
+			MultiReplace.Clear();
 
 			if (RegExInfo.Type == MDSSISSettings.RegularExpression.eType.Table)
 			{
@@ -113,6 +115,8 @@ namespace QuadeVik
 				}
 				catch (Exception exc)
 				{
+					MultiRegEx.Clear();
+					MultiReplace.Clear();
 					PrepareError = exc.Message;
 					return false;
 				}
