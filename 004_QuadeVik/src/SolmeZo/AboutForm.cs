@@ -147,6 +147,7 @@ namespace SolmeZo
 			this.lkAddress.Name = "lkAddress";
 			this.lkAddress.Size = new System.Drawing.Size(320, 99);
 			this.lkAddress.TabIndex = 8;
+			this.lkAddress.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lkAddress_LinkClicked);
 			this.lkAddress.Text = "Norvira Data Corporation\r\n100 Example Street\r\nSpringfield, ST 00000" +
     "\r\n\r\n1-555-555-0100\r\ninfo@norviradata.example\r\nwww.norviradata.example";
 			// 
