@@ -486,7 +486,7 @@ namespace SolmeZo
 										}
 									}
 									else {
-										if (!String.IsNullOrEmpty(operSt[1]))
+										if (operSt.Length > 1 && !String.IsNullOrEmpty(operSt[1]))
 											fieldOper.search = operSt[1];
 
 										if (operSt.Length > 2 && !String.IsNullOrEmpty(operSt[2]))
@@ -701,7 +701,7 @@ namespace SolmeZo
 											}
 										}
 										else {
-											// Unlike the metadata loader, this loader tolerates a
+											// Like the metadata loader, this loader tolerates a
 											// search/replace entry that has no parts after its
 											// name.
 											if (operSt.Length >= 2) {
@@ -1247,12 +1247,11 @@ namespace SolmeZo
 									case DataType.DT_I1:
 									case DataType.DT_I2:
 									case DataType.DT_I4:
-									case DataType.DT_I8:
-										// Signed integer columns, DT_I8 included, go through
-										// Convert.ToInt32, which throws OverflowException for
-										// values outside the Int32 range.
+										// Signed integer columns up to DT_I4 go through
+										// Convert.ToInt32. DT_I8 is passed as a float value.
 										cleanse.SetIntegerColumnValue(col.Name, Convert.ToInt32(colValue));
 										break;
+									case DataType.DT_I8:
 									case DataType.DT_UI1:
 									case DataType.DT_UI2:
 									case DataType.DT_UI4:
