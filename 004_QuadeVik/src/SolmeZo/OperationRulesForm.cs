@@ -128,10 +128,10 @@ namespace SolmeZo
               }
             }
 
-            name = edName.Text.Trim();
+            string newName = edName.Text.Trim();
 			description = edDescription.Text.Trim();
 
-			if ((bnAddUpdate.Text == "Add") && String.IsNullOrEmpty(name))
+			if ((bnAddUpdate.Text == "Add") && String.IsNullOrEmpty(newName))
 			{
 				MDMessageBox.Show("You must specify a rule name for adding\nOr click Cancel to leave without creating a rule", "No Rule Name", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				DialogResult = System.Windows.Forms.DialogResult.Ignore;
@@ -140,27 +140,29 @@ namespace SolmeZo
 
 			// An empty name during update or rename falls back to the sentinel instead of being
 			// rejected like an empty add.
-			if (String.IsNullOrEmpty(name))
+			if (String.IsNullOrEmpty(newName))
 			{
-				name = OperationRulesForm.NO_RULE;
+				newName = OperationRulesForm.NO_RULE;
 			}
 
 			// A plain update skips the duplicate check, because the rule keeps its own name, which
 			// is already in the list.
 			if ( (bnAddUpdate.Text == "Update") && !renameRule)
 			{				
+					name = newName;
 					DialogResult = System.Windows.Forms.DialogResult.Retry;
 					return;
 			}
 
 			// The match is exact and case-sensitive, on the trimmed name.
-			if (Settings.CleanserRules.Find(delegate(CleanseFieldInfo x){return x.operGrpName.Equals(name);}) != null)
+			if (Settings.CleanserRules.Find(delegate(CleanseFieldInfo x){return x.operGrpName.Equals(newName);}) != null)
 			{
-				MDMessageBox.Show(String.Format("Your specified rule name \"{0}\", already exist.\nPlease use another name for this rule", name), "Duplicate Rule Name", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MDMessageBox.Show(String.Format("Your specified rule name \"{0}\", already exist.\nPlease use another name for this rule", newName), "Duplicate Rule Name", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				DialogResult = System.Windows.Forms.DialogResult.Ignore;
 				return;
 			}
 
+			name = newName;
 			DialogResult = System.Windows.Forms.DialogResult.OK;
 			return;
 		}
@@ -171,6 +173,7 @@ namespace SolmeZo
 			// When the box is checked the button reads "Add (New)", so the Add-only empty-name
 			// check in bnAddUpdate_Click does not apply to renames.
 			bnAddUpdate.Text = "Update";
+			edName.Text = name;
 			if (chkRename.Checked)
 			{
 				edName.Text = "";
