@@ -180,8 +180,7 @@ namespace SolmeZo
 
             // If CleanserRules was never loaded, this passes null to the SerializeRules
             // constructor.
-            SaveCleanserRules();
-            return true;
+            return SaveCleanserRules();
         }
         #endregion Main Interface
 
@@ -323,13 +322,20 @@ namespace SolmeZo
             return true;
         }
         /// <summary>
-        /// The result of the write cannot be seen here, because SaveSerializeRules swallows its own
-        /// errors.
+        /// Returns false when the rules file cannot be written.
         /// </summary>
-        private void SaveCleanserRules()
+        private bool SaveCleanserRules()
         {
             SerializeRules ruleSer = new SerializeRules(CleanserRules);
-            ruleSer.SaveSerializeRules(RulesFile);
+            try
+            {
+                ruleSer.SaveSerializeRules(RulesFile);
+            }
+            catch
+            {
+                return false;
+            }
+            return true;
         }
 
         #region Save/Load Common

@@ -53,7 +53,7 @@ namespace SolmeZo
         }
 
         /// <summary>
-        /// Errors are swallowed, so callers cannot tell whether the file was written; the writer is
+        /// Errors are passed on to the caller; the writer is
         /// only closed on the success path.
         /// </summary>
         public void SaveSerializeRules(string rulesFile)
@@ -76,6 +76,7 @@ namespace SolmeZo
             }
             catch (Exception excep)
             {
+                throw;
             }
         }
 
