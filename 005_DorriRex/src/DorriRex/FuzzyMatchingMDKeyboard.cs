@@ -58,6 +58,7 @@ namespace DorriRex
                     // substitutions. When this condition holds, the plain diagonal step is not
                     // considered for this cell.
                     if (i > 1 && j > 1 &&
+                        source_[i - 1] != source_[i - 2] &&
                         source_[i - 1] == compare_[j - 2] &&
                         source_[i - 2] == compare_[j - 1])
                     {
