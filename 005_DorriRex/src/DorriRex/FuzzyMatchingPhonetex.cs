@@ -59,6 +59,7 @@ namespace DorriRex
 
             // Remove whitespace
             StringBuilder value = RemoveWhiteSpace(value_);
+            if (value.Length == 0) return value_;
 
             // The prefix rules read value[1], so they run only when at least two characters remain
             // after whitespace is removed.
