@@ -43,6 +43,9 @@ namespace DorriRex
 			int lastCodeIndex;
 			StringBuilder result = new StringBuilder();
 			StringBuilder adjusted = RemoveWhiteSpace(value_);
+			if (adjusted.Length == 0) {
+				return value_;
+			}
 			result.Append(adjusted[0]);
 			lastCodeIndex = 1;
 
