@@ -35,8 +35,8 @@ namespace QuadeVik
         PaintBorder(graphics_, clipBounds_, cellBounds_, cellStyle_, advancedBorderStyle_);
       }
 
-      // A null value draws unchecked. A non-null value must be a bool, or the cast throws.
-      CheckBoxState state_ = (value_ != null && (bool)value_) ? CheckBoxState.CheckedDisabled : CheckBoxState.UncheckedDisabled;
+      // A value that is not a bool (null or DBNull, for example) draws unchecked.
+      CheckBoxState state_ = (value_ is bool && (bool)value_) ? CheckBoxState.CheckedDisabled : CheckBoxState.UncheckedDisabled;
 
       Point location_ = new Point();
       // The "- 1" shifts the centre up and left by one pixel. For example, Left 10 and Width 40
@@ -91,13 +91,13 @@ namespace QuadeVik
 
       ButtonRenderer.DrawButton(graphics, buttonArea_, PushButtonState.Disabled);
 
-      // This uses the cell's own FormattedValue rather than the formattedValue_ argument.
+      // This uses the formattedValue argument rather than the cell's own FormattedValue.
       // Non-string values draw no text.
-      if (FormattedValue is string)
+      if (formattedValue is string)
       {
         // Text is drawn in the grid's font with the system gray-text colour, not with the cell
         // style.
-        TextRenderer.DrawText(graphics, (string)FormattedValue, DataGridView.Font, buttonArea_, SystemColors.GrayText);
+        TextRenderer.DrawText(graphics, (string)formattedValue, DataGridView.Font, buttonArea_, SystemColors.GrayText);
       }
     }
   }
