@@ -111,6 +111,8 @@ namespace QuadeVik
     {
       try
       {
+        if (Balloon != null)
+          Balloon.Dispose();
         Balloon = new MDBalloonTip();
         Balloon.Parent = control_;
         Balloon.Align = BalloolAlign;

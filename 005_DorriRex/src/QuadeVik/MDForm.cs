@@ -142,8 +142,11 @@ namespace QuadeVik
         {
             try
             {
-                // Each call makes a new balloon. Any earlier one is closed only through
-                // OnCloseBalloonTip.
+                // Each call makes a new balloon. Any earlier one is disposed first.
+                if (Balloon != null)
+                {
+                    Balloon.Dispose();
+                }
                 Balloon = new MDBalloonTip();
 
                 Balloon.Parent = control_;

@@ -127,6 +127,8 @@ namespace QuadeVik
 		{
 			try
 			{
+				if (Balloon != null)
+					Balloon.Dispose();
 				Balloon							= new MDBalloonTip();
 				Balloon.Parent			= control_;
 				Balloon.Align				= BalloolAlign;
