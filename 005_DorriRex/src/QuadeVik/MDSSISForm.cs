@@ -58,7 +58,7 @@ namespace QuadeVik
             }
         }
 
-        // multi-thread load for Packages with hundreds of columns (template packages may need this the most)
+        // load for Packages with hundreds of columns (template packages may need this the most); controls are set on the calling UI thread
         protected void InitializeFieldObjects( FieldInfo[] fieldInfo_, List<FieldColumns> fieldList)
         {
             int fieldInfoLength = fieldInfo_.Length;
@@ -68,7 +68,7 @@ namespace QuadeVik
             {
                 threadEvents[i] = new AutoResetEvent(false);
                 ThreadArgs fieldArgs = new ThreadArgs(fieldInfo_[i], fieldList, threadEvents[i]);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(InitializeFieldControls), fieldArgs);
+                InitializeFieldControls(fieldArgs);
             }
 
             foreach (AutoResetEvent currEvent in threadEvents)
@@ -98,8 +98,8 @@ namespace QuadeVik
             currentField.Field.SetDefaultSize(currentField.DefaultSize);
             currentField.Field.SetFieldList(fieldArgs.FieldList);
 
-            // Must be the last step. A field that never reaches it leaves InitializeFieldObjects
-            // blocked forever.
+            // Must be the last step. A field that throws before it leaves InitializeFieldObjects
+            // before its wait.
             fieldArgs.EventStatus.Set();
         }
 
