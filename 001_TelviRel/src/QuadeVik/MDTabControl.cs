@@ -44,8 +44,8 @@ namespace QuadeVik
                 Rectangle rect;
 
                 rect = new Rectangle(0, 0, this.Width, this.Height);
-                LinearGradientBrush backBrush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle);
-                paintEvent_.Graphics.FillRectangle(backBrush, rect);
+                using (LinearGradientBrush backBrush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle))
+                    paintEvent_.Graphics.FillRectangle(backBrush, rect);
             }
         }
 
@@ -58,8 +58,8 @@ namespace QuadeVik
                 Rectangle rect;
 
                 rect = new Rectangle(0, 0, this.Width, this.Height);
-                LinearGradientBrush backBrush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle);
-                paintEvent_.Graphics.FillRectangle(backBrush, rect);
+                using (LinearGradientBrush backBrush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle))
+                    paintEvent_.Graphics.FillRectangle(backBrush, rect);
             }
         }
     }

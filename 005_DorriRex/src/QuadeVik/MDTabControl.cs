@@ -45,8 +45,8 @@ namespace QuadeVik
                 // The gradient spans the whole control, from its top-left corner to Width by
                 // Height.
                 Rectangle area = new Rectangle(0, 0, Width, Height);
-                System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(area, GradientColor1, GradientColor2, GradientAngle);
-                paintEvent_.Graphics.FillRectangle(brush, area);
+                using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(area, GradientColor1, GradientColor2, GradientAngle))
+                    paintEvent_.Graphics.FillRectangle(brush, area);
 
             }
         }
@@ -61,8 +61,8 @@ namespace QuadeVik
             foreach (TabPage tp in this.TabPages)
             {
                 Rectangle area = new Rectangle(0, 0, Width, Height);
-                System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(area, GradientColor1, GradientColor2, GradientAngle);
-                paintEvent_.Graphics.FillRectangle(brush, area);
+                using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(area, GradientColor1, GradientColor2, GradientAngle))
+                    paintEvent_.Graphics.FillRectangle(brush, area);
 
             }
 

@@ -48,8 +48,8 @@ namespace QuadeVik
                 System.Windows.Forms.TabPage tabPage = (System.Windows.Forms.TabPage)o;
 
                 Rectangle TabRec = new Rectangle(0, 0, this.Width, this.Height);
-                LinearGradientBrush Mybrush = new LinearGradientBrush(TabRec, GradientColor1, GradientColor2, GradientAngle);
-                paintEvent_.Graphics.FillRectangle(Mybrush, TabRec);
+                using (LinearGradientBrush Mybrush = new LinearGradientBrush(TabRec, GradientColor1, GradientColor2, GradientAngle))
+                    paintEvent_.Graphics.FillRectangle(Mybrush, TabRec);
             }
         }
 
@@ -64,8 +64,8 @@ namespace QuadeVik
                 System.Windows.Forms.TabPage tabPage = (System.Windows.Forms.TabPage)o;
 
                 Rectangle TabRec = new Rectangle(0, 0, this.Width, this.Height);
-                LinearGradientBrush Mybrush = new LinearGradientBrush(TabRec, GradientColor1, GradientColor2, GradientAngle);
-                paintEvent_.Graphics.FillRectangle(Mybrush, TabRec);
+                using (LinearGradientBrush Mybrush = new LinearGradientBrush(TabRec, GradientColor1, GradientColor2, GradientAngle))
+                    paintEvent_.Graphics.FillRectangle(Mybrush, TabRec);
             }
         }
 

@@ -48,8 +48,8 @@ namespace QuadeVik
 			foreach (Object o in this.TabPages)
 			{
 				Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
-				LinearGradientBrush brush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle);
-				paintEvent_.Graphics.FillRectangle(brush, rect);
+				using (LinearGradientBrush brush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle))
+					paintEvent_.Graphics.FillRectangle(brush, rect);
 			}
 		}
 
@@ -62,8 +62,8 @@ namespace QuadeVik
 			foreach (Object o in this.TabPages)
 			{
 				Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
-				LinearGradientBrush brush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle);
-				paintEvent_.Graphics.FillRectangle(brush, rect);
+				using (LinearGradientBrush brush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle))
+					paintEvent_.Graphics.FillRectangle(brush, rect);
 			}
 		}
 
