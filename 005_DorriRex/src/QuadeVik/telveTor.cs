@@ -658,7 +658,7 @@ namespace QuadeVik
         /// </summary>
         protected void SetStringInBuffer(PipelineBuffer buffer_,Int32 position_,DataType dataType_,Int32 maxSize_,string value_)
         {
-            if (value_ == null)                     buffer_.SetNull(position_);
+            if (value_ == null)                     { if (position_ >= 0) buffer_.SetNull(position_); }
 
             else if ((position_ >= 0)&&((maxSize_ >= value_.Length)||
                                        ((dataType_ == DataType.DT_TEXT)||(dataType_ == DataType.DT_NTEXT))))
@@ -1961,7 +1961,7 @@ namespace QuadeVik
                 if (!string.IsNullOrEmpty(currentVal))
                 {
 
-                    if (!currentVal.Contains(kvp.Key))
+                    if (Array.IndexOf(currentVal.Split(new char[] { ',' }), kvp.Key) < 0)
                     {
                         currentVal = currentVal + "," + kvp.Key;
                         SetCustomProperty(inputCol.CustomPropertyCollection, "InputType", currentVal);
@@ -2191,7 +2191,7 @@ namespace QuadeVik
                         SetCustomProperty(inColumn.CustomPropertyCollection, "PassThrough", "True");
                     }
 
-                    if (outputChanged) // If the outputs changed, 
+                    if (outputChanged && ((foundColumn != null) || inputs.Exists(x => passThruField.FieldName.Equals(x.Name)))) // If the outputs changed, 
                     { // we want to copy the passthroughs to the outputs as well.
                         foreach (IDTSOutput100 output in componentMetaData_.OutputCollection)
                         {

@@ -851,9 +851,10 @@ namespace QuadeVik {
 
             // Default to null if the string was not specified
             if (value_ == null) {
-                // A null value is written as a database null without checking position_, unlike
-                // the other branches.
-                buffer_.SetNull(position_);
+                // A null value is written as a database null, at a mapped position only.
+                if (position_ >= 0) {
+                    buffer_.SetNull(position_);
+                }
                 return;
             }
             // Fits within the size or has no size limit

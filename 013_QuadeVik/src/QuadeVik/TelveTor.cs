@@ -545,11 +545,13 @@ namespace QuadeVik
 
         protected void SetStringInBuffer(PipelineBuffer buffer_, int position_, DataType dataType_, int maxSize_, string value_)
         {
-            // A null value writes a database NULL, with no check on the position. TEXT and NTEXT
+            // A null value writes a database NULL at a mapped position. TEXT and NTEXT
             // are never truncated. Other types are cut to maxSize_, so "ABCDEFG" with maxSize_ 4
             // stores "ABCD".
             if (value_ == null)
-                buffer_.SetNull(position_);
+            {
+                if (position_ >= 0) buffer_.SetNull(position_);
+            }
             else if (position_ >= 0 && (value_.Length <= maxSize_ || (dataType_ == DataType.DT_TEXT || dataType_ == DataType.DT_NTEXT)))
                 buffer_.SetString(position_, value_); 
             else if (position_ >= 0)
