@@ -60,7 +60,8 @@ namespace DorneVan
             // Node text is converted back to the PascalCase keys used in the data maps.
             string fieldName = MDStringUtility.ToPascalCase(e.Node.Text);
             // A node under the roots always has a parent; its Tag holds the group name.
-            string colName = MDStringUtility.ToPascalCase(e.Node.Parent.Tag.ToString());
+            string colName = MDStringUtility.ToPascalCase(
+                (e.Node.Parent.Tag.Equals("SelectAll") ? e.Node : e.Node.Parent).Tag.ToString());
 
             // Nodes under Basic look up their real group through DefaultsFieldList.
             if (colName.Equals("DefaultFields"))
@@ -274,6 +275,8 @@ namespace DorneVan
         {
 	        // PreOutPutList is recreated here; later Set methods only add to it.
 	        PreOutPutList = new Dictionary<string, string>();
+	        // Without field nodes the tree has no roots to restore into.
+	        if (this.tvOutputCol.Nodes.Count < 2) return;
 
 	        // Check the already selected boxes so they remain checked.
 	        TreeNode basicNode = this.tvOutputCol.Nodes[0];
@@ -351,7 +354,8 @@ namespace DorneVan
 	        // Temp place for the selected nodes
 	        Dictionary<string, string> nodes = new Dictionary<string, string>();
 	        // Only Select All is scanned, since Basic only mirrors it.
-	        this.tvOutputCol.FindCheckedNodes(nodes, this.tvOutputCol.Nodes[1].Nodes);
+	        if (this.tvOutputCol.Nodes.Count > 1)
+	            this.tvOutputCol.FindCheckedNodes(nodes, this.tvOutputCol.Nodes[1].Nodes);
 
 	        // Each checked node.
 	        foreach (KeyValuePair<string, string> pair in nodes)
