@@ -312,11 +312,24 @@ namespace DorneVan {
 			else if (tries > Retries) {
 				componentMetaData_.FireError(0, componentMetaData_.Name, string.Format(LocalizedResources.GetString("prcError2"), serviceName_, exMsg), "", 0, out cancel);
 				return false;
+			} else if (IsShowStoppingFault(retVal)) {
+				// A fault without AbortOnFailure is only logged.
+				componentMetaData_.FireInformation(0, componentMetaData_.Name, string.Format(LocalizedResources.GetString("prcError2"), serviceName_, LastFaultCode), "", 0, ref fireAgain);
 			} else {
-				// Reached on success and also when a fault code that is not retried comes back
-				// with AbortOnFailure off.
+				// Reached on success.
 				double total = (DateTime.Now - timer).TotalSeconds;
 				componentMetaData_.FireInformation(0, componentMetaData_.Name, string.Format(LocalizedResources.GetString("prcStatus2"), total), "", 0, ref fireAgain);
+			}
+
+			// A failure without AbortOnFailure gives the rows of this batch empty results.
+			if (tries > Retries || IsShowStoppingFault(retVal)) {
+				OutputRecords = new OutputRecord[RecordCount];
+				for (int i = 0; i < RecordCount; i++) {
+					OutputRecords[i].Id = i;
+					OutputRecords[i].ResultCode = string.Empty;
+					OutputRecords[i].OutputFields = new List<RecField>();
+					OutputRecords[i].associatedParcels = new List<List<RecField>>();
+				}
 			}
 
 			TransactionResult = true;
