@@ -437,7 +437,7 @@ namespace QuadeVik
 
             // Keywords are matched case-insensitively, so "and", "And" and "&&" are equivalent.
             string token = tokens_[index_].Trim().ToUpper();
-            if (IsFieldName(fields_, token, out fldNo_))
+            if (IsFieldName(fields_, tokens_[index_].Trim(), out fldNo_) || IsFieldName(fields_, token, out fldNo_))
                 return eTokenTypes.Field;
 
             if (token == "AND" || token == "&&")

@@ -372,8 +372,8 @@ namespace QuadeVik
         /// </summary>
         private bool IsFieldName( EvalField[] fields_, string token_, out int fldName_ )
         {
-            // Only bracketed tokens longer than "[]" can be fields; the comparison is
-            // case-sensitive against the code, while the caller upper-cases the token.
+            // Only bracketed tokens longer than "[]" can be fields. The caller upper-cases the
+            // token, so an exact name is compared with the code ignoring case.
             if( token_.Length > 2 && token_.Substring(0, 1) == "[" && token_.Substring(token_.Length - 1, 1) == "]" )
             {
                 if (token_.Contains("*") || token_.Contains("?"))
@@ -397,7 +397,7 @@ namespace QuadeVik
                 {
                     for( int i = 0; i < fields_.Length; ++i )
                     {
-                        if( token_ == "[" + fields_[i].Code + "]" )
+                        if( string.Equals( token_, "[" + fields_[i].Code + "]", StringComparison.CurrentCultureIgnoreCase ) )
                         {
                             fldName_ = i;
                             return true;
@@ -441,8 +441,8 @@ namespace QuadeVik
             if( index_ >= tokens_.Length )
                 return eTokenTypes.EndOfExpression;
 
-            // Upper-casing lets operators be written in any case but means field codes must be
-            // upper case to match.
+            // Upper-casing lets operators be written in any case; exact field names are matched
+            // ignoring case.
             tokenUpper = tokens_[index_].Trim().ToUpper();
 
             if (IsFieldName(fields_, tokenUpper, out fldNo_))
