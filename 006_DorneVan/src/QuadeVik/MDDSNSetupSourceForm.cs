@@ -248,6 +248,14 @@ namespace QuadeVik
         {
             cbTable.Items.Clear();
 
+            // Credentials belong to the connection they were entered for; a refresh of the same
+            // connection (called with no sender) keeps them.
+            if (sender_ != null)
+            {
+                User = "";
+                Password = "";
+            }
+
             if (cbConnection.SelectedIndex >= 0)
             {
                 while (true)

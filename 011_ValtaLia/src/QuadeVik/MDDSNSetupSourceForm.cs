@@ -60,8 +60,8 @@ namespace QuadeVik
 
 		public string GetConnectionString()
 		{
-			// Credentials from the login prompt are appended to every later connection string for
-			// the life of the form, even after another connection is picked.
+			// Credentials from the login prompt are appended to every later connection string until
+			// another connection is picked.
 			if (User != "")
 			{
 				return string.Format("{0};User Id={1};Password={2}", Connections[cbConnection.SelectedIndex].ConnectionString, User, Password);
@@ -108,6 +108,13 @@ namespace QuadeVik
 		private void cbConnection_SelectedIndexChanged(System.Object sender_, System.EventArgs e_)
 		{
 			cbTable.Items.Clear();
+			// Credentials belong to the connection they were entered for; a refresh of the same
+			// connection (called with no sender) keeps them.
+			if (sender_ != null)
+			{
+				User = "";
+				Password = "";
+			}
 			if (cbConnection.SelectedIndex >= 0)
 			{
 				// Retries until the table list loads, the login prompt is cancelled or a non-login
