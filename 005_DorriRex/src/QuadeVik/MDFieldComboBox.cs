@@ -250,6 +250,7 @@ namespace QuadeVik
 
         if (!IsSpecialField() && !IsAllowedDataType(info_.DataType))
         {
+          if (Balloon != null) Balloon.Dispose();
           Balloon = new MDBalloonTip();
           Balloon.Parent = this;
           Balloon.Align = MDBalloonTip.eBalloonAlignment.BottomRight;

@@ -292,6 +292,8 @@ namespace QuadeVik
                 {
                     if (!IsAllowedDataType(fi.DataType))
                     {
+                        if (Balloon != null) Balloon.Dispose();
+
                         // Instantiate the balloon
                         Balloon = new MDBalloonTip();
                         Balloon.Parent = this;

@@ -292,6 +292,7 @@ namespace QuadeVik
           {
             if (! IsAllowedDataType(fieldInfo.DataType))
             {
+              if (Balloon != null) Balloon.Dispose();
               Balloon             = new MDBalloonTip();
 
               Balloon.Parent      = this;

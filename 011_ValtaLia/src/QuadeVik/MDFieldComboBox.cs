@@ -249,6 +249,10 @@ namespace QuadeVik
 					// match here only when their name is typed.
 					if(IsAllowedDataType(fld.DataType) == false)
 					{
+						if(this.Balloon != null)
+						{
+							this.Balloon.Dispose();
+						}
 						this.Balloon = new MDBalloonTip();
 						this.Balloon.Parent = this;
 						this.Balloon.Align  = MDBalloonTip.eBalloonAlignment.BottomRight;

@@ -240,6 +240,7 @@ namespace QuadeVik
 					if (!IsAllowedDataType(field.DataType))
 					{
 						//Show the balloon
+						if (Balloon != null) Balloon.Dispose();
 						Balloon = new MDBalloonTip();
 						Balloon.Parent = this;
 						Balloon.Align = MDBalloonTip.eBalloonAlignment.BottomRight;
