@@ -34,6 +34,8 @@ namespace QuadeVik
             // Spans the whole page, so at 90 degrees GradientColor1 is at the top, fading to
             // GradientColor2 at the bottom. A zero width or height makes LinearGradientBrush
             // throw.
+            if (this.Width <= 0 || this.Height <= 0)
+                return;
             Rectangle rectangleGradient = new Rectangle(0, 0, this.Width, this.Height);
             LinearGradientBrush lgbBackground = new LinearGradientBrush(rectangleGradient, GradientColor1, GradientColor2, GradientAngle);
             paintEvent_.Graphics.FillRectangle(lgbBackground, rectangleGradient);

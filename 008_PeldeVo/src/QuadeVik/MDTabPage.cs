@@ -34,6 +34,8 @@ namespace QuadeVik
 
     protected   override  void OnPaintBackground(PaintEventArgs paintEvent_)
     {
+      if (this.Width <= 0 || this.Height <= 0)
+        return;
       Rectangle            rect                   = new Rectangle(0, 0, this.Width, this.Height);
       LinearGradientBrush  paintBrush2            = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle);
 

@@ -26,6 +26,8 @@ namespace QuadeVik
 
         protected override void OnPaintBackground(PaintEventArgs paintEvent_)
         {
+            if (Width <= 0 || Height <= 0)
+                return;
             Rectangle rec = new Rectangle(0, 0, Width, Height);
             LinearGradientBrush brush = new LinearGradientBrush(rec, GradientColor1, GradientColor2, GradientAngle);
             paintEvent_.Graphics.FillRectangle(brush, rec);
