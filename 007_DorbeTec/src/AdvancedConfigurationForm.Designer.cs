@@ -581,7 +581,6 @@ namespace DorbeTec
             this.MinimizeBox = false;
             this.Name = "AdvancedConfigurationForm";
             this.Text = "Advanced Configuration";
-            this.Click += new System.EventHandler(this.cmdOk_Click);
             ((System.ComponentModel.ISupportInitialize)(this.edThreads)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.edTransactionSize)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.edRetries)).EndInit();
