@@ -630,7 +630,7 @@ namespace DorbeTec
             this.stSubNationalArea.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.stSubNationalArea.ForeColor = System.Drawing.SystemColors.ControlText;
             this.stSubNationalArea.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.stSubNationalArea.Location = new System.Drawing.Point(11, 85);
+            this.stSubNationalArea.Location = new System.Drawing.Point(11, 56);
             this.stSubNationalArea.Name = "stSubNationalArea";
             this.stSubNationalArea.Size = new System.Drawing.Size(136, 20);
             this.stSubNationalArea.TabIndex = 8;
@@ -651,7 +651,7 @@ namespace DorbeTec
             this.stSubAdministrativeArea.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.stSubAdministrativeArea.ForeColor = System.Drawing.SystemColors.ControlText;
             this.stSubAdministrativeArea.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.stSubAdministrativeArea.Location = new System.Drawing.Point(9, 56);
+            this.stSubAdministrativeArea.Location = new System.Drawing.Point(9, 85);
             this.stSubAdministrativeArea.Name = "stSubAdministrativeArea";
             this.stSubAdministrativeArea.Size = new System.Drawing.Size(138, 20);
             this.stSubAdministrativeArea.TabIndex = 7;
