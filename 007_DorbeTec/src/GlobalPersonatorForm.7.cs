@@ -423,6 +423,7 @@ namespace DorbeTec
         Data.Opts.PhoneVerificationOption = GlobalPersonatorData.ePhoneVerificationOption.Express;
 
       Data.Opts.DefaultCallingCode = cbPOptCalling.Text;
+      Data.Opts.PhoneTimeToWait = (int)nudPOptTimeToWait.Value;
     }
 
     private void SetPhoneError(ErrorInfo error_)
