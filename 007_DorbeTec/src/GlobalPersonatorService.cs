@@ -161,8 +161,8 @@ namespace DorbeTec
             return TryTransaction(componentMetaData_, new WebServiceFunction(SubmitGlobalPersonator), "PersonatorWorld");
         }
         /// <summary>
-        /// Sends each buffered record in turn and keeps every response open, then reads them all in
-        /// a second pass. Any exception ends the batch with its message as the error text, and
+        /// Sends each buffered record in turn and reads and closes each response before the next
+        /// request. Any exception ends the batch with its message as the error text, and
         /// OutputRecords is left untouched.
         /// </summary>
         private string SubmitGlobalPersonator()
@@ -193,18 +193,17 @@ namespace DorbeTec
                             string postData = js.Serialize(ltRequest);
                             streamWriter.Write(postData);
                         }
-                        ltRes[index] = request.GetResponse() as HttpWebResponse;
-                        dataStream.Close();
-                    }
-                    for (int index = 0; index < RecordCount; index++)
-                    {
-                        string responseDataString = null;
-                        using (var streamReader = new StreamReader(ltRes[index].GetResponseStream()))
+                        using (ltRes[index] = request.GetResponse() as HttpWebResponse)
                         {
-                            responseDataString = streamReader.ReadToEnd();
+                            dataStream.Close();
+                            string responseDataString = null;
+                            using (var streamReader = new StreamReader(ltRes[index].GetResponseStream()))
+                            {
+                                responseDataString = streamReader.ReadToEnd();
+                            }
+                            JavaScriptSerializer js1 = new JavaScriptSerializer();
+                            ltResponse[index] = js1.Deserialize<GlobalPersonatorJSONResponse>(responseDataString);
                         }
-                        JavaScriptSerializer js1 = new JavaScriptSerializer();
-                        ltResponse[index] = js1.Deserialize<GlobalPersonatorJSONResponse>(responseDataString);
                     }
                 }
                 catch (Exception ex)
@@ -222,7 +221,7 @@ namespace DorbeTec
                     GetOutputRecordFields(ltResponse[index].Phone, index);
                     GetOutputRecordFields(ltResponse[index].Email, index);
                     GetOutputRecordFields(ltResponse[index].Address, index);
-                    OutputRecords[index].Results = QuadeVik.LormeLix.Decode(ltResponse[index].Name.Results + ltResponse[index].Phone.Results + ltResponse[index].Address.Results + ltResponse[index].Name.Results + ltResponse[index].Email.Results);
+                    OutputRecords[index].Results = QuadeVik.LormeLix.Decode(ltResponse[index].Name.Results + "," + ltResponse[index].Phone.Results + "," + ltResponse[index].Address.Results + "," + ltResponse[index].Email.Results);
                 }
                 // The version is taken from the first response only.
                 if (ltResponse[0] != null)
@@ -323,13 +322,12 @@ namespace DorbeTec
                     result = string.Format(LocalizedResources.GetString("advWebServiceError1"), @"Phone", GetLastFaultCode(), this.GetLastFaultDescription(GetLastFaultCode()));
                     return false;
                 }
-                if (exceptionMessage != "")
+                if (exceptionMessage != "" || j > Retries)
                 {
                     result = string.Format(LocalizedResources.GetString("advWebServiceError2"), exceptionMessage);
                     return false;
                 }
-                // If every attempt returned false without throwing, this still reports success
-                // with j equal to Retries + 1 and zero seconds.
+                // Reached only when an attempt succeeded, with its index and time taken.
                 result = string.Format(LocalizedResources.GetString("advTestResultSuccess"), j, seconds);
             }
             catch (Exception ex)
