@@ -1022,7 +1022,7 @@ namespace PeldeVo
                         {
                             // Per-record results are read after AddRecord, so they describe the
                             // record just added.
-                            SetStringInBuffer(outputBuffers[outputPins[0]], procFld.resultPos, ResultFieldDataType, 254, profiler.GetResults(procFld.name));
+                            SetStringInBuffer(outputBuffers[outputPins[0]], procFld.resultPos, ResultFieldDataType, ResultFieldSize, profiler.GetResults(procFld.name));
                         }
                     }
                 }
