@@ -2091,7 +2091,8 @@ namespace PeldeVo
 							// A single click on Expected Contents opens the editor and drops the
 							// list at once, instead of needing a second click.
 							dgInputField.BeginEdit (true);
-							((ComboBox) dgInputField.EditingControl).DroppedDown = true;
+							if (dgInputField.EditingControl != null)
+								((ComboBox) dgInputField.EditingControl).DroppedDown = true;
 							break;
 
 						case (10):
