@@ -160,7 +160,7 @@ namespace QuadeVik
       else
       {
         FieldList.Add(new FieldInfo(fieldName_, 0, 0));
-        FieldList[Items.Count].Special = true;
+        FieldList[FieldList.Count - 1].Special = true;
 
         Items.Add(fieldName_);
       }
@@ -168,7 +168,9 @@ namespace QuadeVik
 
     public bool IsSpecialField()
     {
-      return (SelectedIndex >= 0 && SelectedIndex < Items.Count && FieldList[SelectedIndex].Special);
+      FieldInfo     fieldInfo;
+
+      return (SelectedIndex >= 0 && SelectedIndex < Items.Count && IsExistingField(Items[SelectedIndex].ToString(), out fieldInfo) && fieldInfo.Special);
     }
 
     public   void ShowBalloon(string caption_, string message_)
