@@ -103,7 +103,7 @@ namespace QuadeVik
         }
 
         /// <summary>
-        /// Each field is set up on a thread-pool thread, and the method blocks until every one has
+        /// Each field is set up on the calling thread, and the method blocks until every one has
         /// signalled its event. An empty array returns at once.
         /// </summary>
         protected void InitializeFieldObjects(FieldInfo[] fieldInfo_, List<FieldColumns> fieldList)
@@ -114,7 +114,7 @@ namespace QuadeVik
             {
                 eventArray[i] = new AutoResetEvent(false);
                 ThreadArgs threadArgs = new ThreadArgs(fieldInfo_[i], fieldList, eventArray[i]);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(InitializeFieldControls), threadArgs);
+                InitializeFieldControls(threadArgs);
             }
 
             // Wait for initializations
