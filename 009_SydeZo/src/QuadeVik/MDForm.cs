@@ -159,6 +159,7 @@ namespace QuadeVik
             {
 
 
+                if (Balloon != null) Balloon.Dispose();
                 Balloon = new MDBalloonTip();
                 Balloon.Parent = control_;
                 Balloon.Align = BalloolAlign;
@@ -169,9 +170,11 @@ namespace QuadeVik
 
                 // In order to handle the lifespan of the balloon, we raise the
                 // OnCloseBalloon event on certain other events raised by the parent control
-                if (!BalloonEventHandlerAdded)
                 {
                     BalloonEventHandlerAdded = true;
+                    control_.Move -= new EventHandler(OnCloseBalloonTip);
+                    control_.LostFocus -= new EventHandler(OnCloseBalloonTip);
+                    control_.MouseLeave -= new EventHandler(OnCloseBalloonTip);
                     control_.Move += new EventHandler(OnCloseBalloonTip);
                     control_.LostFocus += new EventHandler(OnCloseBalloonTip);
                     control_.MouseLeave += new EventHandler(OnCloseBalloonTip);
