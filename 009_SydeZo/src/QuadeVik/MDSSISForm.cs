@@ -95,7 +95,7 @@ namespace QuadeVik
         }
 
         /// <summary>
-        /// Each field is set up on a thread-pool thread, and the call blocks until every one has
+        /// Each field is set up on the calling thread, and the call blocks until every one has
         /// signalled its event, so all fields are ready on return. Empty input returns at once.
         /// </summary>
         protected void InitializeFieldObjects( FieldInfo[] fieldInfo_, List<FieldColumns> fieldList  )
@@ -106,7 +106,7 @@ namespace QuadeVik
             {
                 events[i] = new AutoResetEvent(false);
                 ThreadArgs thrdargs = new ThreadArgs(fieldInfo_[i], fieldList, events[i]);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(InitializeFieldControls), thrdargs);
+                InitializeFieldControls(thrdargs);
             }
 
             // WaitHandle.WaitAll would cap the count at 64 handles; waiting one at a time has no
@@ -154,8 +154,8 @@ namespace QuadeVik
  	        fieldInfo.Field.SetDefaultSize( fieldInfo.DefaultSize );
  	        fieldInfo.Field.SetFieldList( args.FieldList );
 
-            // Must be reached on every path or InitializeFieldObjects waits forever; an exception
-            // above skips it.
+            // Must stay the last step; an exception above leaves InitializeFieldObjects before
+            // its wait.
             args.EventStatus.Set();
  	        
         }
