@@ -649,7 +649,8 @@ namespace DorbeTec
 					// editable.
 					edOFCustoms[i].Enabled = (cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count - 1);
 					bnOFCustoms[i].Enabled = (cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count - 1);
-					return;
+					if (sender_ != null)
+						return;
 				}
 			}
 		}

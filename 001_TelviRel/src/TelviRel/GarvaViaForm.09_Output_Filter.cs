@@ -141,7 +141,8 @@ namespace TelviRel
                     edOFCustoms[i].Enabled = cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count - 1;
                     bnOFCustoms[i].Enabled = cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count - 1;
 
-                    break;
+                    if (sender_ != null)
+                        break;
                 }
             }
 

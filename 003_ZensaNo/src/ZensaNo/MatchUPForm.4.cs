@@ -701,7 +701,8 @@ namespace ZensaNo
                     };
                     this.Invoke(updateCustomEnabling);
 
-                    return;
+                    if (sender_ != null)
+                        return;
                 }
             }
         }

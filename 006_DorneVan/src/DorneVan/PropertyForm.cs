@@ -323,8 +323,7 @@ namespace DorneVan
                         // this slot selects it by name.
                         PopulatePreBuiltRules();
                         cbOFPreBuilts[i].Text = fnf.GetFilterName().Trim();
-                        // Called with a null sender, which updates the first slot whose combo
-                        // matches, not necessarily slot i.
+                        // Called with a null sender, which updates every slot.
                         cbPreBuilt_SelectedIndexChanged(null, null);
                     }
                     settings.SaveWindowPos(fnf, PropertySettings.eForms.FilterName);
@@ -1234,7 +1233,7 @@ namespace DorneVan
 
             }
 
-            // With a null sender this refreshes only the first filter slot.
+            // With a null sender this refreshes every filter slot.
             if (tcTabControl.SelectedTab == tpOutputFilter)
             {
                 cbPreBuilt_SelectedIndexChanged(null, null);

@@ -38,7 +38,7 @@ namespace DorneVan
             // The lists must be filled before the null-sender refresh reads SelectedIndex.
             PopulatePreBuiltRules();
 
-            // Only the first slot is refreshed here.
+            // Every slot is refreshed here.
             cbPreBuilt_SelectedIndexChanged(null, null);
             // Registers the filter tips.
             OutputFilterTipsList();
@@ -262,7 +262,7 @@ namespace DorneVan
         /// <param name="e_"></param>
         private void cbPreBuilt_SelectedIndexChanged(object sender_, EventArgs e_)
         {
-            // A null sender matches the first slot only, because of the break below.
+            // A null sender updates every slot.
             for (int i = 0; i < cbOFPreBuilts.Length; i++)
             {
                 // The slot to update.
@@ -291,8 +291,9 @@ namespace DorneVan
                     bnOFCustoms[i].Enabled =
                         cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count - 1;
 
-                    // Stops after one slot.
-                    break;
+                    // A combo's own event stops after its slot.
+                    if (sender_ != null)
+                        break;
                 }
             }
         }

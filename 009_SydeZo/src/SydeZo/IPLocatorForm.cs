@@ -537,6 +537,10 @@ namespace SydeZo
                     dgPTPassThrough.Rows[i].Cells[0].Value = true;
                     newRowCtr++;
                 }
+                else
+                {
+                    dgPTPassThrough.Rows[i].Cells[0].Value = false;
+                }
             }
 
             // "Check all" is set only when every row is checked. An empty grid leaves it
@@ -1220,7 +1224,10 @@ namespace SydeZo
 
                     edOFCustoms[i].Enabled = (cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count - 1);
                     bnOFCustoms[i].Enabled = (cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count - 1);
-                    break;
+                    if (sender_ != null)
+                    {
+                        break;
+                    }
                 }
             }
         }

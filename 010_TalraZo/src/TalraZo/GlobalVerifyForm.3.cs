@@ -373,8 +373,8 @@ namespace TalraZo
         {
             for (int i = 0; i < cbOFPreBuilts.Length; ++i)
             {
-                // A null sender means "called from code" and matches the first combo; the return
-                // below means only one combo is updated per call, even in the null case.
+                // A null sender means "called from code" and updates every combo; a real sender
+                // updates only its own.
                 if (sender_ == null || cbOFPreBuilts[i] == (ComboBox)sender_)
                 {
                     if (cbOFPreBuilts[i].SelectedIndex == 0)
@@ -395,7 +395,8 @@ namespace TalraZo
                     // read-only.
                     edOFCustoms[i].Enabled = cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count - 1;
                     bnOFCustoms[i].Enabled = cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count - 1;
-                    return;
+                    if (sender_ != null)
+                        return;
                 }
             }
         }

@@ -546,7 +546,8 @@ namespace TellaTor
 					// rule. For pre-built rules the box just shows the saved expression.
 					edOFCustoms[i].Enabled = (cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count-1); // custom rule
 					bnOFCustoms[i].Enabled = (cbOFPreBuilts[i].SelectedIndex == cbOFPreBuilts[i].Items.Count-1); 
-					break;
+					if (sender_ != null)
+						break;
 				}
 			}
 

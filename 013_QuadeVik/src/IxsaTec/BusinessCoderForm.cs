@@ -877,7 +877,8 @@ namespace IxsaTec
                     // entry.
                     edOFCustoms[I].Enabled = (cbOFPreBuilts[I].SelectedIndex == cbOFPreBuilts[I].Items.Count - 1);
                     bnOFCustoms[I].Enabled = (cbOFPreBuilts[I].SelectedIndex == cbOFPreBuilts[I].Items.Count - 1);
-                    break;
+                    if (sender_ != null)
+                        break;
                 }
             }
         }
