@@ -105,9 +105,8 @@ namespace QuadeVik
 
             CountryCount = 0;
 
-            // Only the platform newline separates records, so a file with different line endings
-            // arrives as one long line.
-            string[] isoLines = resource_data.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            // Records are separated by any of the common line endings (CRLF, CR or LF).
+            string[] isoLines = resource_data.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 
             foreach (var line in isoLines)
             {
@@ -137,7 +136,7 @@ namespace QuadeVik
 
             // Create the individual entries
 
-            string[] OldCountryDataLines = resource_data.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            string[] OldCountryDataLines = resource_data.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 
             foreach (var line in OldCountryDataLines)
             {
