@@ -76,13 +76,13 @@ namespace QuadeVik
             }
             /// <summary>
             /// The brackets stay in the pattern and everything is escaped except * (any run) and ?
-            /// (one character). For example, "[AB*]" becomes ^\[AB.*]$, which matches "[AB12]" but
-            /// not "[XAB]".
+            /// (one character), and case is ignored. For example, "[AB*]" becomes ^\[AB.*]$, which
+            /// matches "[AB12]" and "[ab12]" but not "[XAB]".
             /// </summary>
             public EvalItem(string field_)
             {
                 Type = eTypes.WildcardField;
-                WildCardField = new Regex("^" + Regex.Escape(field_).Replace(@"\*", ".*").Replace(@"\?", ".") + "$");
+                WildCardField = new Regex("^" + Regex.Escape(field_).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase);
             }
         }
 

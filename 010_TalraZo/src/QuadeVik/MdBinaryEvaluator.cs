@@ -212,7 +212,7 @@ namespace QuadeVik
                         if (fltFieldNumber >= 0)
                             newItem = new EvalItem(fltFieldNumber);
                         else
-                            newItem = new EvalItem(tokens[i]);
+                            newItem = new EvalItem(tokens[i].Trim().ToUpper());
                         break;
                     case eTokenTypes.And:
                         newItem = new EvalItem(EvalItem.eOperators.And);
