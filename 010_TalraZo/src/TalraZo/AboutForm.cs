@@ -35,9 +35,9 @@ namespace TalraZo
             var regEmail = new Regex(@".*[@].*[.].*", RegexOptions.IgnoreCase | RegexOptions.Multiline);
             var m = regEmail.Match(lkAddress.Text);
             if (m.Success) lkAddress.Links.Add(m.Groups[0].Index, m.Groups[0].Length, GetLocalizedString("abtEmail"));
-            // Finds the first line with at least two dots; if the e-mail line also matches, the
-            // same text range gets a second link.
-            var regWebSite = new Regex(@".*[.].*[.].*", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+            // Finds the first line without an @ that has at least two dots, so it never covers
+            // the e-mail line.
+            var regWebSite = new Regex(@"^(?!.*@).*[.].*[.].*", RegexOptions.IgnoreCase | RegexOptions.Multiline);
             m = regWebSite.Match(lkAddress.Text);
             if (m.Success) lkAddress.Links.Add(m.Groups[0].Index, m.Groups[0].Length, GetLocalizedString("abtWebSite"));
 
