@@ -92,10 +92,10 @@ namespace TalraZo
             // Same guard for batch size: a stored value under the minimum of 10 keeps the designer
             // default of 100.
             edTransactionSize.Value = (decimal)Settings.RecordsPerTransmission > edTransactionSize.Maximum || (decimal)Settings.RecordsPerTransmission < edTransactionSize.Minimum ? (decimal)edTransactionSize.Value : (decimal)Settings.RecordsPerTransmission;
-            // Timeout and retries are assigned without a range check, so a stored value outside
-            // 1..600 or 0..30 makes the NumericUpDown throw here.
-            edTimeOut.Value = (decimal)Settings.TimeOut;
-            edRetries.Value = (decimal)Settings.Retries;
+            // Timeout and retries use the same guard, so a stored value outside 1..600 or 0..30
+            // keeps the designer default.
+            edTimeOut.Value = (decimal)Settings.TimeOut > edTimeOut.Maximum || (decimal)Settings.TimeOut < edTimeOut.Minimum ? (decimal)edTimeOut.Value : (decimal)Settings.TimeOut;
+            edRetries.Value = (decimal)Settings.Retries > edRetries.Maximum || (decimal)Settings.Retries < edRetries.Minimum ? (decimal)edRetries.Value : (decimal)Settings.Retries;
 
             cbAbortOnFailure.Checked = Settings.AbortOnFailure;
 
