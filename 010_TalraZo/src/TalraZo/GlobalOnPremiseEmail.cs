@@ -145,7 +145,7 @@ namespace TalraZo
 				try
 				{
 					// If the service returns more records than were sent, the loop runs past
-					// OutputRecords, and the exception is swallowed by the empty catch below.
+					// OutputRecords, and the exception message is returned by the catch below.
 					if (maxRecords < JSONResponse.Records.Length)
 					{
 						maxRecords = JSONResponse.Records.Length;
@@ -167,7 +167,10 @@ namespace TalraZo
 						}
 					}
 				}
-				catch { }
+				catch (Exception ex)
+				{
+					return (ex.Message);
+				}
 				return JSONResponse.TransmissionResults.Trim();
 			}
 			return "";

@@ -151,7 +151,7 @@ namespace TalraZo
 				try
 				{
 					// A null Records array keeps maxRecords at the sent count; the loop then
-					// throws, and the empty catch ends mapping.
+					// throws, and the catch returns the error text.
 					if (JSONResponse.Records != null && maxRecords < JSONResponse.Records.Length)
 					{
 						maxRecords = JSONResponse.Records.Length;
@@ -169,7 +169,10 @@ namespace TalraZo
 						}
 					}
 				}
-				catch { }
+				catch (Exception ex)
+				{
+					return (ex.Message);
+				}
 				// This is reached only with an empty transmission result, so it returns an empty
 				// string.
 				return JSONResponse.TransmissionResults.Trim();

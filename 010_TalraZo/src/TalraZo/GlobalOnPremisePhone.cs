@@ -156,8 +156,9 @@ namespace TalraZo
 						OutputRecords[j].Results = QuadeVik.LormeLix.Decode(globalPhoneJsonResponse.Records[j].Results);
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
+					return ex.Message;
 				}
 				// A blank string here tells TryTransaction the call succeeded.
 				return globalPhoneJsonResponse.TransmissionResults.Trim();
