@@ -214,8 +214,8 @@ namespace TalraZo
                 try
                 {
                     // CountMax only grows to the reply's record count, so indexes can go beyond
-                    // the input buffer; the silent catch below then ends the mapping early and
-                    // leaves the remaining outputs as they were.
+                    // the input buffer; the catch below then returns the error text as the
+                    // fault.
                     if (response.Records != null && CountMax < response.Records.Length)
                         CountMax = response.Records.Length;
                     for (int count = 0; count < CountMax; count++)
@@ -230,9 +230,9 @@ namespace TalraZo
                         OutputRecords[count].Results = QuadeVik.LormeLix.Decode(response.Records[count].Results);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    return ex.Message;
                 }
                 this.Version = response.Version;
                 LastFaultCode = response.TransmissionResults.Trim();

@@ -176,8 +176,8 @@ namespace TalraZo
 					{
 						recordCount_ = responseObject.Records.Length;
 					}
-					// recordCount_ may be greater than this array; the extra records throw and are
-					// swallowed, and results already written are kept.
+					// recordCount_ may be greater than this array; the extra records throw and the
+					// catch returns the error text as the fault.
 					OutputRecords = new OutputRecord[RecordCount];
 					for (int i = 0; i < recordCount_; i++)
 					{
@@ -188,7 +188,10 @@ namespace TalraZo
 						OutputRecords[i].Results = QuadeVik.LormeLix.Decode(responseObject.Records[i].Results);
 					}
 				}
-				catch (Exception) { }
+				catch (Exception ex)
+				{
+					return ex.Message;
+				}
 				TimeSpan elapsedTime = System.DateTime.Now - t2;
 				double timeConsumed = elapsedTime.TotalSeconds;
 				if (ComponentMetaData != null)

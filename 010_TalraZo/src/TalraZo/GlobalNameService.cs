@@ -162,8 +162,8 @@ namespace TalraZo
                         OutCnt = response.Records.Length;
 
                     // OutputRecords is not reallocated here, so it must already be sized by the
-                    // base class for at least OutCnt records. Any exception inside the loop is
-                    // swallowed by the empty catch and stops the mapping at that record.
+                    // base class for at least OutCnt records. Any exception inside the loop stops
+                    // the mapping and the catch returns its text as the fault.
                     for (int i = 0; i < OutCnt; i++)
                     {
                         OutputRecords[i].OutputFields = new List<RecField>();
@@ -178,8 +178,9 @@ namespace TalraZo
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    return ex.Message;
                 }
                 this.Version = response.Version;
                 // The empty string after trimming marks a successful batch.

@@ -144,8 +144,8 @@ namespace TalraZo
                 try
                 {
                     // If the response holds more records than were sent, indexing OutputRecords
-                    // below runs past its end. The empty catch then drops the records from that
-                    // point on without any sign.
+                    // below runs past its end. The catch then returns the error text as the
+                    // fault, so the batch is not treated as a success.
                     if (OutCnt < response.Records.Length)
                         OutCnt = response.Records.Length;
 
@@ -160,8 +160,9 @@ namespace TalraZo
                         OutputRecords[i].Results = QuadeVik.LormeLix.Decode(response.Records[i].Results);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    return ex.Message;
                 }
                 this.Version = response.Version;
                 // On a successful batch this is the empty string after trimming, which callers
