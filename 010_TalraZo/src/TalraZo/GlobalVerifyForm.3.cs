@@ -78,6 +78,10 @@ namespace TalraZo
                         this.PreOutPutList.Add(fieldName, fieldName);
                     }
                 }
+                else
+                {
+                    this.dgPTPassThrough.Rows[rowIter].Cells[0].Value = false;
+                }
 
                 // Called for every row, checked or not, so the description cell and read-only
                 // state reflect the current input and output field mappings.
@@ -255,7 +259,7 @@ namespace TalraZo
             {
                 // PreOutPutList is keyed by the control name here, but by field name for
                 // pass-through fields.
-                PreOutPutList.Add(this.FilterObjects[0].Control, this.Data.Filter.OutputFields[0].FieldName);
+                PreOutPutList[this.FilterObjects[0].Control] = this.Data.Filter.OutputFields[0].FieldName;
             }
 
             for (int i = 0; i < edOFNames.Length; ++i)
