@@ -14,7 +14,7 @@ namespace QuadeVik
             StringBuilder builder = new StringBuilder();
             if (str_ != null)
             {
-                str_ = new string(str_.Where(c => !char.IsControl(c)).ToArray());
+                str_ = new string(str_.Where(c => !char.IsControl(c) || c == '\t' || c == '\n' || c == '\r').ToArray());
                 for (int index = 0; index < str_.Length; index++)
                 {
                     if (str_[index] == '\t' || str_[index] == '\n' || str_[index] == '\r' || str_[index] >= ' ')

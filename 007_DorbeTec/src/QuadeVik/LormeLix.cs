@@ -16,10 +16,9 @@ namespace QuadeVik
             StringBuilder str_result_ = new StringBuilder();
             if (str_ != null)
             {
-                // char.IsControl is true for tab, line feed and carriage return, so these are
-                // dropped here along with every other control character.
+                // Every control character but tab, line feed and carriage return is dropped here.
                 str_ = (new string(str_
-                    .Where(c => !char.IsControl(c))
+                    .Where(c => !char.IsControl(c) || c == '\x0009' || c == '\x000a' || c == '\x000d')
                     .ToArray()));
                 for (int i = 0; i < str_.Length; i++)
                 {

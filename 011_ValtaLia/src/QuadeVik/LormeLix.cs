@@ -15,8 +15,8 @@ namespace QuadeVik
             // strip out control characters and non-printable characters:
             if (str_ != null)
             {
-                // Remove control characters (code 13, 15, etc.)
-                str_ = new string(str_.Where(c => !char.IsControl(c)).ToArray());
+                // Remove control characters (code 15, etc.), keeping tab, line feed and carriage return
+                str_ = new string(str_.Where(c => !char.IsControl(c) || c == (char)9 || c == (char)10 || c == (char)13).ToArray());
 
                 for (int i = 0; i < str_.Length; i++)
                 {

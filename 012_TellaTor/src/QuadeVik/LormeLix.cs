@@ -10,13 +10,11 @@ namespace QuadeVik {
 		public static string Encode(string str_) {
 			StringBuilder sb = new StringBuilder();
 			if (str_ != null) {
-				// Remove All Control Characters
-				str_ = new string(str_.ToCharArray().Where(c => !char.IsControl(c)).ToArray());
+				// Remove All Control Characters but tab, line feed and carriage return
+				str_ = new string(str_.ToCharArray().Where(c => !char.IsControl(c) || c == '\x9' || c == '\xA' || c == '\xD').ToArray());
 				// Check For Invalid XML Unicode Characters
 				for (int i = 0; i < str_.Length; i++) {
 					char ch = str_[i];
-					// Tab, line feed and carriage return pass this test, but they are control
-					// characters, so the filter above has already removed them.
 					if (ch == '\x9' || ch == '\xA' || ch == '\xD' || (ch >= '\x20')) {
 						sb.Append(ch);
 					} else if (i > 0 || i == str_.Length - 1) {

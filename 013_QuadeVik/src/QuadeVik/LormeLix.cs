@@ -17,9 +17,9 @@ namespace QuadeVik
 			
 			if (str_ == null) return stringBuilder.ToString();
 			
-			// char.IsControl covers U+0000–U+001F and U+007F–U+009F, so every remaining character
-			// is at least 32.
-			str_ = new string(str_.Where(c => !char.IsControl(c)).ToArray());
+			// char.IsControl covers U+0000–U+001F and U+007F–U+009F; of these only tab, line feed
+			// and carriage return are kept.
+			str_ = new string(str_.Where(c => !char.IsControl(c) || c == '\t' || c == '\n' || c == '\r').ToArray());
 			
 			//スペース関連の処理追加
 			for (int i = 0; i < str_.Length; i++)
