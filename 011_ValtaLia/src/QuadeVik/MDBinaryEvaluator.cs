@@ -129,7 +129,7 @@ namespace QuadeVik
 				Type = eTypes.WildcardField;
 				// Escaping first turns * into \* and ? into \?, which are then swapped for .* and
 				// . so only those two act as wildcards.
-				WildCardField = new Regex( "^" + Regex.Escape( field_ ).Replace( @"\*", ".*" ).Replace( @"\?", "." ) + "$" );
+				WildCardField = new Regex( "^" + Regex.Escape( field_ ).Replace( @"\*", ".*" ).Replace( @"\?", "." ) + "$", RegexOptions.IgnoreCase );
 			}
 			#endregion
 		}
@@ -299,9 +299,9 @@ namespace QuadeVik
 					default:
 						throw new Exception(string.Format( GetLocalizedString("expError5","Unidentified identifier: \"{0}\"" ), tokens[i] ));
 				}
-				// Field here means an indexed field only; a WildcardField item goes down the
-				// operator path and uses its Operator value, which defaults to Or.
-				if( item.Type == EvalItem.eTypes.Field )
+				// Indexed and wildcard fields both go straight to the evaluation stack; only
+				// operators pass through opStack.
+				if( item.Type == EvalItem.eTypes.Field || item.Type == EvalItem.eTypes.WildcardField )
 				{
 					EvalStack.Push( item );
 				}
@@ -363,8 +363,8 @@ namespace QuadeVik
 			return ret;
 		}
 		/// <summary>
-		/// Tokens arrive upper-cased from TokenType, so a Code holding lower-case letters never
-		/// matches here. A wildcard only counts as a field if at least one Code matches it.
+		/// Tokens arrive upper-cased from TokenType, so Codes are compared without regard to
+		/// case. A wildcard only counts as a field if at least one Code matches it.
 		/// </summary>
 		private bool IsFieldName(EvalField[] fields_, string token_, out int fldName_ )
 		{
@@ -376,7 +376,7 @@ namespace QuadeVik
 					Regex regEx = new Regex("^" + Regex.Escape(token_)
 						.Replace(@"\*", ".*")
 						.Replace(@"\?", ".")
-						+ "$");
+						+ "$", RegexOptions.IgnoreCase);
 					for (int i = 0; i < fields_.Length; i++)
 					{
 						if ( regEx.Match( "[" + fields_[i].Code + "]" ).Success )
@@ -390,7 +390,7 @@ namespace QuadeVik
 				{
 					for( int i =0; i < fields_.Length; i++ )
 					{
-						if( token_ == "[" + fields_[i].Code + "]" )
+						if( string.Equals( token_, "[" + fields_[i].Code + "]", StringComparison.CurrentCultureIgnoreCase ) )
 						{
 							fldName_ = i;
 							return true;

@@ -55,7 +55,7 @@ namespace QuadeVik
 			public EvalItem(string field_)
 			{
 				Type = eTypes.WildcardField;
-				WildCardField = new Regex("^" + Regex.Escape(field_).Replace("\\*", ".*").Replace("\\?", ".") + "$");
+				WildCardField = new Regex("^" + Regex.Escape(field_).Replace("\\*", ".*").Replace("\\?", ".") + "$", RegexOptions.IgnoreCase);
 			}
 		}
 
@@ -203,7 +203,7 @@ namespace QuadeVik
 						throw new Exception(String.Format(GetLocalizedString("expError5", "Unidentified identifier: \"{0}\""), Tokens[i]));
 				}
 
-				if (EvalItem.Type == EvalItem.eTypes.Field)
+				if (EvalItem.Type == EvalItem.eTypes.Field || EvalItem.Type == EvalItem.eTypes.WildcardField)
 				{
 					EvalStack.Push(EvalItem);
 				}
@@ -321,7 +321,7 @@ namespace QuadeVik
 			{
 				if (token_.Contains("*") || token_.Contains("?"))
 				{
-					Regex regEx = new Regex("^" + Regex.Escape(token_).Replace("\\*", ".*").Replace("\\?", ".") + "$");
+					Regex regEx = new Regex("^" + Regex.Escape(token_).Replace("\\*", ".*").Replace("\\?", ".") + "$", RegexOptions.IgnoreCase);
 				
 					for (int i=0; i<fields_.Length; i++)
 					{
@@ -336,7 +336,7 @@ namespace QuadeVik
 				{
 					for (int i=0; i<fields_.Length; i++)
 					{
-						if (token_ == "[" + fields_[i].Code + "]")
+						if (string.Equals(token_, "[" + fields_[i].Code + "]", StringComparison.CurrentCultureIgnoreCase))
 						{
 							fldName_ = i;
 							return true;
