@@ -141,7 +141,7 @@ namespace QuadeVik
 				this.FieldList.Add(new FieldInfo(fieldName_, DataType.DT_EMPTY, 0));
 				// A special entry is marked Special so that IsSpecialField can tell it apart from
 				// a real column.
-				this.FieldList[this.Items.Count].Special = true;
+				this.FieldList[this.FieldList.Count - 1].Special = true;
 				this.Items.Add(fieldName_);
 			}
 		}
@@ -149,7 +149,8 @@ namespace QuadeVik
 		{
 			return((this.SelectedIndex >= 0) &&
 					(this.SelectedIndex < this.Items.Count) &&
-					(this.FieldList[this.SelectedIndex].Special == true));
+					this.FieldList.Exists(f => f.Special == true &&
+						f.FieldName == (string)this.Items[this.SelectedIndex]));
 		}
 
 		public void ShowBalloon(string caption_, string message_)
