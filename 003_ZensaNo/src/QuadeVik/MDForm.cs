@@ -71,8 +71,8 @@ namespace QuadeVik
     protected override void OnPaintBackground(PaintEventArgs paintEvent_)
     {
       Rectangle brush = new Rectangle(0, 0, this.Width, this.Height);
-      System.Drawing.Drawing2D.LinearGradientBrush gradient = new System.Drawing.Drawing2D.LinearGradientBrush(brush, GradientColor1, GradientColor2, GradientAngle);
-      paintEvent_.Graphics.FillRectangle(gradient, brush);
+      using (System.Drawing.Drawing2D.LinearGradientBrush gradient = new System.Drawing.Drawing2D.LinearGradientBrush(brush, GradientColor1, GradientColor2, GradientAngle))
+        paintEvent_.Graphics.FillRectangle(gradient, brush);
     }
 
     private void InitializeComponent()

@@ -104,8 +104,8 @@ namespace QuadeVik
             // Paints the whole form size, not only the client area. ResizeRedraw in the
             // constructor makes a resize repaint the full gradient.
             Rectangle form = new Rectangle(0, 0, Width, Height);
-            LinearGradientBrush background = new LinearGradientBrush(form, GradientColor1, GradientColor2, GradientAngle);
-            paintEvent_.Graphics.FillRectangle(background, form);
+            using (LinearGradientBrush background = new LinearGradientBrush(form, GradientColor1, GradientColor2, GradientAngle))
+                paintEvent_.Graphics.FillRectangle(background, form);
         }
 
         private void InitializeComponent()

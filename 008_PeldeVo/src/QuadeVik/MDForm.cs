@@ -108,8 +108,8 @@ namespace QuadeVik
             // The gradient spans the full form size, from GradientColor1 to GradientColor2 at
             // GradientAngle degrees.
             Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
-            LinearGradientBrush gbrush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle);
-            paintEvent_.Graphics.FillRectangle(gbrush, rect);
+            using (LinearGradientBrush gbrush = new LinearGradientBrush(rect, GradientColor1, GradientColor2, GradientAngle))
+                paintEvent_.Graphics.FillRectangle(gbrush, rect);
         }
 
         void InitializeComponent()

@@ -110,8 +110,8 @@ namespace QuadeVik
         protected override void OnPaintBackground( PaintEventArgs paintEvent_ )
         {
             Rectangle rect = new Rectangle( 0, 0, Width, Height );
-            System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush( rect, GradientColor1, GradientColor2, GradientAngle );
-            paintEvent_.Graphics.FillRectangle( brush, rect );
+            using ( System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush( rect, GradientColor1, GradientColor2, GradientAngle ) )
+                paintEvent_.Graphics.FillRectangle( brush, rect );
         }
 
         private void InitializeComponent()

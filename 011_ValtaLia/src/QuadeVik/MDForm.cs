@@ -77,8 +77,8 @@ namespace QuadeVik
 		protected override void OnPaintBackground(PaintEventArgs paintEvent_)
 		{
 			Rectangle	rDrawArea = new Rectangle(0, 0, Width, Height);
-			LinearGradientBrush background = new LinearGradientBrush(rDrawArea, GradientColor1, GradientColor2, GradientAngle);
-			paintEvent_.Graphics.FillRectangle(background, rDrawArea);
+			using (LinearGradientBrush background = new LinearGradientBrush(rDrawArea, GradientColor1, GradientColor2, GradientAngle))
+				paintEvent_.Graphics.FillRectangle(background, rDrawArea);
 		}
 
 		private void InitializeComponent()
