@@ -858,8 +858,8 @@ namespace QuadeVik {
                 return;
             }
             // Fits within the size or has no size limit
-            else if (position_ >= 0 && maxSize_ >= value_.Length || 
-                dataType_ == DataType.DT_TEXT || dataType_ == DataType.DT_NTEXT) {
+            else if (position_ >= 0 && (maxSize_ >= value_.Length || 
+                dataType_ == DataType.DT_TEXT || dataType_ == DataType.DT_NTEXT)) {
                 buffer_.SetString(position_, value_);
             }
             // Truncate
@@ -1882,9 +1882,9 @@ namespace QuadeVik {
 
                 // Append the input type label to the existing input fields
                 if (!String.IsNullOrEmpty(_value)) {
-                    // Contains is a substring test, so a label that is part of an existing one,
-                    // such as "Name" inside "FirstName", is not appended again.
-                    if (!_value.Contains(inputField.Key)) {
+                    // Each stored label is compared whole, so a label that is only part of an
+                    // existing one, such as "Name" inside "FirstName", is still appended.
+                    if (Array.IndexOf(_value.Split(','), inputField.Key) < 0) {
                         _value += "," + inputField.Key;
                         SetCustomProperty(_inputCol.CustomPropertyCollection, "InputType", _value);
                     }
@@ -2176,7 +2176,7 @@ namespace QuadeVik {
                     }
 
                     // If the output mapping changed we need to find those columns and update their outputs
-                    if (outputChanged) {
+                    if (outputChanged && (_col != null || _inputColumns.Exists(col => _passThru.FieldName.Equals(col.Name)))) {
                         foreach (IDTSOutput100 componentOutput in componentMetaData_.OutputCollection) {
                             if (!componentOutput.Name.Equals(excludedOutputName)) {
                                 // Appends a new column to every output except excludedOutputName,
@@ -2192,8 +2192,7 @@ namespace QuadeVik {
                                 }
                                 // otherwise use the virtual column to figure out some parameters.
                                 else {
-                                    // If the upstream column is missing as well, _col is null and
-                                    // this line throws.
+                                    // Reached only when the upstream column was found above.
                                     outCol.SetDataTypeProperties(_col.DataType, _col.Length, _col.Precision, _col.Scale, _col.CodePage);
                                 }
                                 // Save the rest of the column properties
