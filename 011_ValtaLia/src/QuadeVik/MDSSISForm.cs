@@ -143,7 +143,7 @@ namespace QuadeVik
 		}
 
 		/// <summary>
-		/// Fills pickers in parallel on pool threads and blocks until every one has signalled its
+		/// Fills pickers on the UI thread and blocks until every one has signalled its
 		/// event.
 		/// </summary>
 		protected void InitializeFieldObjects(FieldInfo[] fieldInfo_, List<FieldColumns> fieldList)
@@ -157,8 +157,8 @@ namespace QuadeVik
 				eventStatus[i] = new AutoResetEvent(false);
 				ThreadArgs thrdargs = new ThreadArgs(fieldInfo_[i], fieldList, eventStatus[i]);
 
-				// The struct is boxed here, so each work item gets its own copy of the arguments.
-				ThreadPool.QueueUserWorkItem(new WaitCallback(InitializeFieldControls),thrdargs);
+				// The struct is boxed here, so each call gets its own copy of the arguments.
+				InitializeFieldControls(thrdargs);
 			}
 
 			// Waiting on each event in turn still waits for all; order does not matter.
@@ -167,8 +167,8 @@ namespace QuadeVik
 		}
 
 		/// <summary>
-		/// Pool thread body for one picker; it sets the event only after the last call, so an
-		/// exception would leave the wait above blocked.
+		/// UI thread body for one picker; it sets the event only after the last call, so an
+		/// exception leaves InitializeFieldObjects before its wait.
 		/// </summary>
 		private void InitializeFieldControls(object thrdargs)
 		{
