@@ -60,8 +60,8 @@ namespace QuadeVik
         {
             int YLocation = dataGrid.Location.Y + 6;
             // The X position assumes the column is the grid's last one: for a 400-wide grid with
-            // an 80-wide column the box lands at 332.
-            int XLocation = dataGrid.Width - dataGrid.Columns[col].Width + 12;
+            // an 80-wide column the box lands 332 right of the grid's left edge.
+            int XLocation = dataGrid.Location.X + dataGrid.Width - dataGrid.Columns[col].Width + 12;
             chkCtrl.Location = new Point(XLocation, YLocation);
         }
 

@@ -46,7 +46,7 @@ namespace QuadeVik
 				point.X = cellBounds_.Left - 1 + cellBounds_.Width/2;
 				point.Y = cellBounds_.Top - 1 +cellBounds_.Height/2;
 
-				if( ReadOnly && value_ != null && (bool)value_ == true )
+				if( ReadOnly && value_ is bool && (bool)value_ == true )
 				{
 					point.X -= CheckBoxRenderer.GetGlyphSize(graphics_, CheckBoxState.CheckedDisabled).Width/2;
 					point.Y -= CheckBoxRenderer.GetGlyphSize(graphics_, CheckBoxState.CheckedDisabled).Height/2;
@@ -163,7 +163,7 @@ namespace QuadeVik
 		public static void SetHeaderBoxLocation(DataGridView dataGrid, int col, CheckBox chkCtrl)
 		{
             int cellTop = dataGrid.Location.Y + 6;
-            int cellLeft = dataGrid.Width - dataGrid.Columns[col].Width + 12;
+            int cellLeft = dataGrid.Location.X + dataGrid.Width - dataGrid.Columns[col].Width + 12;
 			chkCtrl.Location = new Point(cellLeft, cellTop);
 		}
 		public static void FillCheckBoxState(DataGridView dataGrid, int col, CheckBox chkCtrl) 
