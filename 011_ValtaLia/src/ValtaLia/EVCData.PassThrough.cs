@@ -34,7 +34,7 @@ namespace ValtaLia
 			{
 				// Just pass all the data through.
 				for(int c = 0; c < PassThroughFields.Length; c++) {
-					if(OutputMappings[outPin_, c] >= 0) {
+					if((OutputMappings != null) && (OutputMappings[outPin_, c] >= 0)) {
 						// Web service rows are captured earlier and written later. Columns are
 						// indexed in PassThroughFields order, so that order must match the order
 						// used when the row was built.
