@@ -733,9 +733,10 @@ namespace ValtaLia
             // A slot claimed but not yet sent still holds fewer records than PutRecord needs to
             // trigger a send. It is submitted here on the calling thread. Any other slot claimed
             // by WaitAny is sent here too; an empty slot returns at once because RecordCount is 0.
+            bool finalResult = true;
             if (CurrentThread != -1)
             {
-                WSSubmitTransaction(componentMetaData_, inBuffer_, outputBuffers_, outputPins_, CurrentThread);
+                finalResult = WSSubmitTransaction(componentMetaData_, inBuffer_, outputBuffers_, outputPins_, CurrentThread);
             }
 
             // WaitAll is only called when the list is non-empty, so nothing is waited on when no
@@ -750,6 +751,8 @@ namespace ValtaLia
                 if (!WebService[i].GetSubmissionResult())
                     throw new Exception("Error detected in SubmitTransmission");
             }
+            if (!finalResult)
+                throw new Exception("Error detected in SubmitTransmission");
             return true;
         }
         public bool WSSubmitTransaction(IDTSComponentMetaData100 componentMetaData_, PipelineBuffer inBuffer_, PipelineBuffer[] outputBuffers_, int[] outputPins_, int currentThread_)
