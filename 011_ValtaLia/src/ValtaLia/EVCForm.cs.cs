@@ -291,18 +291,20 @@ namespace ValtaLia {
 					}
 					edOFCustoms[ i ].Enabled = cbOFPreBuilts[ i ].SelectedIndex == cbOFPreBuilts[ i ].Items.Count - 1 ;
 					bnOFCustoms[ i ].Enabled = cbOFPreBuilts[ i ].SelectedIndex == cbOFPreBuilts[ i ].Items.Count - 1 ;
-					break;
+					if ( sender_ != null ) {
+						break;
+					}
 				}
 			}
-			// These community-mode settings run after the per-row step, so they override the
-			// custom-box enabling done above.
+			// These community-mode settings run after the per-row step; the custom boxes stay
+			// enabled only when their row has the Custom entry selected.
 			cbOFResultCode.Enabled = !Settings.IsCommunityMode();
 			bnOFEmptyResults.Enabled = !Settings.IsCommunityMode();
 			for ( int i = 0; i < edOFNames.Length; i++ ) {
 				edOFNames[ i ].Enabled = !Settings.IsCommunityMode();
 				cbOFPreBuilts[ i ].Enabled = !Settings.IsCommunityMode();
-				edOFCustoms[ i ].Enabled = !Settings.IsCommunityMode();
-				bnOFCustoms[ i ].Enabled = !Settings.IsCommunityMode();
+				edOFCustoms[ i ].Enabled = !Settings.IsCommunityMode() && cbOFPreBuilts[ i ].SelectedIndex == cbOFPreBuilts[ i ].Items.Count - 1;
+				bnOFCustoms[ i ].Enabled = !Settings.IsCommunityMode() && cbOFPreBuilts[ i ].SelectedIndex == cbOFPreBuilts[ i ].Items.Count - 1;
 			}
 			// first output name is always enabled
 			edOFNames[ 0 ].Enabled = true ;
