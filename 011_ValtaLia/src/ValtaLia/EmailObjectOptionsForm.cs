@@ -11,6 +11,7 @@ namespace ValtaLia
         private QuadeVik.MDSSISDataStore.ErrorInfo Error ;
         private QuadeVik.MDSSISForm.FieldInfo[] EmailInfoObjects; 
         private String queryCustomerRet = String.Empty;
+        private bool timeToWaitLoaded = false;
 
         public EmailObjectOptionsForm(Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSComponentMetaData100 componentMetaData_, ref EVCData data_, EVCSettings settings_)
         {
@@ -163,10 +164,14 @@ namespace ValtaLia
                 }
                 Error = null;
             }
-            // This runs on every activation, not only the first, so the spinner is reloaded from
-            // Settings each time the form regains focus. The designer limits it to the range 5 to
+            // The spinner is loaded from Settings on the first activation only, so edits survive
+            // the form regaining focus. The designer limits it to the range 5 to
             // 45, with a default of 25.
-            nudPOptTimeToWait.Value = (decimal) Settings.EmailTimeToWait;
+            if (!timeToWaitLoaded)
+            {
+                nudPOptTimeToWait.Value = (decimal) Settings.EmailTimeToWait;
+                timeToWaitLoaded = true;
+            }
         }
 
         private void cmdCancel_Click(object sender_, EventArgs e_)
