@@ -133,7 +133,7 @@ namespace QuadeVik
 			}
 			else
 			{
-				FieldList.Add(new FieldInfo(fieldName_, DataType.DT_EMPTY, 0)); FieldList[Items.Count].Special = true;
+				FieldList.Add(new FieldInfo(fieldName_, DataType.DT_EMPTY, 0)); FieldList[FieldList.Count - 1].Special = true;
 				Items.Add(fieldName_);
 			}
 		}
@@ -142,7 +142,8 @@ namespace QuadeVik
 		{
 			// Bounds are checked because SelectedIndex is -1 when the text was typed rather than
 			// picked.
-			return (SelectedIndex >= 0 && SelectedIndex < Items.Count && FieldList[SelectedIndex].Special);
+			FieldInfo field = null;
+			return (SelectedIndex >= 0 && SelectedIndex < Items.Count && IsExistingField(Items[SelectedIndex].ToString(), out field) && field.Special);
 		}
 
 		/// <summary>
