@@ -116,6 +116,7 @@ namespace TellaTor
 						if (TestRecordSet())
 						{
 							Time = (DateTime.Now - Start).TotalSeconds;
+							LastException = "";
 							break;
 						}
 					}

@@ -669,8 +669,8 @@ namespace TellaTor
                     return response.TransmissionResults;
                 }
 
-                // Parse or index failures while reading the response are swallowed, leaving
-                // OutputRecords partly filled.
+                // Parse or index failures while reading the response are passed on to
+                // TryTransaction as a failed attempt.
                 try
                 {
                     //Get the record count
@@ -699,6 +699,7 @@ namespace TellaTor
                 }
                 catch
                 {
+                    throw;
                 }
 
 
@@ -743,6 +744,7 @@ namespace TellaTor
                         {
                             // Stop watch
                             time = (DateTime.Now - start).TotalSeconds;
+                            exception = "";
 
                             break; // We are done
                         }

@@ -146,6 +146,7 @@ namespace TellaTor
                 }
                 catch
                 {
+                    throw;
                 }
 
                 LastFaultCode = response.TransmissionResults;
@@ -177,6 +178,7 @@ namespace TellaTor
                         if (TestRecordSet())
                         {
                             time = (DateTime.Now - start).TotalSeconds;
+                            exception = "";
                             break;
                         }
                     }
