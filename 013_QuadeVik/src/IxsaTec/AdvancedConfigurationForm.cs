@@ -1076,6 +1076,7 @@ namespace IxsaTec
             this.MaximizeBox = false;
             this.Name = "AdvancedConfigurationForm";
             this.Text = "AdvancedConfigurationForm";
+            this.Activated += new System.EventHandler(this.AdvancedConfigurationForm_Activated);
             ((System.ComponentModel.ISupportInitialize)(this.edThreads)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.edTransactionSize)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.edRetries)).EndInit();
