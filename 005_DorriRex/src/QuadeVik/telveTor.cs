@@ -2029,7 +2029,8 @@ namespace QuadeVik
 
         /// <summary>
         /// Pin-list version of the save above, applied to every listed input pin against every
-        /// listed output pin. Column creation failures are not caught here.
+        /// listed output pin; a field with no existing column gets one on the first input pin only.
+        /// Column creation failures are not caught here.
         /// </summary>
         protected void SaveOutputFieldsToMetaData(IDTSComponentMetaData100 componentMetaData_,IDTSDesigntimeComponent100 designtimeComponent_,OutputField[] outputFields_,Int32[] inputPins_,Int32[] outputPins_,PropertyField[] propertyFields_,string[] fieldLabels_,Int32 codePage_)
         {
@@ -2065,7 +2066,7 @@ namespace QuadeVik
 
                                 propertyFields_[outPos].Used = true;
                             }
-                            else
+                            else if (j == 0)
                                 CreateNewOutputColumn(output,designtimeComponent_,output.OutputColumnCollection.Count,"OutputType",fieldLabels_[i],outputFields_[i],codePage_);
                         }
                     }

@@ -2018,8 +2018,8 @@ namespace QuadeVik {
                                     propertyFields_[_outputFieldPosition].Position, "OutputType", fieldLabels_[i]);
                                 propertyFields_[_outputFieldPosition].Used = true;
                             }
-                            // Create a new output column
-                            else {
+                            // Create a new output column, on the first input pin only
+                            else if (_n == 0) {
                                 // No try here, unlike the single-input overload, so an exception
                                 // from inserting a column stops the save.
                                 CreateNewOutputColumn(componentOutput, designtimeComponent_,

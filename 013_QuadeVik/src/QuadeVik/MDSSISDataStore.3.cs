@@ -300,9 +300,9 @@ namespace QuadeVik
 
                 if (!String.IsNullOrEmpty(inputTypeProps))
                 {
-                    // This is a substring test, so a new label that is part of an existing one,
-                    // such as "Name" inside "FullName", is not appended.
-                    if (!inputTypeProps.Contains(ip.Key))
+                    // Labels are compared whole, so a new label is appended unless the same label
+                    // is already listed.
+                    if (Array.IndexOf(inputTypeProps.Split(new char[] { ',' }), ip.Key) < 0)
                     {
                         inputTypeProps = inputTypeProps + "," + ip.Key;
                         SetCustomProperty(ic.CustomPropertyCollection, "InputType", inputTypeProps);
@@ -369,8 +369,8 @@ namespace QuadeVik
 
         /// <summary>
         /// This version handles several inputs and a chosen set of outputs. The outputs are visited
-        /// once for every input pin, so a field with no existing column gets a new column on each
-        /// pass.
+        /// once for every input pin, but a field with no existing column gets a new column on the
+        /// first pass only.
         /// </summary>
         protected void SaveOutputFieldsToMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSDesigntimeComponent100 designtimeComponent_, OutputField[] outputFields_, int[] inputPins_, int[] outputPins_, PropertyField[] propertyFields_, string[] fieldLabels_, int codePage_)
         {
@@ -404,7 +404,7 @@ namespace QuadeVik
                                 SetPropertyInOutputColumns(output, designtimeComponent_, propertyFields_[k].Position, "OutputType", fieldLabels_[i]);
                                 propertyFields_[k].Used = true;
                             }
-                            else
+                            else if (n == 0)
                             {
                                 // Unlike the overload above, an error while creating a column is
                                 // not caught and ends the save.
