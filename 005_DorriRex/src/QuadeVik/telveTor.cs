@@ -3609,9 +3609,9 @@ namespace QuadeVik
 
         /// <summary>
         /// An empty source list always counts as unchanged. Otherwise a different count, a target
-        /// key missing from the source, or a target value missing from the source counts as
-        /// changed. Values are compared as a set, so swapping which key holds which value is not
-        /// seen as a change.
+        /// key missing from the source, or a target value that differs from the source value
+        /// under the same key counts as changed, so swapping which key holds which value is a
+        /// change.
         /// </summary>
         public static bool CheckOutputListForChanges(Dictionary<string, string> sourceList, Dictionary<string, string> targetList)
         {
@@ -3633,7 +3633,7 @@ namespace QuadeVik
 
             foreach (KeyValuePair<String, string> kvp in targetList)
             {
-                if (!sourceList.ContainsValue(kvp.Value))
+                if (!string.Equals(sourceList[kvp.Key], kvp.Value))
                 {
                     return true;
                 }

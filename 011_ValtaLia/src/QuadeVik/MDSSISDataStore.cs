@@ -3685,11 +3685,9 @@ namespace QuadeVik {
                 }
             }
 
-            // Every value of the target must be in the source
+            // Every value of the target must be in the source under the same key
             foreach (KeyValuePair<string, string> _target in targetList) {
-                // Values are compared as sets, so swapping which keys map to which values between
-                // the two lists counts as no change.
-                if (!sourceList.ContainsValue(_target.Value)) {
+                if (!string.Equals(sourceList[_target.Key], _target.Value)) {
                     return true;
                 }
             }

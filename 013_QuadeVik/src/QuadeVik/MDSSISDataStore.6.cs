@@ -52,17 +52,17 @@ namespace QuadeVik
 
         /// <summary>
         /// Returns true when the two maps differ. An empty source always counts as unchanged,
-        /// whatever the target holds. Keys are compared exactly, but values are only checked as a
-        /// set, so source {A:x, B:y} against target {A:y, B:x} returns false.
+        /// whatever the target holds. Keys are compared exactly, and each value is compared with
+        /// the value under the same key, so source {A:x, B:y} against target {A:y, B:x} returns true.
         /// </summary>
         static public bool CheckOutputListForChanges(Dictionary<string, string> sourceList, Dictionary<string, string> targetList)
         {
             if (sourceList.Count == 0) return (false);
             if (sourceList.Count != targetList.Count) return (true);
             foreach (KeyValuePair<string, string> pair in targetList) if (!sourceList.ContainsKey(pair.Key)) return (true);
-            // ContainsValue scans every value, so a value only needs to appear somewhere in the
-            // source, not under the same key.
-            foreach (KeyValuePair<string, string> pair in targetList) if (!sourceList.ContainsValue(pair.Value)) return (true);
+            // Every target key is known to be in the source here, so each value is compared with
+            // the source value under the same key.
+            foreach (KeyValuePair<string, string> pair in targetList) if (!string.Equals(sourceList[pair.Key], pair.Value)) return (true);
             return (false);
         }
 
