@@ -1046,7 +1046,7 @@ namespace QuadeVik
         }
 
         /// <summary>
-        /// Inverse of GetDateTimeFromBuffer. Time types store value_ minus 0001-01-01, so a
+        /// Inverse of GetDateTimeFromBuffer. Time types store the time of day of value_, so a
         /// DateTime read back from a time column round-trips to the same TimeSpan. Types not listed
         /// are silently not written.
         /// </summary>
@@ -1062,7 +1062,7 @@ namespace QuadeVik
                 case DataType.DT_DBDATE:                buffer_.SetDate(position_,value_);                                          break;
 
                 case DataType.DT_DBTIME:
-                case DataType.DT_DBTIME2:               buffer_.SetTime(position_,value_ - new DateTime(1,1,1,0,0,0));              break;
+                case DataType.DT_DBTIME2:               buffer_.SetTime(position_,value_.TimeOfDay);                                break;
 
                 // The cast to DateTimeOffset applies the machine's local offset unless value_ has
                 // Kind Utc.

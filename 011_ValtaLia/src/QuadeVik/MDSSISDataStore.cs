@@ -1258,7 +1258,7 @@ namespace QuadeVik {
                 case DataType.DT_DBTIME:
                 case DataType.DT_DBTIME2:
                     // Time-only types become a DateTime on 0001-01-01 plus the time of day.
-                    // PutDateTimeIntoBuffer subtracts the same base, so the two round-trip.
+                    // PutDateTimeIntoBuffer writes back the time of day, so the two round-trip.
                     return new DateTime(1, 1, 1, 0, 0, 0) + buffer_.GetTime(position_);
                 // Get a DateTimeOffset then simplify is down to a DateTime
                 case DataType.DT_DBTIMESTAMPOFFSET:
@@ -1292,12 +1292,11 @@ namespace QuadeVik {
                 case DataType.DT_DBDATE:
                     buffer_.SetDate(position_, value_);
                     break;
-                // Calculate the time relative to the base date to get the time then save that
+                // Output the time of day of the DateTime object to the buffer as a time only
                 case DataType.DT_DBTIME:
                 case DataType.DT_DBTIME2:
-                    // Subtracting the base date gives the whole span since 0001-01-01. Only values
-                    // on that base date give a time of day under 24 hours.
-                    buffer_.SetTime(position_, value_ - new DateTime(1, 1, 1, 0, 0, 0));
+                    // Only the time of day is written; the date part is dropped.
+                    buffer_.SetTime(position_, value_.TimeOfDay);
                     break;
                 // Convert the DateTime into a DateTimeOffset then output
                 case DataType.DT_DBTIMESTAMPOFFSET:

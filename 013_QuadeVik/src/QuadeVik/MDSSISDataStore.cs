@@ -376,10 +376,10 @@ namespace QuadeVik {
                     break;
                 case DataType.DT_DBTIME:
                 case DataType.DT_DBTIME2:
-                    // This is the inverse of GetDateTimeFromBuffer: the time of day is measured
-                    // from the same 0001-01-01 base. A value read by that method therefore
+                    // This is the inverse of GetDateTimeFromBuffer: only the time of day is
+                    // written, and the date part is dropped. A value read by that method therefore
                     // round-trips to the same TimeSpan.
-                    buffer_.SetTime(position_, value_ - new DateTime(1, 1, 1, 0, 0, 0));
+                    buffer_.SetTime(position_, value_.TimeOfDay);
                     break;
                 case DataType.DT_DBTIMESTAMPOFFSET:
                     // The DateTime converts implicitly to a DateTimeOffset. A Local or Unspecified
