@@ -63,31 +63,31 @@ namespace QuadeVik
         }
 
         /// <summary>
-        /// Queues one thread-pool work item per field and waits until all of them finish.
+        /// Sets up each field on the calling thread and waits until all of them have signalled.
         /// </summary>
         protected void InitializeFieldObjects(FieldInfo[] fieldInfo_, List<FieldColumns> fieldList)
         {
             int            count       = fieldInfo_.Length;
-            // One event per field, so the caller can wait for each queued worker on its own.
+            // One event per field, so the caller can wait for each field on its own.
             AutoResetEvent[] resetEvents = new AutoResetEvent[count];
 
             for(int i = 0; i < count; i++)
             {
                 resetEvents[i] = new AutoResetEvent(false);
                 ThreadArgs t   = new ThreadArgs(fieldInfo_[i], fieldList, resetEvents[i]);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(InitializeFieldControls), t);
+                InitializeFieldControls(t);
             }
 
-            // Blocks until every queued worker has signalled, so all field controls are set up
-            // when this method returns. An empty fieldInfo_ array returns at once. If a worker
-            // throws before its Set, this wait never ends.
+            // Blocks until every field has signalled, so all field controls are set up
+            // when this method returns. An empty fieldInfo_ array returns at once. If a field
+            // throws before its Set, the exception leaves this method before the wait.
             foreach(AutoResetEvent resetEvent in resetEvents)
             {
                 resetEvent.WaitOne();
             }
         }
         /// <summary>
-        /// Runs on a thread-pool thread and touches WinForms controls from there. It must reach the
+        /// Runs on the thread that owns the WinForms controls. It must reach the
         /// final Set, because the caller waits on that event.
         /// </summary>
         private void InitializeFieldControls(object thrdargs)
