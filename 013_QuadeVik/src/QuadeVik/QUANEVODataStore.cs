@@ -117,7 +117,7 @@ namespace QuadeVik
                         // before the loop.
                         this.SetCustomProperty(inputCollection.InputColumnCollection.GetInputColumnByName("", passThru.FieldName).CustomPropertyCollection, "PassThrough", "True");
                     }
-                    if (outputChanged)
+                    if (outputChanged && (input3Col != null || input1Cols.Exists(col => passThru.FieldName.Equals(col.Name))))
                     {
                         foreach (Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSOutput100 output in componentMetaData_.OutputCollection)
                         {
