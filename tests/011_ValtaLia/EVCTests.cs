@@ -254,6 +254,19 @@ namespace Tests.ValtaLia
         }
 
         [Fact]
+        public void WebServiceRunFailsWhenItsOnlyBatchCannotBeSent()
+        {
+            // Nothing listens on port 1, so the one short batch fails on every service.
+            WriteConfig("WebServices", "http://127.0.0.1:1/evc", null);
+            string csv = Csv(Rows1);
+            HostPackage package = New(csv);
+            Map(package);
+
+            Exception e = Assert.ThrowsAny<Exception>(() => Host.Execute(package, new[] { csv }, null));
+            Assert.Contains("Error detected in SubmitTransmission", e.Message);
+        }
+
+        [Fact]
         public void ApplianceRunUsesSoapAndFailsOverToTheWebServices()
         {
             int port = ServiceStandIn.ServiceServer.Start(0);
