@@ -231,6 +231,16 @@ namespace Tests.QuadeVik004
         }
 
         [Fact]
+        public void ValidateReportsASearchAndReplaceSavedWithoutASearchText()
+        {
+            HostPackage package = New(Csv("Name", "smith"));
+            Configure(package, new[] { Field("Name", Op(eOperations.SearchReplace)) });
+
+            Assert.Equal(DTSValidationStatus.VS_ISCORRUPT, Host.Validate(package));
+            Assert.Contains(package.MetaData.Events, e => e.ToString().Contains("Missing Search"));
+        }
+
+        [Fact]
         public void ValidateRejectsNoColumnsAndAnExpressionThatDoesNotParse()
         {
             HostPackage package = New(Csv("Name", "x"));
