@@ -187,6 +187,9 @@ namespace Tests.DorriRex
         [InlineData(MatchObject.eCompareFunction.Dice, "NIGHT", "NACHT", 50)]
         [InlineData(MatchObject.eCompareFunction.DoubleMetaphone, "SMITH", "SCHMIDT", 85)]
         [InlineData(MatchObject.eCompareFunction.DoubleMetaphone, "THOMAS", "JONES", 0)]
+        [InlineData(MatchObject.eCompareFunction.MDKeyboard, "BOOK", "BOOT", 75)]
+        [InlineData(MatchObject.eCompareFunction.SoundEx, "   ", "SMITH", 0)]
+        [InlineData(MatchObject.eCompareFunction.Phonetex, "   ", "SMITH", 0)]
         public void Algorithms_ScoreKnownPairs(MatchObject.eCompareFunction function, string left, string right, double score)
         {
             FuzzyMatchingCompare comparer =
@@ -194,6 +197,9 @@ namespace Tests.DorriRex
                 function == MatchObject.eCompareFunction.JaroWinkler ? new FuzzyMatchingJaroWinkler() :
                 function == MatchObject.eCompareFunction.Levenshtein ? new FuzzyMatchingLevenshtein() :
                 function == MatchObject.eCompareFunction.Dice ? new FuzzyMatchingDice(2) :
+                function == MatchObject.eCompareFunction.MDKeyboard ? new FuzzyMatchingMDKeyboard() :
+                function == MatchObject.eCompareFunction.SoundEx ? new FuzzyMatchingSoundEx() :
+                function == MatchObject.eCompareFunction.Phonetex ? new FuzzyMatchingPhonetex() :
                 (FuzzyMatchingCompare)new FuzzyMatchingDoubleMetaphone();
 
             Assert.Equal(score, Math.Round(comparer.Compare(left, right), 2));
