@@ -135,6 +135,50 @@ namespace Tests.TalraZo
         }
 
         [Fact]
+        public void Edit_OpeningASettingsFile_UnchecksThePassThroughColumnsItLacks()
+        {
+            // a settings file without pass-through columns
+            global::TalraZo.GlobalVerifyData stored = new global::TalraZo.GlobalVerifyData();
+            stored.LoadFromMetaData(fx.Configured.MetaData, null);
+            string file = Path.Combine(fx.Dir, "nopass.cfg");
+            Assert.True(stored.SaveToXml(file));
+
+            HostPackage package = Host.Load(Save(fx.Configured));
+            bool done = false;
+            using (WhileModal(f =>
+            {
+                if (f.GetType().Name != "GlobalVerifyForm")
+                {
+                    f.DialogResult = f.GetType().Name == "LicenseModeForm" ? DialogResult.Cancel : DialogResult.OK;
+                    return true;
+                }
+                if (done)
+                {
+                    return false;
+                }
+                done = true;
+                // Zip ticked as a pass-through column, then the file opened as cmdOpenCfg_Click does
+                foreach (DataGridViewRow row in ((DataGridView)Field(f, "dgPTPassThrough")).Rows)
+                {
+                    if ((string)row.Cells[1].Value == "Zip")
+                    {
+                        row.Cells[0].Value = true;
+                    }
+                }
+                Assert.True(((global::TalraZo.GlobalVerifyData)Field(f, "Data")).LoadFromXml(file));
+                Call(f, "SetControlData");
+                f.BeginInvoke(new Action(() => Call(f, "cmdOk_Click", null, EventArgs.Empty)));
+                return true;
+            }))
+            {
+                Assert.True(Host.Edit(package));
+            }
+            global::TalraZo.GlobalVerifyData saved = new global::TalraZo.GlobalVerifyData();
+            saved.LoadFromMetaData(package.MetaData, null);
+            Assert.False(saved.PassThru.IsPassThroughField("Zip"));
+        }
+
+        [Fact]
         public void SettingsFile_SavesAndLoadsTheMappingReadFromTheMetadata()
         {
             global::TalraZo.GlobalVerifyData saved = new global::TalraZo.GlobalVerifyData();
