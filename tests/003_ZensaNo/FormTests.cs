@@ -87,6 +87,24 @@ namespace Tests.ZensaNo
         }
 
         [Fact]
+        public void NewColumnNamedLikeAGuidOrTextInputIsSaved()
+        {
+            HostPackage package = Part.New(Part.Csv("source", "Id,Notes", "1,x"));
+            Microsoft.SqlServer.Dts.StandIn.DtsInput input = (Microsoft.SqlServer.Dts.StandIn.DtsInput)package.MetaData.InputCollection[0];
+            input.UpstreamColumns[0].SetDataTypeProperties(DataType.DT_GUID, 0, 0, 0, 0);
+            input.UpstreamColumns[1].SetDataTypeProperties(DataType.DT_NTEXT, 0, 0, 0, 0);
+            foreach (string name in new[] { "Id", "Notes" })
+            {
+                NewColumnForm form = new NewColumnForm(new List<MatchUPData.Survivorship.Column>(), input.GetVirtualInput().VirtualInputColumnCollection, DataType.DT_WSTR);
+                Part.Call(form, "NewColumnForm_Load", null, EventArgs.Empty);
+                Part.Field<TextBox>(form, "edName").Text = name;
+
+                Assert.True((bool)Part.Call(form, "SaveChanges"), name);
+                Assert.Equal(DataType.DT_WSTR, form.GetColumn().DataType);
+            }
+        }
+
+        [Fact]
         public void FullEditionFormsOpenBehindTheLicenceCheck()
         {
             HostPackage package = Part.New(Part.Csv("source", People));

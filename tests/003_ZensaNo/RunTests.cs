@@ -113,6 +113,29 @@ namespace Tests.ZensaNo
                 Part.Column(output, "First").Zip(Part.Column(output, "Phone"), (f, p) => f + ":" + p).OrderBy(s => s));
         }
 
+        /// <summary>A group of records holding values_ for one column, as ProcessSurvivorRecord hands them on.</summary>
+        static object Consolidate(string method_, int firstRecord_, params object[] values_)
+        {
+            MatchUPData data = new MatchUPData();
+            var records = values_.Select((v, i) => new MatchUPData.Survivorship.SurvivorRecord(MatchUPData.MatchUPObject.eRecordType.Source, 0, i) { ColumnValue = v }).ToList();
+            var dupes = values_.Select(v => new MatchUPData.MatchUPObject.DupeRecord(data.MatchUP, "", 0, null, 0, MatchUPData.MatchUPObject.eRecordType.Source)).ToList();
+            return Part.Call(data.Survivor, method_, "Amount", firstRecord_, records, dupes);
+        }
+
+        [Fact]
+        public void AddSumsIntegerColumns()
+        {
+            Assert.Equal(7.0, Consolidate("AddConsolidation", 0, 3, 4));
+        }
+
+        [Fact]
+        public void MostFrequentWithoutRepeatsTakesTheFirstConsideredValue()
+        {
+            // SurvivorshipToAll is off here (the settings file can turn it on), so only the
+            // records from firstRecord_ on are considered.
+            Assert.Equal("B", Consolidate("FrequentConsolidation", 1, "A", "B", "C"));
+        }
+
         [Fact]
         public void FilterErrorsNameTheControlsThatShowThem()
         {
