@@ -337,6 +337,11 @@ namespace Tests.TelviRel
                 Call(form, "GetActionControlData");
                 Assert.Equal("Check", data.RequestAction);
 
+                // One column of a group ahead of part of the next group: every name is sent, no group.
+                data.RequestColumns = "";
+                Assert.Equal("NameFirst,MailboxName,DomainName", (string)Call(form, "SelectedFieldsGrouped",
+                    new Dictionary<string, string> { { "NameFirst", "NameDetails" }, { "MailboxName", "EmailDetails" }, { "DomainName", "EmailDetails" } }));
+
                 // The token service refused the licence: nothing is licensed, and Validate says so.
                 PersonatorSettings settings = Field<PersonatorSettings>(form, "Settings");
                 Assert.Equal(PersonatorTokenServer.eTokenServerResult.InvalidCustomerId, settings.TokenResult);
