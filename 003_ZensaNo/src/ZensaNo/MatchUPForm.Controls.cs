@@ -3,7 +3,7 @@ using System;
 namespace ZensaNo
 {
     /// <summary>
-    /// The designer's control fields, built by InitializeComponent (MatchUPForm.6.cs).
+    /// The designer's control fields, built by InitializeComponent (MatchUPForm.InitializeComponent.cs).
     /// </summary>
     public partial class MatchUPForm
     {

@@ -560,7 +560,7 @@ namespace ZensaNo
 
 		#region Mapping Fixup
 
-#if SHISTORICALMAPPING_SECOND_COPY // sHISTORICALMAPPING is built from MatchUPForm.7.cs
+#if SHISTORICALMAPPING_SECOND_COPY // sHISTORICALMAPPING is built from MatchUPForm.GridColumnsAndLookupOptions.cs
 		/// <summary>
 		/// Snapshot of one mapping slot under the previous matchcode: the item label, the data type
 		/// chosen for the input, the item type the matchcode expects, and the mapped input column.

@@ -238,7 +238,7 @@ namespace ValtaLia  {
 			private const int						szGOutCensusTract					=  6;
 			#endregion
 	
-#if GEOCODEOBJECT_ENUMS_SECOND_COPY // the GeoCodeObject enums are built from EVCData.6.cs
+#if GEOCODEOBJECT_ENUMS_SECOND_COPY // the GeoCodeObject enums are built from EVCData.GeoCodeObject.cs
 			public enum eAddressSource	{
 				None,
 				SingleLine,
