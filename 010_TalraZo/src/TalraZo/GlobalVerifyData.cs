@@ -625,7 +625,7 @@ namespace TalraZo
             // In backward-compatible mode, pins and output columns are always rewritten so that
             // the old column names are replaced.
             if (Address.IsBackwardCompat && !OutputChanged)
-                OutputChanged = true; //Bug 3886 overwrite pins because of change in column name 
+                OutputChanged = true; // overwrite pins because of change in column name
             SetCustomProperty(properties, "GlobalVerifyVersion", GetVersion());
 
             for (int i = 0; i < InputPinNames.Length; i++)
