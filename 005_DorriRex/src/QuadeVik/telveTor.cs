@@ -3566,7 +3566,7 @@ namespace QuadeVik
     #region Methods for dealing with errors
     public partial class TelveTor
     {
-        private PelleTo.SingleAssemblyComponentResourceManager LocalizedResources;
+        private MDForm.SingleAssemblyComponentResourceManager LocalizedResources;
 
         /// <summary>
         /// True only for a property with exactly this name whose value is "true" in any case.
@@ -3585,7 +3585,7 @@ namespace QuadeVik
 
         public void InitializeLocalizedResources(Type type_)
         {
-            LocalizedResources = new PelleTo.SingleAssemblyComponentResourceManager(type_);
+            LocalizedResources = new MDForm.SingleAssemblyComponentResourceManager(type_);
         }
 
         /// <summary>

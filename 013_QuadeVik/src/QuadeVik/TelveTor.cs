@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using System.Text.RegularExpressions;
-using PelleTo;
+using MDForm;
 
 using Microsoft.SqlServer.Dts.Design;
 using Microsoft.SqlServer.Dts.Pipeline;
@@ -18,7 +18,7 @@ namespace QuadeVik
 {
     public abstract partial class TelveTor
     {
-        private PelleTo.SingleAssemblyComponentResourceManager LocalizedResources;
+        private MDForm.SingleAssemblyComponentResourceManager LocalizedResources;
 
         public static string GetVersion()
         {
