@@ -15,8 +15,8 @@ using Microsoft.SqlServer.Dts.Pipeline;
 
 namespace QuadeVik
 {
-    #region Abstract Class TelveTor defining required SSIS methods.
-    public abstract partial class TelveTor
+    #region Abstract Class MDSSISDataStore defining required SSIS methods.
+    public abstract partial class MDSSISDataStore
     {
         /// <summary>
         /// Returns the file version attribute of the assembly holding this class, not of a derived
@@ -43,7 +43,7 @@ namespace QuadeVik
         /// Base validation reports nothing. Derived components override this and return null when
         /// there are no errors, which AppendErrorInfo treats as an empty list.
         /// </summary>
-        public virtual TelveTor.ErrorInfo[] Validate(IDTSComponentMetaData100 metaData_)
+        public virtual MDSSISDataStore.ErrorInfo[] Validate(IDTSComponentMetaData100 metaData_)
         {
             return null;
         }
@@ -1166,7 +1166,7 @@ namespace QuadeVik
                     case DataType.DT_DBTIMESTAMPOFFSET:
                     // Date and time types are stored as a DateTime, so PassThroughData and Write
                     // must cast Value back to DateTime for all of them.
-                    case DataType.DT_FILETIME:      Value = TelveTor.GetDateTimeFromBuffer(buffer_,DataType,position_);                      break;
+                    case DataType.DT_FILETIME:      Value = MDSSISDataStore.GetDateTimeFromBuffer(buffer_,DataType,position_);                      break;
                 }
             }
 
@@ -1274,7 +1274,7 @@ namespace QuadeVik
                             case DataType.DT_DBTIMESTAMP:
                             case DataType.DT_DBTIMESTAMP2:
                             case DataType.DT_DBTIMESTAMPOFFSET:
-                            case DataType.DT_FILETIME:        TelveTor.PutDateTimeIntoBuffer(buffer_,DataType,position_,(DateTime)Value);
+                            case DataType.DT_FILETIME:        MDSSISDataStore.PutDateTimeIntoBuffer(buffer_,DataType,position_,(DateTime)Value);
                                                               break;
                         }
                 }
@@ -1536,7 +1536,7 @@ namespace QuadeVik
     #endregion
 
     #region Methods for Reading MetaData
-    public partial class TelveTor
+    public partial class MDSSISDataStore
     {
         /// <summary>
         /// Base load and save succeed without doing anything. Derived components override them.
@@ -1900,7 +1900,7 @@ namespace QuadeVik
     #endregion
 
     #region Methods for Writing MetaData
-    public partial class TelveTor
+    public partial class MDSSISDataStore
     {
         /// <summary>
         /// For each named, non-special field, marks the column read-only and tags it with the role
@@ -2779,7 +2779,7 @@ namespace QuadeVik
     #endregion
 
     #region Methods for serializing to and from XML
-    public partial class TelveTor
+    public partial class MDSSISDataStore
     {
         public virtual Boolean LoadFromXml(XmlDocument xmlDoc_,XmlElement xmlSection_)
         {
@@ -3091,7 +3091,7 @@ namespace QuadeVik
     #endregion
 
     #region Methods for reading and writing DSNs
-    public partial class TelveTor
+    public partial class MDSSISDataStore
     {
         /// <summary>
         /// Base load and save from the settings table succeed without doing anything. Derived
@@ -3564,7 +3564,7 @@ namespace QuadeVik
     #endregion
 
     #region Methods for dealing with errors
-    public partial class TelveTor
+    public partial class MDSSISDataStore
     {
         private MDForm.SingleAssemblyComponentResourceManager LocalizedResources;
 

@@ -4,9 +4,9 @@ using Microsoft.SqlServer.Dts.Design;
 
 namespace QuadeVik
 {
-    public abstract partial class QUANEVODataStore
+    public abstract partial class MDSSISDataStore
     {
-        protected void SaveOutputFieldsToMetaData(Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSComponentMetaData100 componentMetaData_, QUANEVODataStore.OutputField[] outputFields_, string[] fieldLabels_, Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType dataType_, int CodePage_)
+        protected void SaveOutputFieldsToMetaData(Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSComponentMetaData100 componentMetaData_, MDSSISDataStore.OutputField[] outputFields_, string[] fieldLabels_, Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType dataType_, int CodePage_)
         {
             if (outputFields_.Length != 0)
             {
@@ -49,7 +49,7 @@ namespace QuadeVik
             }
         }
 
-        protected void SavePassThroughFieldsToMetaData(Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSComponentMetaData100 componentMetaData_, Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSDesigntimeComponent100 designtimeComponent_, QUANEVODataStore.InputField[] passThroughFields_, QUANEVODataStore.PropertyField[] propertyFields_)
+        protected void SavePassThroughFieldsToMetaData(Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSComponentMetaData100 componentMetaData_, Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSDesigntimeComponent100 designtimeComponent_, MDSSISDataStore.InputField[] passThroughFields_, MDSSISDataStore.PropertyField[] propertyFields_)
         {
             // Only the first input is used.
             Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSInput100 inputCollection = componentMetaData_.InputCollection[(object)0];
@@ -88,23 +88,23 @@ namespace QuadeVik
             }
         }
 
-        protected void SavePassThroughFieldsToMetaData(Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSDesigntimeComponent100 designtimeComponent_, Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSComponentMetaData100 componentMetaData_, QUANEVODataStore.PropertyField[] propertyFields_, QUANEVODataStore.InputField[] passThroughFields_, bool outputChanged, string excludedOutputName)
+        protected void SavePassThroughFieldsToMetaData(Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSDesigntimeComponent100 designtimeComponent_, Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSComponentMetaData100 componentMetaData_, MDSSISDataStore.PropertyField[] propertyFields_, MDSSISDataStore.InputField[] passThroughFields_, bool outputChanged, string excludedOutputName)
         {
             Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSInput100 inputCollection = componentMetaData_.InputCollection[(object)0];
             Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSVirtualInput100 virtualInput = inputCollection.GetVirtualInput();
-             List<QUANEVODataStore.InputField> source = new List<QUANEVODataStore.InputField>();
+             List<MDSSISDataStore.InputField> source = new List<MDSSISDataStore.InputField>();
             // A null array does nothing; each call with outputChanged appends columns and does not
             // check for existing ones.
             if (passThroughFields_ != null)
             {
-                source = new List<QUANEVODataStore.InputField>((IEnumerable<QUANEVODataStore.InputField>)passThroughFields_);
+                source = new List<MDSSISDataStore.InputField>((IEnumerable<MDSSISDataStore.InputField>)passThroughFields_);
                 List<Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSVirtualInputColumn100> input3Cols = new List<Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSVirtualInputColumn100>();
                 foreach (Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSVirtualInputColumn100 virtualInputColumn in virtualInput.VirtualInputColumnCollection)
                     input3Cols.Add(virtualInputColumn);
                 List<Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSInputColumn100> input1Cols = new List<Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSInputColumn100>();
                 foreach (Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSInputColumn100 inputColumn in inputCollection.InputColumnCollection)
                     input1Cols.Add(inputColumn);
-                foreach (QUANEVODataStore.InputField ptt in source)
+                foreach (MDSSISDataStore.InputField ptt in source)
                 {
                     InputField passThru = ptt;
                     // Unlike FindPropertyField, this name match is case-sensitive.
@@ -146,7 +146,7 @@ namespace QuadeVik
         /// Case-insensitive match on FieldName; returns the first hit or -1, also for an empty
         /// array.
         /// </summary>
-        protected int FindPropertyField(QUANEVODataStore.PropertyField[] propertyFields_, string fieldName_)
+        protected int FindPropertyField(MDSSISDataStore.PropertyField[] propertyFields_, string fieldName_)
         {
             for (int index = 0; index < propertyFields_.Length; ++index)
             {
@@ -159,7 +159,7 @@ namespace QuadeVik
         /// <summary>
         /// Same as above, but the entry's InputFile must also equal input_.
         /// </summary>
-        protected int FindPropertyField(QUANEVODataStore.PropertyField[] propertyFields_, string fieldName_, bool input_)
+        protected int FindPropertyField(MDSSISDataStore.PropertyField[] propertyFields_, string fieldName_, bool input_)
         {
             for (int index = 0; index < propertyFields_.Length; ++index)
             {

@@ -16,7 +16,7 @@ using System.Text;
 
 namespace QuadeVik
 {
-    public abstract partial class TelveTor
+    public abstract partial class MDSSISDataStore
     {
         private MDForm.SingleAssemblyComponentResourceManager LocalizedResources;
 
@@ -36,7 +36,7 @@ namespace QuadeVik
         /// <summary>
         /// Null means no errors; AppendErrorInfo accepts null as its starting list.
         /// </summary>
-        public virtual TelveTor.ErrorInfo[] Validate(IDTSComponentMetaData100 metaData_)
+        public virtual MDSSISDataStore.ErrorInfo[] Validate(IDTSComponentMetaData100 metaData_)
         {
             return null;
         }
@@ -73,34 +73,34 @@ namespace QuadeVik
             return false;
         }
 
-        public static TelveTor.ErrorInfo[] AppendErrorInfo(TelveTor.ErrorInfo[] existingErrors_, TelveTor.ErrorInfo[] newErrors_)
+        public static MDSSISDataStore.ErrorInfo[] AppendErrorInfo(MDSSISDataStore.ErrorInfo[] existingErrors_, MDSSISDataStore.ErrorInfo[] newErrors_)
         {
             // With no existing errors, the new array is returned as is rather than copied.
             if (existingErrors_ == null)
                 return newErrors_;
 
             // Both arrays are copied into a new one, existing errors first.
-            TelveTor.ErrorInfo[] existingErrors = new TelveTor.ErrorInfo[existingErrors_.Length + newErrors_.Length];
+            MDSSISDataStore.ErrorInfo[] existingErrors = new MDSSISDataStore.ErrorInfo[existingErrors_.Length + newErrors_.Length];
             Array.Copy(existingErrors_, existingErrors, existingErrors_.Length);
             Array.Copy(newErrors_, 0, existingErrors, existingErrors_.Length, newErrors_.Length);
 
             return existingErrors;
         }
 
-        public static TelveTor.ErrorInfo[] AppendErrorInfo(TelveTor.ErrorInfo[] existingErrors_, TelveTor.ErrorInfo newError_)
+        public static MDSSISDataStore.ErrorInfo[] AppendErrorInfo(MDSSISDataStore.ErrorInfo[] existingErrors_, MDSSISDataStore.ErrorInfo newError_)
         {
-            TelveTor.ErrorInfo[] errors;
+            MDSSISDataStore.ErrorInfo[] errors;
 
             // A null list counts as empty, so the result is always a new array with newError_
             // last.
             if (existingErrors_ == null)
             {
-                errors = new TelveTor.ErrorInfo[1];
+                errors = new MDSSISDataStore.ErrorInfo[1];
                 errors[0] = newError_;
             }
             else
             {
-                errors = new TelveTor.ErrorInfo[existingErrors_.Length + 1];
+                errors = new MDSSISDataStore.ErrorInfo[existingErrors_.Length + 1];
                 Array.Copy(existingErrors_, errors, existingErrors_.Length);
                 errors[existingErrors_.Length] = newError_;
             }
@@ -122,7 +122,7 @@ namespace QuadeVik
                 return string.Format("{0}th", value_);
         }
 
-        protected bool IsInputField(string field, TelveTor.InputField[] inputFields_, Type enumerator_, out string usage_)
+        protected bool IsInputField(string field, MDSSISDataStore.InputField[] inputFields_, Type enumerator_, out string usage_)
         {
             for (int i = 0; i < inputFields_.Length; i++)
             {
@@ -140,7 +140,7 @@ namespace QuadeVik
             return false;
         }
 
-        protected bool IsOutputField(string field, TelveTor.OutputField[] outputFields_, Type enumerator_, out string usage_)
+        protected bool IsOutputField(string field, MDSSISDataStore.OutputField[] outputFields_, Type enumerator_, out string usage_)
         {
             for (int i = 0; i < outputFields_.Length; i++)
             {
@@ -157,13 +157,13 @@ namespace QuadeVik
             return false;
         }
 
-        protected void ChangeFieldTypes(TelveTor.OutputField[] outputFields_, DataType dataType_)
+        protected void ChangeFieldTypes(MDSSISDataStore.OutputField[] outputFields_, DataType dataType_)
         {
             for (int i = 0; i < outputFields_.Length; i++)
                 this.ChangeFieldType(outputFields_[i], dataType_);
         }
 
-        protected void ChangeFieldType(TelveTor.OutputField outputField_, DataType dataType_)
+        protected void ChangeFieldType(MDSSISDataStore.OutputField outputField_, DataType dataType_)
         {
             // Unicode types take twice the default size. A DefaultSize of 50 becomes 100 for WSTR
             // and NTEXT and stays 50 otherwise.
@@ -258,7 +258,7 @@ namespace QuadeVik
         /* Assumes that the topology:
          *  1) exits only on input pin
          */
-        protected bool MapInputFieldsFromMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSBufferManager100 bufferManager_, ref TelveTor.InputField[] inputFields_)
+        protected bool MapInputFieldsFromMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSBufferManager100 bufferManager_, ref MDSSISDataStore.InputField[] inputFields_)
         {
             // Field names are trimmed before the case-insensitive match. Fields with no matching
             // column keep their previous Position.
@@ -276,7 +276,7 @@ namespace QuadeVik
          *  1) (possibly) multiple outputs
          *  2) same positions active across all output pins (discovered from first assigned buffer)
          */
-        protected bool MapOutputFieldsFromMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSBufferManager100 bufferManager_, TelveTor.OutputField[] outputFields_, ref int[,] outputMappings_)
+        protected bool MapOutputFieldsFromMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSBufferManager100 bufferManager_, MDSSISDataStore.OutputField[] outputFields_, ref int[,] outputMappings_)
         {
             for (int i = 0; i < componentMetaData_.OutputCollection.Count; i++)
             {
@@ -299,8 +299,8 @@ namespace QuadeVik
             return true;
         }
 
-        protected bool MapOutputFieldsFromMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSBufferManager100 bufferManager_, TelveTor.OutputField[] outputFields_,
-            TelveTor.OutputField[] extrasOutputFields, ref int[,] outputMappings_, int totalOutputField, bool hasAssocParcels, string outputName_)
+        protected bool MapOutputFieldsFromMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSBufferManager100 bufferManager_, MDSSISDataStore.OutputField[] outputFields_,
+            MDSSISDataStore.OutputField[] extrasOutputFields, ref int[,] outputMappings_, int totalOutputField, bool hasAssocParcels, string outputName_)
         {
             int i = 0;
 
@@ -348,7 +348,7 @@ namespace QuadeVik
             return true;
         }
 
-        protected bool MapPassThroughFieldsFromMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSBufferManager100 bufferManager_, TelveTor.InputField[] passthroughFields_,
+        protected bool MapPassThroughFieldsFromMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSBufferManager100 bufferManager_, MDSSISDataStore.InputField[] passthroughFields_,
             ref int[,] outputMappings_)
         {
             for (int i = 0; i < componentMetaData_.OutputCollection.Count; i++)
@@ -370,19 +370,19 @@ namespace QuadeVik
             return true;
         }
 
-        protected bool MapPassThroughFieldsFromMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSBufferManager100 bufferManager_, ref TelveTor.InputField[] passthroughFields_,
+        protected bool MapPassThroughFieldsFromMetaData(IDTSComponentMetaData100 componentMetaData_, IDTSBufferManager100 bufferManager_, ref MDSSISDataStore.InputField[] passthroughFields_,
             ref int[,] outputMappings_)
         {
             // The list wraps the same field objects, so setting Position below changes the
             // caller's fields too. Names are matched case-sensitively here, unlike the other
             // mappers.
-            List<TelveTor.InputField> passthroughFields = new List<TelveTor.InputField>(passthroughFields_); 
+            List<MDSSISDataStore.InputField> passthroughFields = new List<MDSSISDataStore.InputField>(passthroughFields_); 
             
             //Input
             foreach (IDTSInputColumn100 col in componentMetaData_.InputCollection[0].InputColumnCollection)
             {
                 int position = bufferManager_.FindColumnByLineageID(componentMetaData_.InputCollection[0].Buffer, col.LineageID);
-                TelveTor.InputField field = passthroughFields.Find(x => x.FieldName.Equals(col.Name));
+                MDSSISDataStore.InputField field = passthroughFields.Find(x => x.FieldName.Equals(col.Name));
                 if (field != null)
                 {
                     field.Position = position;
@@ -397,7 +397,7 @@ namespace QuadeVik
                     {
                         int position = bufferManager_.FindColumnByLineageID(componentMetaData_.OutputCollection[outputCol].Buffer, col.LineageID);
 
-                        TelveTor.InputField field = passthroughFields.Find(x => x.FieldName.Equals(col.Name));
+                        MDSSISDataStore.InputField field = passthroughFields.Find(x => x.FieldName.Equals(col.Name));
                         if (field != null)
                         {
                             // The column index is the field's position in the list. Unmatched
@@ -457,7 +457,7 @@ namespace QuadeVik
                     case DataType.DT_DBTIMESTAMP:
                     case DataType.DT_DBTIME2:
                     case DataType.DT_DBTIMESTAMPOFFSET:
-                    case DataType.DT_DBTIMESTAMP2: return TelveTor.GetDateTimeFromBuffer(buffer_, buffer_.GetColumnInfo(position_).DataType, position_).ToString("yyyy-MM-dd HH:mm:ss.fffffff");
+                    case DataType.DT_DBTIMESTAMP2: return MDSSISDataStore.GetDateTimeFromBuffer(buffer_, buffer_.GetColumnInfo(position_).DataType, position_).ToString("yyyy-MM-dd HH:mm:ss.fffffff");
                     case DataType.DT_STR:
                     case DataType.DT_WSTR:
                     case DataType.DT_TEXT:
@@ -500,7 +500,7 @@ namespace QuadeVik
                             case DataType.DT_DBTIMESTAMP:
                             case DataType.DT_DBTIME2:
                             case DataType.DT_DBTIMESTAMPOFFSET:
-                            case DataType.DT_DBTIMESTAMP2: return TelveTor.GetDateTimeFromBuffer(buffer_, buffer_.GetColumnInfo(position).DataType, position).ToString("yyyy-MM-dd HH:mm:ss.fffffff");
+                            case DataType.DT_DBTIMESTAMP2: return MDSSISDataStore.GetDateTimeFromBuffer(buffer_, buffer_.GetColumnInfo(position).DataType, position).ToString("yyyy-MM-dd HH:mm:ss.fffffff");
                             case DataType.DT_STR:
                             case DataType.DT_WSTR:
                             case DataType.DT_TEXT:
@@ -513,7 +513,7 @@ namespace QuadeVik
         #endregion
 
         #region Writing Buffers
-        protected void SetStringInBuffer(PipelineBuffer buffer_, int position_, TelveTor.OutputField field_, string value_)
+        protected void SetStringInBuffer(PipelineBuffer buffer_, int position_, MDSSISDataStore.OutputField field_, string value_)
         {
             if (position_ >= 0)
                 for (int j = value_.Length; j >= 0; j--)
@@ -525,7 +525,7 @@ namespace QuadeVik
                     catch { }
         }
 
-        protected void SetStringInBuffer(PipelineBuffer buffer_, int position_, TelveTor.OutputField field_, StringBufferFunction bufferFunction_)
+        protected void SetStringInBuffer(PipelineBuffer buffer_, int position_, MDSSISDataStore.OutputField field_, StringBufferFunction bufferFunction_)
         {
             if (position_ >= 0)
             {
@@ -558,7 +558,7 @@ namespace QuadeVik
                 buffer_.SetString(position_, value_.Substring(0, maxSize_));
         }
 
-        protected void SetNumericInBuffer(PipelineBuffer buffer_, int position_, TelveTor.OutputField field_, double value_)
+        protected void SetNumericInBuffer(PipelineBuffer buffer_, int position_, MDSSISDataStore.OutputField field_, double value_)
         {
             // Any failing cast or setter is swallowed, leaving the cell unchanged. For example,
             // casting NaN to decimal throws and nothing is written. Types not listed here, such as
