@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.QuadeVik004
 {
     /// <summary>
-    /// The expression evaluator (CydaTra) that checks the Cleanser's expressions and that other
+    /// The expression evaluator (MDExpressionEvaluator) that checks the Cleanser's expressions and that other
     /// parts evaluate row by row, and the result-code filter the parts' outputs rest on.
     /// </summary>
     public class ExpressionEvaluatorTests
@@ -21,7 +21,7 @@ namespace Tests.QuadeVik004
 
         static object Evaluate(string text)
         {
-            CydaTra expression = new CydaTra();
+            MDExpressionEvaluator expression = new MDExpressionEvaluator();
             expression.ParseExpression(text);
             expression.TestEvaluate();
             return expression.Evaluate();
@@ -30,7 +30,7 @@ namespace Tests.QuadeVik004
         [Fact]
         public void ConditionalAcceptsBooleanBranches()
         {
-            CydaTra expression = new CydaTra();
+            MDExpressionEvaluator expression = new MDExpressionEvaluator();
             expression.AddColumn("Age", DataType.DT_I4);
             expression.ParseExpression("[Age] > 1 ? [Age] > 5 : [Age] < 0");
             expression.TestEvaluate();
@@ -44,7 +44,7 @@ namespace Tests.QuadeVik004
             Assert.Equal(4L, Evaluate("FINDSTRING(\"a,b,c\", \",\", 2)"));
             Assert.Equal(-6L, Evaluate("~5"));
 
-            CydaTra diff = new CydaTra();
+            MDExpressionEvaluator diff = new MDExpressionEvaluator();
             diff.AddColumn("Start", DataType.DT_DBTIMESTAMP);
             diff.AddColumn("End", DataType.DT_DBTIMESTAMP);
             diff.ParseExpression("DATEDIFF(\"Hour\", [Start], [End])");
@@ -70,7 +70,7 @@ namespace Tests.QuadeVik004
             buffer.Rows.Add(new object[buffer.ColumnCount]);
             buffer.Rows[1][column] = "ann";
 
-            CydaTra expression = new CydaTra();
+            MDExpressionEvaluator expression = new MDExpressionEvaluator();
             expression.AddColumns(virtualInput.VirtualInputColumnCollection);
             expression.ParseExpression("UPPER([Name])");
             expression.TestEvaluate();

@@ -47,7 +47,7 @@ namespace Tests.SharedLibrary
 		[Fact]
 		public void ExpressionEvaluatesColumnsFunctionsAndCasts()
 		{
-			CydaTra expression = new CydaTra();
+			MDExpressionEvaluator expression = new MDExpressionEvaluator();
 			expression.AddColumn("Name", DataType.DT_WSTR);
 			expression.AddColumn("Age", DataType.DT_I4);
 			expression.ParseExpression("UPPER(TRIM([Name])) == \"ANNA\" && (DT_I4)[Age] + 1 > 30");
@@ -59,7 +59,7 @@ namespace Tests.SharedLibrary
 			expression.SetColumnValue("Age", 29L);
 			Assert.Equal(false, expression.Evaluate());
 
-			CydaTra iban = new CydaTra();
+			MDExpressionEvaluator iban = new MDExpressionEvaluator();
 			iban.ParseExpression("ISIBAN(\"GB82 WEST 1234 5698 7654 32\") && !ISIBAN(\"GB82WEST12345698765431\")");
 			Assert.Equal(true, iban.Evaluate());
 		}
@@ -67,7 +67,7 @@ namespace Tests.SharedLibrary
 		[Fact]
 		public void ExpressionTestRejectsTypeErrors()
 		{
-			CydaTra expression = new CydaTra();
+			MDExpressionEvaluator expression = new MDExpressionEvaluator();
 			expression.AddColumn("Age", DataType.DT_I4);
 			expression.ParseExpression("UPPER([Age])");
 			Exception error = Assert.ThrowsAny<Exception>(() => expression.TestEvaluate());

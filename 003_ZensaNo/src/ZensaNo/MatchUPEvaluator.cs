@@ -4,7 +4,7 @@ using System;
 
 namespace ZensaNo
 {
-    public class MatchUPEvaluator : CydaTra
+    public class MatchUPEvaluator : MDExpressionEvaluator
     {
         /// <summary>
         /// Each entry pairs a runtime function with a test function and an argument count. The test
@@ -24,7 +24,7 @@ namespace ZensaNo
         /// Built-in functions are tried first, so a base function with a matching name takes
         /// precedence over the ones here.
         /// </summary>
-        protected override bool ParseFunction(string str, out CydaTra.EvalItem retVal, out int len)
+        protected override bool ParseFunction(string str, out MDExpressionEvaluator.EvalItem retVal, out int len)
         {
             if (base.ParseFunction(str, out retVal, out len))
                 return true;
@@ -40,7 +40,7 @@ namespace ZensaNo
                     {
                         // The name handed to the evaluator drops the trailing "(". The declared
                         // count tells the evaluator how many arguments to collect.
-                        retVal = new CydaTra.EvalItem(MatchUPFunctions[i].Function, MatchUPFunctions[i].TestFunction, MatchUPFunctions[i].FunctionStr.Substring(0, MatchUPFunctions[i].FunctionStr.Length - 1), MatchUPFunctions[i].ParameterCount);
+                        retVal = new MDExpressionEvaluator.EvalItem(MatchUPFunctions[i].Function, MatchUPFunctions[i].TestFunction, MatchUPFunctions[i].FunctionStr.Substring(0, MatchUPFunctions[i].FunctionStr.Length - 1), MatchUPFunctions[i].ParameterCount);
                         // Reports the characters consumed, including the opening parenthesis.
                         len = MatchUPFunctions[i].FunctionStr.Length;
                         return true;
@@ -421,27 +421,27 @@ namespace ZensaNo
         /// <summary>
         /// Adds the score functions to the base list so they show up in the expression builder.
         /// </summary>
-        public override CydaTra.ExElement[] GetMiscellaneousElements()
+        public override MDExpressionEvaluator.ExElement[] GetMiscellaneousElements()
         {
             return MergeElementArrays(base.GetMiscellaneousElements(), NewMiscellaneousElements);
         }
         /// <summary>
         /// Adds the padding functions to the base string-function list.
         /// </summary>
-        public override CydaTra.ExElement[] GetStringElements()
+        public override MDExpressionEvaluator.ExElement[] GetStringElements()
         {
             return MergeElementArrays(base.GetStringElements(), NewStringElements);
         }
-        private static CydaTra.ExElement[] NewMiscellaneousElements = new CydaTra.ExElement[] {
-            new CydaTra.ExElement(CydaTra.eExType.Functions, "AddressScore()", "AddressScore(<expression>)", "Return a quality score for the Address Result Codes in <expression>."),
-            new CydaTra.ExElement(CydaTra.eExType.Functions, "DataQualityScore()", "DataQualityScore(<expression>)", "Return a quality score for Result Codes in <expression>."),
-            new CydaTra.ExElement(CydaTra.eExType.Functions, "EmailScore()", "EmailScore(<expression>)", "Return a quality score for Email Result Codes in <expression>."),
-            new CydaTra.ExElement(CydaTra.eExType.Functions, "GeoCodeScore()", "GeoCodeScore(<expression>)", "Return a quality score for GeoCode Result Codes in <expression>."),
-            new CydaTra.ExElement(CydaTra.eExType.Functions, "NameScore()", "NameScore(<expression>)", "Return a quality score for Name Result Codes in <expression>."),
-            new CydaTra.ExElement(CydaTra.eExType.Functions, "PhoneScore()", "PhoneScore(<expression>)", "Return a quality score for the Phone Result Codes in <expression>.")};
-        private static CydaTra.ExElement[] NewStringElements = new CydaTra.ExElement[] {            
-            new CydaTra.ExElement(CydaTra.eExType.Functions, "PadLeft()", "PadLeft(<string1>,<number>,<string2>)", "Return <string1> padded to the left with the first character in <string2> to length <number>."),
-            new CydaTra.ExElement(CydaTra.eExType.Functions, "PadRight()", "PadRight(<string1>,<number>,<string2>)", "Return <string1> padded to the right with the first character in <string2> to length <number>.")
+        private static MDExpressionEvaluator.ExElement[] NewMiscellaneousElements = new MDExpressionEvaluator.ExElement[] {
+            new MDExpressionEvaluator.ExElement(MDExpressionEvaluator.eExType.Functions, "AddressScore()", "AddressScore(<expression>)", "Return a quality score for the Address Result Codes in <expression>."),
+            new MDExpressionEvaluator.ExElement(MDExpressionEvaluator.eExType.Functions, "DataQualityScore()", "DataQualityScore(<expression>)", "Return a quality score for Result Codes in <expression>."),
+            new MDExpressionEvaluator.ExElement(MDExpressionEvaluator.eExType.Functions, "EmailScore()", "EmailScore(<expression>)", "Return a quality score for Email Result Codes in <expression>."),
+            new MDExpressionEvaluator.ExElement(MDExpressionEvaluator.eExType.Functions, "GeoCodeScore()", "GeoCodeScore(<expression>)", "Return a quality score for GeoCode Result Codes in <expression>."),
+            new MDExpressionEvaluator.ExElement(MDExpressionEvaluator.eExType.Functions, "NameScore()", "NameScore(<expression>)", "Return a quality score for Name Result Codes in <expression>."),
+            new MDExpressionEvaluator.ExElement(MDExpressionEvaluator.eExType.Functions, "PhoneScore()", "PhoneScore(<expression>)", "Return a quality score for the Phone Result Codes in <expression>.")};
+        private static MDExpressionEvaluator.ExElement[] NewStringElements = new MDExpressionEvaluator.ExElement[] {            
+            new MDExpressionEvaluator.ExElement(MDExpressionEvaluator.eExType.Functions, "PadLeft()", "PadLeft(<string1>,<number>,<string2>)", "Return <string1> padded to the left with the first character in <string2> to length <number>."),
+            new MDExpressionEvaluator.ExElement(MDExpressionEvaluator.eExType.Functions, "PadRight()", "PadRight(<string1>,<number>,<string2>)", "Return <string1> padded to the right with the first character in <string2> to length <number>.")
         };
 
         #endregion Interfaces

@@ -25,7 +25,7 @@ namespace QuadeVik
     }
 
     private List<MDSSISSettings.Filter>  PreBuiltExpressions;
-    private CydaTra              Expression;
+    private MDExpressionEvaluator              Expression;
     private eOptions                     Options;
     private string                       HelpFile;
     private string                       HelpURL;
@@ -91,7 +91,7 @@ namespace QuadeVik
       rbExpression_CheckChanged(null, null);
     }
 
-    public void SetExpression( CydaTra expression_ )
+    public void SetExpression( MDExpressionEvaluator expression_ )
     {
       Expression = expression_;
       // An empty Name marks a custom expression and a non-empty Name marks a pre-built rule.
@@ -112,7 +112,7 @@ namespace QuadeVik
       rbExpression_CheckChanged(null, null);
     }
 
-    public CydaTra GetExpression()
+    public MDExpressionEvaluator GetExpression()
     {
       if (rbPreBuilt.Checked == true)
         Expression.Name = cbPreBuilt.Text;
@@ -175,7 +175,7 @@ namespace QuadeVik
     /// double-click handler inserts the part before the tab, and the hover balloon shows the part
     /// after it.
     /// </summary>
-    private void PopulateElementList( TreeView treeView_, List<CydaTra.VariableRec> values_ )
+    private void PopulateElementList( TreeView treeView_, List<MDExpressionEvaluator.VariableRec> values_ )
     {
       for (int i = 0; i < values_.Count; i++)
         treeView_.Nodes.Add(string.Format("{0}\t{1}", values_[i].Name, values_[i].Value.DataType.ToString()), values_[i].Name);
@@ -188,9 +188,9 @@ namespace QuadeVik
     /// that shows up again later gets a second group. Elements of type Other that come before any
     /// group go at root level.
     /// </summary>
-    private void PopulateElementList( TreeView treeView_, CydaTra.ExElement[] list_ )
+    private void PopulateElementList( TreeView treeView_, MDExpressionEvaluator.ExElement[] list_ )
     {
-      CydaTra.eExType type = CydaTra.eExType.Other;
+      MDExpressionEvaluator.eExType type = MDExpressionEvaluator.eExType.Other;
       TreeNode node = null;
 
       for (int i = 0; i < list_.Length; i++)
@@ -210,7 +210,7 @@ namespace QuadeVik
 
       // Root lines are hidden when the last element is of type Other, and also when the list is
       // empty.
-      if (type == CydaTra.eExType.Other)
+      if (type == MDExpressionEvaluator.eExType.Other)
         treeView_.ShowRootLines = false;
 
       treeView_.ExpandAll();
@@ -307,7 +307,7 @@ namespace QuadeVik
     {
       try
       {
-        CydaTra temp = Expression;
+        MDExpressionEvaluator temp = Expression;
         temp.ParseExpression(edExpression.Text);
 
         object testResult = temp.TestEvaluate();
@@ -353,7 +353,7 @@ namespace QuadeVik
       // stored.
       try
       {
-        CydaTra temp = Expression;
+        MDExpressionEvaluator temp = Expression;
         temp.ParseExpression(edExpression.Text.Trim());
         temp.TestEvaluate();
       }
@@ -391,7 +391,7 @@ namespace QuadeVik
     {
       try
       {
-        CydaTra temp = Expression;
+        MDExpressionEvaluator temp = Expression;
         temp.ParseExpression(edExpression.Text);
         // When a boolean result is required, the cast fails on any other result type. That failure
         // is reported like a parse error.

@@ -1478,7 +1478,7 @@ namespace SolmeZo
 			private string TestExpression(IDTSComponentMetaData100 metaData_, string expressionStr)
 			{
 				string err = string.Empty;
-				QuadeVik.CydaTra eval = new QuadeVik.CydaTra();
+				QuadeVik.MDExpressionEvaluator eval = new QuadeVik.MDExpressionEvaluator();
 				IDTSVirtualInputColumnCollection100 cols = metaData_.InputCollection[0].GetVirtualInput().VirtualInputColumnCollection;
 
 				for (int c = 0; c < cols.Count; c++) {

@@ -979,7 +979,7 @@ namespace SolmeZo
         /// </summary>
         private string AddPreBuildExpression(int row, bool isTrigger)
         {
-            QuadeVik.CydaTra exp = new QuadeVik.CydaTra();
+            QuadeVik.MDExpressionEvaluator exp = new QuadeVik.MDExpressionEvaluator();
             exp.Name = "";
             exp.Expression = edExpressionStr.Text;
             if (isTrigger)
@@ -2420,7 +2420,7 @@ namespace SolmeZo
 
             try
             {
-                QuadeVik.CydaTra exp = new QuadeVik.CydaTra();
+                QuadeVik.MDExpressionEvaluator exp = new QuadeVik.MDExpressionEvaluator();
                 foreach (QuadeVik.FieldColumns fc in FieldList)
                 {
                     exp.AddColumn(fc.FieldName, fc.DataType);

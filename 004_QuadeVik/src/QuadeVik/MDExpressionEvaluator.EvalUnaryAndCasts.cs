@@ -3,7 +3,7 @@ using System;
 
 namespace QuadeVik
 {
-    public partial class CydaTra
+    public partial class MDExpressionEvaluator
     {
         #region Unary Operators
 

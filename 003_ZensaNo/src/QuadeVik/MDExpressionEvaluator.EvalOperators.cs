@@ -3,7 +3,7 @@ using Microsoft.SqlServer.Dts.Runtime.Wrapper;
 
 namespace QuadeVik
 {
-    public partial class CydaTra
+    public partial class MDExpressionEvaluator
     {
         #region Evaluate Operator Methods
 

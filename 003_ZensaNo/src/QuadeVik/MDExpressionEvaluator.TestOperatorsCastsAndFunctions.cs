@@ -6,7 +6,7 @@ using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 
 namespace QuadeVik
 {
-    public partial class CydaTra
+    public partial class MDExpressionEvaluator
     {
        /// <summary>
        /// Every Test method checks types only. It returns a zero or empty value tagged with the

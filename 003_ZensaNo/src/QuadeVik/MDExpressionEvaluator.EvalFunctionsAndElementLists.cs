@@ -4,7 +4,7 @@ namespace QuadeVik
 	using System.Data;
 	using Microsoft.SqlServer.Dts.Runtime.Wrapper;
 
-	public partial class CydaTra
+	public partial class MDExpressionEvaluator
 	{
 		private static EvalItem EvalReplicate(EvalItem param1, EvalItem param2, EvalItem param3, EvalItem param4)
 		{

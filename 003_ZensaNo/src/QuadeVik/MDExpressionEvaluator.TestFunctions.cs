@@ -6,7 +6,7 @@ using Microsoft.SqlServer.Dts.Runtime.Wrapper;
 
 namespace QuadeVik
 {
-    public partial class CydaTra
+    public partial class MDExpressionEvaluator
     {
         /// <summary>
         /// Parameters are numbered in reverse of the written argument order, so param1 is the last

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace QuadeVik
 {
-    public partial class CydaTra
+    public partial class MDExpressionEvaluator
     {
         //Set type range values
         private const long I1_MIN = -128;

@@ -5,7 +5,7 @@ namespace QuadeVik
 
 #region "SSIS Expression Evaluator"
     #region "Class: SSIS Expression Evaluator"
-    public partial class CydaTra
+    public partial class MDExpressionEvaluator
     {
         #region "Constants"
         /// <summary>
@@ -75,7 +75,7 @@ namespace QuadeVik
         /// </summary>
         private System.Text.RegularExpressions.Regex variableRegEx = new System.Text.RegularExpressions.Regex(@"^(?<VARIABLENAME>[_a-z][a-z0-9_]*(::[a-z][a-z0-9_]*)?)", System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
-        public CydaTra()
+        public MDExpressionEvaluator()
         {
         }
         #region "Methods"

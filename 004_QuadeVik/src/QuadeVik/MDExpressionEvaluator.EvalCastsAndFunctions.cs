@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace QuadeVik
 {
-    public partial class CydaTra
+    public partial class MDExpressionEvaluator
     {
         /*
          * Functions and Operators

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace QuadeVik
 {
 
-	public partial class CydaTra
+	public partial class MDExpressionEvaluator
 	{
 	
 		private void StringToStack(string expression)

@@ -3,7 +3,7 @@ using System.Collections;
 
 namespace QuadeVik
 {
-    public partial class CydaTra
+    public partial class MDExpressionEvaluator
     {
         private void StringToStack(string expression)
         {

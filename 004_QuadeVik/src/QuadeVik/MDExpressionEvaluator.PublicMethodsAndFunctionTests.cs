@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 
 namespace QuadeVik
 {
-    public partial class CydaTra
+    public partial class MDExpressionEvaluator
     {
         #region Type Checks
 

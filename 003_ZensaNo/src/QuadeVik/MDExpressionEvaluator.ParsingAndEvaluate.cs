@@ -7,7 +7,7 @@ using System.Globalization;
 
 namespace QuadeVik
 {
-    public partial class CydaTra
+    public partial class MDExpressionEvaluator
     {
         #region Private methods
 
@@ -914,5 +914,5 @@ namespace QuadeVik
         }
 
         #endregion
-    } // class CydaTra
+    } // class MDExpressionEvaluator
 }

@@ -5,7 +5,7 @@ using System.Numerics;
 
 namespace QuadeVik
 {
-	public partial class CydaTra
+	public partial class MDExpressionEvaluator
 	{
 		/// <summary>
 		/// Values are used as positions into the DataTypeList() table, so adding, removing or
@@ -47,7 +47,7 @@ namespace QuadeVik
 			Any
 		}
 
-#if CYDATRA_TABLES_SECOND_COPY // declared again in CydaTra.Types.cs, which the builder and tables use
+#if EXPRESSIONEVALUATOR_TABLES_SECOND_COPY // declared again in MDExpressionEvaluator.Types.cs, which the builder and tables use
 		public enum eExType
 		{
 			Operators = 0,
@@ -135,7 +135,7 @@ namespace QuadeVik
 					}
 #endif
 
-#if CYDATRA_TABLES_SECOND_COPY // declared again in CydaTra.Types.cs, which the builder and tables use
+#if EXPRESSIONEVALUATOR_TABLES_SECOND_COPY // declared again in MDExpressionEvaluator.Types.cs, which the builder and tables use
 					// This later search is case-sensitive. A position of 0 was already handled by
 					// the start-of-expression test, so 0 and -1 (not found) both end the search.
 					// Only the first occurrence is tried: for "MONTH", "M" is found at 0 and
@@ -197,7 +197,7 @@ namespace QuadeVik
 			new DatePartSearch("YY", eDatePart.Year),
 			new DatePartSearch("YYYY", eDatePart.Year)
 		};
-#if CYDATRA_TABLES_SECOND_COPY // declared again in CydaTra.Types.cs, which the builder and tables use
+#if EXPRESSIONEVALUATOR_TABLES_SECOND_COPY // declared again in MDExpressionEvaluator.Types.cs, which the builder and tables use
 		/// <summary>
 		/// Sorts in descending order because Y is compared with X. Among names that share a prefix,
 		/// the longer one comes first: "YYYY", "YY", "Y". CompareTo here is culture-sensitive, not
@@ -353,7 +353,7 @@ namespace QuadeVik
 			new ExElement(eExType.Other, "(DT_FILETIME)", "(DT_FILETIME)<expression>", "Convert <expression> to a filetime.")
 		};
 
-#if CYDATRA_TABLES_SECOND_COPY // declared again in CydaTra.Types.cs, which the builder and tables use
+#if EXPRESSIONEVALUATOR_TABLES_SECOND_COPY // declared again in MDExpressionEvaluator.Types.cs, which the builder and tables use
 		/// <summary>
 		/// Links a cast keyword to the delegate that evaluates it and the delegate that tests it,
 		/// with the number of items the cast consumes.
@@ -410,7 +410,7 @@ namespace QuadeVik
 			new CastRec("(DT_WSTR", EvalCastDT_WSTR, TestCastDT_WSTR, 2)
 		};
 
-#if CYDATRA_TABLES_SECOND_COPY // declared again in CydaTra.Types.cs, which the builder and tables use
+#if EXPRESSIONEVALUATOR_TABLES_SECOND_COPY // declared again in MDExpressionEvaluator.Types.cs, which the builder and tables use
 		/// <summary>
 		/// Links an operator's text to its operator type, its evaluate and test delegates, and the
 		/// number of operands it takes.
@@ -465,7 +465,7 @@ namespace QuadeVik
 			new OperatorRec(",", EvalItem.eOperators.Comma, null, null, 0)
 		};
 
-#if CYDATRA_TABLES_SECOND_COPY // declared again in CydaTra.Types.cs, which the builder and tables use
+#if EXPRESSIONEVALUATOR_TABLES_SECOND_COPY // declared again in MDExpressionEvaluator.Types.cs, which the builder and tables use
 		/// <summary>
 		/// Links an upper-case function name, including its "(", to its evaluate and test delegates
 		/// and its argument count.

@@ -8,7 +8,7 @@ namespace QuadeVik
     /// the behavior of SSIS expressions. It is used to convert SSIS master data
     /// predicates to SQL to materialize the golden record.
     /// </summary>
-    public partial class CydaTra
+    public partial class MDExpressionEvaluator
     {
         #region "binary operators"
         /// <summary>

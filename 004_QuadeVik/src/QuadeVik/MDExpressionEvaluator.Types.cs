@@ -10,7 +10,7 @@ using System.Numerics;
 
 namespace QuadeVik
 {
-	public partial class CydaTra
+	public partial class MDExpressionEvaluator
 	{
 		public class VariableRec
 		{
@@ -690,7 +690,7 @@ namespace QuadeVik
 			/// <summary>
 			/// HelpText defaults to an empty string, not null.
 			/// </summary>
-			public ExElement(CydaTra.eExType type_, string displayName_, string element_)
+			public ExElement(MDExpressionEvaluator.eExType type_, string displayName_, string element_)
 			{
 				Type = type_;
 				DisplayName = displayName_;

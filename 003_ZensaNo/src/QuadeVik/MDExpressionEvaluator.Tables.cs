@@ -2,7 +2,7 @@ using System;
 
 namespace QuadeVik
 {
-    public partial class CydaTra
+    public partial class MDExpressionEvaluator
     {
         /// <summary>
         /// Cast prefixes recognised in an expression, each with its evaluator, its type test and a

@@ -9,7 +9,7 @@ namespace QuadeVik
 	/// <summary>
 	/// Expression Evaluation Class - part of the mdMatchUP application
 	/// </summary>
-	public partial class CydaTra
+	public partial class MDExpressionEvaluator
 	{
 		private enum eStackOperations
 		{
@@ -765,5 +765,5 @@ namespace QuadeVik
 				}
 			}
 		} //End Class EvalItem
-	} //End Class CydaTra
+	} //End Class MDExpressionEvaluator
 } //End Namespace QuadeVik

@@ -6,7 +6,7 @@ namespace QuadeVik
 	/// <summary>
 	/// Evaluator for SSIS expressions.
 	/// </summary>
-	public partial class CydaTra
+	public partial class MDExpressionEvaluator
 	{
 		#region Cast
 

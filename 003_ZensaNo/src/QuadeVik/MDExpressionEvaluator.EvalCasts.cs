@@ -6,7 +6,7 @@ using Microsoft.SqlServer.Dts.Runtime.Wrapper;
 
 namespace QuadeVik
 {
-	public partial class CydaTra
+	public partial class MDExpressionEvaluator
 	{
 		private static EvalItem EvalCastDT_DATE(EvalItem param1, int castParam1, int castParam2)
 		{
