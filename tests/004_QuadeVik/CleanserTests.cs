@@ -5,8 +5,11 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ExampleHost;
+using Microsoft.SqlServer.Dts.Pipeline;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 using Microsoft.SqlServer.Dts.Runtime.Wrapper;
+using Microsoft.SqlServer.Dts.StandIn;
+using QuadeVik;
 using SolmeZo;
 using Xunit;
 
@@ -342,6 +345,32 @@ namespace Tests.QuadeVik004
         {
             AboutForm form = new AboutForm(new CleanserSettings());
             Assert.Equal("Library Build: 1.0.0 (stand-in)", ((Label)Get(form, "stLibBuild")).Text);
+        }
+
+        [Fact]
+        public void ExpressionColumnReadFromTheBufferAfterANullRowKeepsItsType()
+        {
+            HostPackage package = New(Csv("Name", "ann"));
+            IDTSInput100 input = package.MetaData.InputCollection[0];
+            IDTSVirtualInput100 virtualInput = input.GetVirtualInput();
+            virtualInput.SetUsageType(virtualInput.VirtualInputColumnCollection[0].LineageID, DTSUsageType.UT_READONLY);
+            DtsBufferManager manager = new DtsBufferManager(package.MetaData);
+            PipelineBuffer buffer = manager.CreateBuffer(input.Buffer, PipelineBufferMode.Normal);
+            int column = manager.FindColumnByLineageID(input.Buffer, input.InputColumnCollection[0].LineageID);
+            buffer.Rows.Add(new object[buffer.ColumnCount]);
+            buffer.Rows.Add(new object[buffer.ColumnCount]);
+            buffer.Rows[1][column] = "ann";
+
+            MDExpressionEvaluator expression = new MDExpressionEvaluator();
+            expression.AddColumns(virtualInput.VirtualInputColumnCollection);
+            expression.ParseExpression("UPPER([Name])");
+            expression.TestEvaluate();
+            buffer.NextRow();
+            expression.SetColumnValues(buffer, manager, input.Buffer, input.InputColumnCollection);
+            Assert.Null(expression.Evaluate());
+            buffer.NextRow();
+            expression.SetColumnValues(buffer, manager, input.Buffer, input.InputColumnCollection);
+            Assert.Equal("ANN", expression.Evaluate());
         }
     }
 }

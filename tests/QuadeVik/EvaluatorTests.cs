@@ -37,6 +37,13 @@ namespace Tests.SharedLibrary
 		}
 
 		[Fact]
+		public void FilterWildcardWrittenInLowerCaseMatchesTheCodes()
+		{
+			MDBinaryEvaluator filter = new MDBinaryEvaluator("[as*]", Codes(false, false, false));
+			Assert.True(filter.Evaluate(Codes(true, false, false)));
+		}
+
+		[Fact]
 		public void FilterRejectsMalformedExpressions()
 		{
 			Assert.Throws<Exception>(() => new MDBinaryEvaluator("([AS01] OR [AS02]", Codes(false, false, false)));
@@ -62,6 +69,40 @@ namespace Tests.SharedLibrary
 			MDExpressionEvaluator iban = new MDExpressionEvaluator();
 			iban.ParseExpression("ISIBAN(\"GB82 WEST 1234 5698 7654 32\") && !ISIBAN(\"GB82WEST12345698765431\")");
 			Assert.Equal(true, iban.Evaluate());
+		}
+
+		[Fact]
+		public void ExpressionConditionalAcceptsBooleanBranches()
+		{
+			MDExpressionEvaluator expression = new MDExpressionEvaluator();
+			expression.AddColumn("Age", DataType.DT_I4);
+			expression.ParseExpression("[Age] > 1 ? [Age] > 5 : [Age] < 0");
+			expression.TestEvaluate();
+			expression.SetColumnValue("Age", 6L);
+			Assert.Equal(true, expression.Evaluate());
+		}
+
+		[Fact]
+		public void ExpressionFunctionsAndOperatorsGiveSsisResults()
+		{
+			MDExpressionEvaluator findString = new MDExpressionEvaluator();
+			findString.ParseExpression("FINDSTRING(\"a,b,c\", \",\", 2)");
+			findString.TestEvaluate();
+			Assert.Equal(4L, findString.Evaluate());
+
+			MDExpressionEvaluator bitwiseNot = new MDExpressionEvaluator();
+			bitwiseNot.ParseExpression("~5");
+			bitwiseNot.TestEvaluate();
+			Assert.Equal(-6L, bitwiseNot.Evaluate());
+
+			MDExpressionEvaluator diff = new MDExpressionEvaluator();
+			diff.AddColumn("Start", DataType.DT_DBTIMESTAMP);
+			diff.AddColumn("End", DataType.DT_DBTIMESTAMP);
+			diff.ParseExpression("DATEDIFF(\"Hour\", [Start], [End])");
+			diff.TestEvaluate();
+			diff.SetColumnValue("Start", new DateTime(2024, 1, 1, 8, 0, 0));
+			diff.SetColumnValue("End", new DateTime(2024, 1, 1, 9, 30, 0));
+			Assert.Equal(1L, diff.Evaluate());
 		}
 
 		[Fact]
