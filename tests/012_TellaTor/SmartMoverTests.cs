@@ -204,6 +204,7 @@ namespace Tests.TellaTor
             HostPackage package = Host.New(Assembly, input);
             bool done = false;
             string[] errors = null;
+            List<SmartMoverData.eInputFieldStatus> missing = new List<SmartMoverData.eInputFieldStatus>();
             Timer timer = new Timer { Interval = 150 };
             timer.Tick += delegate
             {
@@ -223,6 +224,14 @@ namespace Tests.TellaTor
                         foreach (var map in new[] { "cbInNameFirst=First", "cbInNameLast=Last", "cbInAddressLine1=Address", "cbInCity=City",
                                                     "cbInState=State", "cbInPostalCode=Zip", "cbOutAddressLine1=NewAddress", "cbOFResultCode=Result" })
                             Field<MDFieldComboBox>(form, map.Split('=')[0]).Text = map.Split('=')[1];
+                        // A state without a city asks for the city, and the reverse.
+                        foreach (string pair in new[] { "cbInCity=City", "cbInState=State" })
+                        {
+                            Field<MDFieldComboBox>(form, pair.Split('=')[0]).Text = "[None]";
+                            Call(form, "GetInputControlData");
+                            missing.Add(Field<SmartMoverData>(form, "Data").InputFieldStatus);
+                            Field<MDFieldComboBox>(form, pair.Split('=')[0]).Text = pair.Split('=')[1];
+                        }
                         Field<TextBox>(form, "edOFName1").Text = "Moved";
                         form.BeginInvoke((Action)(() => Field<Button>(form, "cmdOk").PerformClick()));
                     }
@@ -239,6 +248,7 @@ namespace Tests.TellaTor
             }
 
             Assert.Contains("No License String was entered.", errors);
+            Assert.Equal(new[] { SmartMoverData.eInputFieldStatus.MissingCity, SmartMoverData.eInputFieldStatus.MissingState }, missing.ToArray());
             Assert.Equal("Moved", package.MetaData.OutputCollection[0].Name);
             Assert.Contains(package.MetaData.OutputCollection[0].OutputColumnCollection.Cast<IDTSOutputColumn100>(), c => c.Name == "NewAddress");
             Assert.Contains(package.MetaData.InputCollection[0].InputColumnCollection.Cast<IDTSInputColumn100>(), c => c.Name == "Zip");

@@ -627,11 +627,11 @@ namespace TellaTor
             // ensure address fields are matched together correctly.
             if ((InState) && (!InCity))
             {
-                Data.InputFieldStatus = SmartMoverData.eInputFieldStatus.MissingState;
+                Data.InputFieldStatus = SmartMoverData.eInputFieldStatus.MissingCity;
             }
             else if ((!InState) && (InCity))
             {
-                Data.InputFieldStatus = SmartMoverData.eInputFieldStatus.MissingCity;
+                Data.InputFieldStatus = SmartMoverData.eInputFieldStatus.MissingState;
             }
             else if ((InState && InCity) || InPostalCode)
             {
