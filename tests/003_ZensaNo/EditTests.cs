@@ -1,8 +1,10 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ExampleHost;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
+using QuadeVik;
 using Xunit;
 using ZensaNo;
 
@@ -60,6 +62,43 @@ namespace Tests.ZensaNo
 
             Assert.Equal("Surname", lastName);
             Assert.Equal("First", firstName);
+        }
+
+        [Fact]
+        public void EditingTheItemsOfTheSelectedMatchcodeRebuildsItsMappings()
+        {
+            string mainFile = Path.Combine(Part.DataPath, "mdMatchUp.mc");
+            string original = File.ReadAllText(mainFile);
+            HostPackage package = Part.New(Part.Csv("source", "First,Last,Surname,Street,Zip", "John,Smith,Smith,12 Main St,55101"));
+            MatchUPData data = null;
+            try
+            {
+                // The matchcode editor is read-only without a licence: the test adds a First Name
+                // component and presses its OK behind that check.
+                Part.Drive(() => (Form)Part.OpenForm<MatchcodeEditorForm>() ?? Part.OpenForm<MatchUPForm>(), () => Host.Edit(package), form =>
+                {
+                    if (form is MatchcodeEditorForm)
+                    {
+                        mdMatchcodeComponent firstName = new mdMatchcodeComponent();
+                        firstName.SetComponentType(mdMatchcode.MatchcodeComponentType.FirstName);
+                        Part.Field<mdMatchcode>(form, "Matchcode").AddMatchcodeItem(firstName);
+                        Part.Call(form, "cmdOk_Click", null, EventArgs.Empty);
+                        return false;
+                    }
+                    if (!Part.Field<TabPage>(form, "tpFieldMapping").Enabled || data != null) return data != null;
+                    data = Part.Field<MatchUPData>(form, "Data");
+                    Part.Field<ComboBox>(form, "cbMatchcode").Text = "Address, Last Name";
+                    Part.Field<DataGridView>(form, "dgSourceMapping").Rows[1].Cells[1].Value = "Surname";
+                    form.BeginInvoke((Action)(() => Part.Call(form, "mmMatchcodeEditor_Click", null, EventArgs.Empty)));
+                    return false;
+                });
+            }
+            finally
+            {
+                File.WriteAllText(mainFile, original);
+            }
+
+            Assert.Equal(new[] { "Zip", "Surname", "Street", "First" }, data.MatchUP.SourceMappings.Select(m => m.InputField));
         }
 
         [Fact]

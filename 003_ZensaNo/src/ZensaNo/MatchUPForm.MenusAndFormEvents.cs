@@ -80,7 +80,7 @@ namespace ZensaNo
 				// LastMatchcode serves as the old name, so the mappings are rebuilt from it to the
 				// edited matchcode.
 				if (dlg.HasMatchcodeChanged())
-					SetMatchcodeMappings(LastMatchcode, cbMatchcode.Text);
+					SetMatchcodeMappings(LastMatchcode, cbMatchcode.Text, true);
 			}
 		}
 
@@ -574,12 +574,13 @@ namespace ZensaNo
 		}
 
 #endif
-		private void SetMatchcodeMappings(string oldMatchcode_, string newMatchcode_)
+		private void SetMatchcodeMappings(string oldMatchcode_, string newMatchcode_, bool matchcodeEdited_ = false)
 		{
-			// Skips the rebuild only when a previous matchcode exists and the name is unchanged.
+			// Skips the rebuild only when a previous matchcode exists, the name is unchanged and
+			// the matchcode editor did not change its items.
 			// With an empty LastMatchcode the mappings are rebuilt even for the same name, which
 			// is how the first selection gets its initial mappings.
-			if(!string.IsNullOrEmpty(LastMatchcode) && oldMatchcode_.Equals(newMatchcode_))
+			if(!matchcodeEdited_ && !string.IsNullOrEmpty(LastMatchcode) && oldMatchcode_.Equals(newMatchcode_))
 				return;
 
 			// Pulls the grid into Data first, so the snapshot below holds the user's current edits
