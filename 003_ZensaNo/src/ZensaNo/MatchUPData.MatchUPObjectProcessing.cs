@@ -142,6 +142,12 @@ public partial class MatchUPData
         Hybrid.SetReserved("DefaultCountry", DefaultCountry);
       }
 
+      if (settings_.ExpandCharacterSize && countryFilter == false)
+      {
+        Hybrid.SetMaximumCharacterSize(4);
+        Hybrid.SetEncoding("UTF-8");
+      }
+
       if (Hybrid.InitializeDataFiles() != 0)
       {
         return false;
