@@ -274,21 +274,24 @@ namespace ZensaNo
                         {
                             r = AppendErrorInfo(r, new ErrorInfo(eErrorType.Error, "Golden Record: Most Complete", "dgMostComplete", "\"Most Complete\" Golden Record algorith was selected, but no column(s) specified.", "No Most Complete Column(s) Specified"));
                         }
-                        int c;
-                        c = 0;
-                        int j;
-                        for (j = 0; j < GRMostCompleteColumns.Length; j++)
+                        else
                         {
-                            if (InputColumnExists(GRMostCompleteColumns[j], vInput))
-                                c++;
-                        }
-                        if (c == 0 && GRMostCompleteColumns.Length > 0)
-                        {
-                            r = AppendErrorInfo(r, new ErrorInfo(eErrorType.Error, "Golden Record: Most Complete", "dgMostComplete", "\"Most Complete\" Golden Record algorith was selected, but none of the column(s) specified exist.", "No Most Complete Columns Exist"));
-                        }
-                        else if (c != GRMostCompleteColumns.Length)
-                        {
-                            r = AppendErrorInfo(r, new ErrorInfo(eErrorType.Warning, "Golden Record: Most Complete", "dgMostComplete", "Some of the columns specified for the \"Most Complete\" Golden Record algorith no longer exist, they will be omitted from the evaluation.", "Some Most Complete Columns Don't Exist"));
+                            int c;
+                            c = 0;
+                            int j;
+                            for (j = 0; j < GRMostCompleteColumns.Length; j++)
+                            {
+                                if (InputColumnExists(GRMostCompleteColumns[j], vInput))
+                                    c++;
+                            }
+                            if (c == 0 && GRMostCompleteColumns.Length > 0)
+                            {
+                                r = AppendErrorInfo(r, new ErrorInfo(eErrorType.Error, "Golden Record: Most Complete", "dgMostComplete", "\"Most Complete\" Golden Record algorith was selected, but none of the column(s) specified exist.", "No Most Complete Columns Exist"));
+                            }
+                            else if (c != GRMostCompleteColumns.Length)
+                            {
+                                r = AppendErrorInfo(r, new ErrorInfo(eErrorType.Warning, "Golden Record: Most Complete", "dgMostComplete", "Some of the columns specified for the \"Most Complete\" Golden Record algorith no longer exist, they will be omitted from the evaluation.", "Some Most Complete Columns Don't Exist"));
+                            }
                         }
                     }
 
