@@ -2774,7 +2774,7 @@ namespace IxsaTec
                         {
                             if (componentMetaData_.OutputCollection[j].Name == outputPinNames[k])
                             {
-                                outputPins[k] = i;
+                                outputPins[k] = j;
                             }
                         }
                     }
