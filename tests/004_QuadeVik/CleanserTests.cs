@@ -190,6 +190,49 @@ namespace Tests.QuadeVik004
         }
 
         [Fact]
+        public void EditDropsAnOperationBelowTheLastRowOrAtTheTopEdgeAndOkSavesTheNewOrder()
+        {
+            DefaultSettingsFile();
+            string csv = Csv("FirstName,LastName", "john,smith");
+            HostPackage package = New(csv);
+            Configure(package, new[] { Field("LastName",
+                Op(eOperations.Case, f => f.casingMode = eCasingMode.Upper),
+                Op(eOperations.Case, f => f.casingMode = eCasingMode.Lower),
+                Op(eOperations.Case, f => f.casingMode = eCasingMode.Mixed)) });
+            bool done = false;
+
+            bool ok = WithForms(() => Host.Edit(package), form =>
+            {
+                if (form is CleanserForm && !done)
+                {
+                    done = true;
+                    DataGridView fields = (DataGridView)Get(form, "dgCleanseFields");
+                    fields.CurrentCell = fields[0, 1];
+                    Call(form, "dgCleanseFields_CellMouseClick", fields, new DataGridViewCellMouseEventArgs(0, 1, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
+                    DataGridView ops = (DataGridView)Get(form, "dgFieldOperation");
+                    // Upper is dropped below the last row, then Mixed (by then second) on the top edge.
+                    foreach (int[] drag in new[] { new[] { 0, ops.Height - 5 }, new[] { 1, 2 } })
+                    {
+                        System.Drawing.Rectangle from = ops.GetRowDisplayRectangle(drag[0], false);
+                        Call(form, "dgFieldOperation_MouseDown", ops, new MouseEventArgs(MouseButtons.Left, 1, from.X + 20, from.Y + from.Height / 2, 0));
+                        System.Drawing.Point to = ops.PointToScreen(new System.Drawing.Point(100, drag[1]));
+                        Call(form, "dgFieldOperation_DragDrop", ops, new DragEventArgs(new DataObject(ops.Rows[drag[0]]), 0, to.X, to.Y, DragDropEffects.Move, DragDropEffects.Move));
+                    }
+                    ((Button)Get(form, "cmdOk")).PerformClick();
+                }
+                else if (!(form is CleanserForm))
+                    form.DialogResult = DialogResult.Cancel;   // the community-edition prompt
+            });
+
+            Assert.True(ok);
+            Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSInputColumn100 last = package.MetaData.InputCollection[0].InputColumnCollection
+                .Cast<Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSInputColumn100>().Single(c => c.Name == "LastName");
+            Assert.Equal(new[] { "Case;Mixed", "Case;Lower", "Case;Upper" },
+                new[] { 1, 2, 3 }.Select(i => (string)last.CustomPropertyCollection["Operation-" + i].Value));
+            Assert.Equal(new[] { "SMITH" }, Run(package, csv)["LastName"]);
+        }
+
+        [Fact]
         public void RunCleansesTheChosenColumnsThroughTheirChains()
         {
             string csv = Csv("FirstName,LastName,City", "john,SMITH,new  york", "mary,o'brien,boston");

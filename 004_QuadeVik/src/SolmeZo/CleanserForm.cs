@@ -2768,8 +2768,9 @@ namespace SolmeZo
                 // at the end.
                 if ((clientPoint.Y) * 2 < 10)
                 {
-                    dgFieldOperation.Rows.Insert(0, oddRow);
                     dgFieldOperation.Rows.RemoveAt(rowIndexFromMouseDown);
+                    dgFieldOperation.Rows.Insert(0, oddRow);
+                    rowIndexOfItemUnderMouseToDrop = 0;
                 }
                 else
                 {
@@ -2783,8 +2784,12 @@ namespace SolmeZo
                     }
                     dgFieldOperation.Rows.Add(insertRow);
                     dgFieldOperation.Rows.RemoveAt(rowIndexFromMouseDown);
+                    rowIndexOfItemUnderMouseToDrop = dgFieldOperation.RowCount - 1;
                 }
-                return;
+                FieldOperations tmpFI = new FieldOperations(InputFieldsInfoList[currentFldRow].fieldOperations[rowIndexFromMouseDown]);
+                InputFieldsInfoList[currentFldRow].fieldOperations.RemoveAt(rowIndexFromMouseDown);
+                InputFieldsInfoList[currentFldRow].fieldOperations.Insert(rowIndexOfItemUnderMouseToDrop, tmpFI);
+                selectedOper = rowIndexOfItemUnderMouseToDrop;
             }
             else
             {
