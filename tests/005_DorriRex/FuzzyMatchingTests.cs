@@ -384,6 +384,22 @@ namespace Tests.DorriRex
             Assert.StartsWith("The License Key is either missing or invalid. Please ensure", messages[1]);
         }
 
+        /// <summary>The regular expressions live in the Lookup &amp; Replace file that the profiler shares.</summary>
+        [Fact]
+        public void Settings_FirstSaveWithoutItsOwnFile_KeepsTheSharedRegularExpressions()
+        {
+            File.Delete(SettingsFiles[0]);
+            Directory.CreateDirectory(Path.GetDirectoryName(SettingsFiles[2]));
+            File.WriteAllText(SettingsFiles[2], "<LookupReplace><RegularExpression><Name>Digits</Name><Search>[0-9]+</Search><Replace></Replace></RegularExpression></LookupReplace>");
+
+            FuzzyMatchingSettings settings = new FuzzyMatchingSettings();
+            Assert.False(settings.Load());
+            Assert.True(settings.Save());
+            FuzzyMatchingSettings again = new FuzzyMatchingSettings();
+            Assert.True(again.Load());
+            Assert.Equal(new[] { "Digits" }, again.RegularExpressions.Select(r => r.Name));
+        }
+
         [Fact]
         public void About_OpensWithTheBuildNumber()
         {

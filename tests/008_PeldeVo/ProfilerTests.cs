@@ -336,6 +336,22 @@ namespace Tests.PeldeVo
             Assert.False(loaded.LoadFromXml(Path.Combine(dir, "missing.cfg")));
         }
 
+        /// <summary>The regular expressions live in the Lookup &amp; Replace file that fuzzy matching shares.</summary>
+        [Fact]
+        public void Settings_FirstSaveWithoutItsOwnFile_KeepsTheSharedRegularExpressions()
+        {
+            File.Delete(SettingsFiles[0]);
+            Directory.CreateDirectory(Path.GetDirectoryName(SettingsFiles[2]));
+            File.WriteAllText(SettingsFiles[2], "<LookupReplace><RegularExpression><Name>Digits</Name><Search>[0-9]+</Search><Replace></Replace></RegularExpression></LookupReplace>");
+
+            ProfilerSettings settings = new ProfilerSettings();
+            Assert.False(settings.Load());
+            Assert.True(settings.Save());
+            ProfilerSettings again = new ProfilerSettings();
+            Assert.True(again.Load());
+            Assert.Equal(new[] { "Digits" }, again.RegularExpressions.Select(r => r.Name));
+        }
+
         [Fact]
         public void Validate_ChecksColumnsAndTheOutputFile()
         {

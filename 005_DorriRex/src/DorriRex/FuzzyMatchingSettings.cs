@@ -87,7 +87,8 @@ namespace DorriRex
             try
             {
                 // Any failure here, such as a missing file, unreadable XML or no FuzzyMatching
-                // element, makes Load return false before the regular expressions are read.
+                // element, makes Load return false; the shared regular expressions are still read,
+                // so that a later Save keeps them.
                 loadXML.Load(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"//Norvira DATA/FuzzyMatching/FuzzyMatching.SSIS.Config");
 
                 XmlElement xmlSettings = (XmlElement)loadXML.GetElementsByTagName("FuzzyMatching")[0];
@@ -104,6 +105,7 @@ namespace DorriRex
             }
             catch (Exception)
             {
+                LoadRegularExpressions();
                 return false;
             }
             //--- This is located outside because the Address Check (SSIS) doesn't have it's own config file ---

@@ -52,8 +52,9 @@ namespace PeldeVo {
     }
 
     /// <summary>
-    /// Returns false if the config file is missing or has no Profiler element. Regular expressions
-    /// are then not loaded, and fields keep their prior values.
+    /// Returns false if the config file is missing or has no Profiler element. Fields then keep
+    /// their prior values, but the shared regular expressions are still loaded so that a later
+    /// Save keeps them.
     /// </summary>
     public bool Load() {
       XmlDocument xmlDoc = new XmlDocument();
@@ -92,10 +93,10 @@ namespace PeldeVo {
           } catch (Exception) { }
         }
       } catch (Exception) {
+        LoadRegularExpressions();
         return false;
       }
 
-      // This runs only after the main file loaded without error.
       LoadRegularExpressions();
 
       return true;
