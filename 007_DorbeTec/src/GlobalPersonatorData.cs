@@ -3391,7 +3391,7 @@ namespace DorbeTec
                 returnVal = AppendErrorInfo(returnVal, new ErrorInfo(eErrorType.Error, GetLocalizedString("vldAdvancedError"), "edLicense", GetLocalizedString("vldAdvancedError4"), GetLocalizedString("vldAdvancedError4t")));
 
             // Determine if any fields are duplicated.
-            Dictionary<string, string> fieldList = OutputColumnList;
+            Dictionary<string, string> fieldList = new Dictionary<string, string>(OutputColumnList);
             string col1 = "", col2 = "", fld = "";
 
             settings_.StatusForm.SetProgress(45);

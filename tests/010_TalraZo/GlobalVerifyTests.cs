@@ -229,5 +229,17 @@ namespace Tests.TalraZo
             Assert.Contains("OutLocality", loaded.Address.SelectedOutputList);
             Assert.Equal("Address1", loaded.Address.InputFields["InAddressLine1"]);
         }
+
+        [Fact]
+        public void Validate_ReportsTwoOutputsOfOneNameAndKeepsBothInTheList()
+        {
+            global::TalraZo.GlobalVerifyData data = new global::TalraZo.GlobalVerifyData();
+            data.LoadFromMetaData(fx.Configured.MetaData, null);
+            data.OutputColumnList = new Dictionary<string, string> { { "AVOutAddressLine1", "MD_Out" }, { "AVOutLocality", "MD_Out" } };
+            // Behind the licence check: the state a Validate call meets after a passing first one.
+            global::TalraZo.GlobalVerifyData.InitState = false;
+            Assert.Contains(data.Validate(fx.Configured.MetaData, new global::TalraZo.GlobalVerifySettings()), e => e.LongMessage == "Output column name \"MD_Out\" is used for both AVOutAddressLine1 and AVOutLocality.");
+            Assert.Equal(new[] { "AVOutAddressLine1", "AVOutLocality" }, data.OutputColumnList.Keys.ToArray());
+        }
     }
 }

@@ -300,9 +300,8 @@ namespace TalraZo
                     "edLicense", GetLocalizedString("vldAdvancedError4"), GetLocalizedString("vldAdvancedError4t")));
             }
 
-            // This is not a copy, so removing duplicates below also changes OutputColumnList
-            // itself.
-            Dictionary<string, string> inputColumns = OutputColumnList;
+            // A copy, so removing duplicates below leaves OutputColumnList itself whole.
+            Dictionary<string, string> inputColumns = new Dictionary<string, string>(OutputColumnList);
             String field1 = "", field2 = "", column = "";
             settings_.StatusForm.SetProgress(45);
             settings_.StatusForm.Update();
