@@ -249,6 +249,18 @@ namespace Tests.ValtaLia
         }
 
         [Fact]
+        public void ConfigurationFileKeepsTheMailboxLookupMode()
+        {
+            EVCData data = new EVCData();
+            data.Email.MailboxLookupMode = QuadeVik.mdEmail.eMailboxLookupMode.Express;
+            string file = Path.Combine(Folder, "mailbox.cfg");
+            Assert.True(data.SaveToXml(file));
+            EVCData loaded = new EVCData();
+            Assert.True(loaded.LoadFromXml(file));
+            Assert.Equal(QuadeVik.mdEmail.eMailboxLookupMode.Express, loaded.Email.MailboxLookupMode);
+        }
+
+        [Fact]
         public void TokenServiceQueryGivesNoMailboxPackageWithoutALicence()
         {
             int port = ServiceStandIn.ServiceServer.Start(0);

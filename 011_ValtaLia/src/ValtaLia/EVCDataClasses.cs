@@ -562,7 +562,7 @@ namespace ValtaLia
 				UpdateDomain = GetBoolFromXml(xmlDataSave, "UpdateDomain", UpdateDomain);
 				FuzzyLookup = GetBoolFromXml(xmlDataSave, "FuzzyLookup", FuzzyLookup);
 
-				MailboxLookupMode = (mdEmail.eMailboxLookupMode)GetEnumerationFromXml(xmlDataSave, "DaysSincelastVerify", typeof(mdEmail.eMailboxLookupMode), (int)MailboxLookupMode);
+				MailboxLookupMode = (mdEmail.eMailboxLookupMode)GetEnumerationFromXml(xmlDataSave, "MailboxLookupMode", typeof(mdEmail.eMailboxLookupMode), (int)MailboxLookupMode);
 
 				return base.LoadFromXml(xmlDoc_, xmlSection_);
 			}
