@@ -95,6 +95,11 @@ namespace Tests.SharedLibrary
 			bitwiseNot.TestEvaluate();
 			Assert.Equal(-6L, bitwiseNot.Evaluate());
 
+			MDExpressionEvaluator round = new MDExpressionEvaluator();
+			round.ParseExpression("ROUND(2.567, 1)");
+			Assert.IsType<double>(round.TestEvaluate());   // typed as the value rounded, not as its digit count
+			Assert.Equal(2.6, round.Evaluate());
+
 			MDExpressionEvaluator diff = new MDExpressionEvaluator();
 			diff.AddColumn("Start", DataType.DT_DBTIMESTAMP);
 			diff.AddColumn("End", DataType.DT_DBTIMESTAMP);
