@@ -140,35 +140,9 @@ namespace Tests.TalraZo
         public void CloudRun_BehindTheLicenceCheck_WithOnlySomeOutputsPrimedInAnotherOrder_KeepsEachOutputsRows()
         {
             // SSIS primes only the attached outputs, in any order: here output 2, then output 1.
-            HostPackage package = Host.Load(Save(fx.Configured));
-            PipelineComponent component = package.Component;
-            DtsBufferManager buffers = new DtsBufferManager(package.MetaData);
-            component.BufferManager = buffers;
-            DtsOutput[] primed = { (DtsOutput)package.MetaData.OutputCollection[1], (DtsOutput)package.MetaData.OutputCollection[0] };
-            PipelineBuffer[] outBuffers = primed.Select(o => buffers.CreateBuffer(o.Buffer, PipelineBufferMode.Output)).ToArray();
-            component.PreExecute();
-            component.PrimeOutput(primed.Length, primed.Select(o => o.ID).ToArray(), outBuffers);
-            DtsInput input = (DtsInput)package.MetaData.InputCollection[0];
-            List<string[]> rows = Csv.Read(fx.InputCsv);
-            int[] positions = input.UpstreamColumns.Select(c => Array.IndexOf(rows[0], c.Name)).ToArray();
-            PipelineBuffer inBuffer = buffers.CreateBuffer(input.Buffer, PipelineBufferMode.Normal);
-            foreach (string[] row in rows.Skip(1))
-            {
-                object[] values = new object[buffers.Columns(input.Buffer).Length];
-                for (int c = 0; c < positions.Length; c++)
-                {
-                    values[c] = row[positions[c]];
-                }
-                inBuffer.Rows.Add(values);
-            }
-            inBuffer.EndOfRowset = true;
-            component.ProcessInput(input.ID, inBuffer);
-            component.PostExecute();
-
-            Func<int, string[]> localities = b => outBuffers[b].Rows
-                .Select(r => (string)r[Array.IndexOf(buffers.Columns(primed[b].Buffer).Select(c => c.Name).ToArray(), "MD_Locality")]).ToArray();
-            Assert.Equal(new[] { "Springfield" }, localities(1));  // output 1: complete addresses [AV11]
-            Assert.Equal(new[] { "London" }, localities(0));       // output 2: the rest
+            string[][] localities = Tests.Common.Primed.Run(Host.Load(Save(fx.Configured)), fx.InputCsv, "MD_Locality", 1, 0);
+            Assert.Equal(new[] { "Springfield" }, localities[1]);  // output 1: complete addresses [AV11]
+            Assert.Equal(new[] { "London" }, localities[0]);       // output 2: the rest
         }
 
         [Fact]

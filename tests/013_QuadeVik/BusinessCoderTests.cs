@@ -175,33 +175,9 @@ namespace Tests.QuadeVik013
         public void Run_BehindTheLicenceCheck_WithOnlySomeOutputsPrimedInAnotherOrder_KeepsEachOutputsRows()
         {
             // SSIS primes only the attached outputs, in any order: here output 2, then output 1.
-            HostPackage package = Host.Load(fx.Save(fx.Configured));
-            PipelineComponent component = package.Component;
-            DtsBufferManager buffers = new DtsBufferManager(package.MetaData);
-            component.BufferManager = buffers;
-            DtsOutput[] primed = { (DtsOutput)package.MetaData.OutputCollection[1], (DtsOutput)package.MetaData.OutputCollection[0] };
-            PipelineBuffer[] outBuffers = primed.Select(o => buffers.CreateBuffer(o.Buffer, PipelineBufferMode.Output)).ToArray();
-            component.PreExecute();
-            component.PrimeOutput(primed.Length, primed.Select(o => o.ID).ToArray(), outBuffers);
-            DtsInput input = (DtsInput)package.MetaData.InputCollection[0];
-            List<string[]> rows = Csv.Read(fx.InputCsv);
-            int[] positions = input.UpstreamColumns.Select(c => Array.IndexOf(rows[0], c.Name)).ToArray();
-            PipelineBuffer inBuffer = buffers.CreateBuffer(input.Buffer, PipelineBufferMode.Normal);
-            foreach (string[] row in rows.Skip(1))
-            {
-                object[] values = new object[buffers.Columns(input.Buffer).Length];
-                for (int c = 0; c < positions.Length; c++)
-                    values[c] = row[positions[c]];
-                inBuffer.Rows.Add(values);
-            }
-            inBuffer.EndOfRowset = true;
-            component.ProcessInput(input.ID, inBuffer);
-            component.PostExecute();
-
-            Func<int, string[]> ids = b => outBuffers[b].Rows
-                .Select(r => (string)r[Array.IndexOf(buffers.Columns(primed[b].Buffer).Select(c => c.Name).ToArray(), "Id")]).OrderBy(i => i).ToArray();
-            Assert.Equal(new[] { "1" }, ids(1));       // output 1: filtered on [AS13]
-            Assert.Equal(new[] { "2", "3" }, ids(0));  // output 2: the rest
+            string[][] ids = Tests.Common.Primed.Run(Host.Load(fx.Save(fx.Configured)), fx.InputCsv, "Id", 1, 0);
+            Assert.Equal(new[] { "1" }, ids[1]);                        // output 1: filtered on [AS13]
+            Assert.Equal(new[] { "2", "3" }, ids[0].OrderBy(i => i));  // output 2: the rest
         }
 
         [Fact]
