@@ -5,9 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ExampleHost;
-using Microsoft.SqlServer.Dts.Pipeline;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
-using Microsoft.SqlServer.Dts.StandIn;
 using Xunit;
 
 namespace Tests.TalraZo

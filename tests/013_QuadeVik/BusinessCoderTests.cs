@@ -6,10 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 using ExampleHost;
 using IxsaTec;
-using Microsoft.SqlServer.Dts.Pipeline;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 using Microsoft.SqlServer.Dts.Runtime.Wrapper;
-using Microsoft.SqlServer.Dts.StandIn;
 using Xunit;
 using static Tests.QuadeVik013.BusinessCoderFixture;
 
