@@ -3844,8 +3844,9 @@ namespace DorbeTec
             GlobalCloudServices Service = (GlobalCloudServices)args.Obj;
 
             // BatchError is shared by all submits. Any failing service marks the batch, and a
-            // later success overwrites the flag.
-            BatchError = !Service.SubmitRecordSet(args.CompMetaData);
+            // later success leaves the flag as it is.
+            if (!Service.SubmitRecordSet(args.CompMetaData))
+                BatchError = true;
 
             // The event is set after the flag is written, so GetResultsFromServices sees the final
             // value once WaitAll returns.

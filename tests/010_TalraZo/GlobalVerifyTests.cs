@@ -144,6 +144,23 @@ namespace Tests.TalraZo
         }
 
         [Fact]
+        public void CloudRun_BehindTheLicenceCheck_WhenOneServiceFailsAndTheOthersAnswerLater_FailsTheRun()
+        {
+            // The name service is unreachable and stops the run; the other three answer after it.
+            string settings = File.ReadAllText(GlobalVerifyFixture.SettingsFile);
+            File.WriteAllText(GlobalVerifyFixture.SettingsFile, System.Text.RegularExpressions.Regex.Replace(settings, "<GlobalNameUrl>http://[^/]*", "<GlobalNameUrl>http://127.0.0.1:1")
+                .Replace("<AbortOnFailure>False", "<AbortOnFailure>True"));
+            try
+            {
+                Assert.Throws<Exception>(() => Host.Execute(Host.Load(Save(fx.Configured)), new[] { fx.InputCsv }, null));
+            }
+            finally
+            {
+                File.WriteAllText(GlobalVerifyFixture.SettingsFile, settings);
+            }
+        }
+
+        [Fact]
         public void Edit_OpeningASettingsFile_UnchecksThePassThroughColumnsItLacks()
         {
             // a settings file without pass-through columns

@@ -879,15 +879,17 @@ namespace TalraZo
             if (args.IsOnPremiseRecords)
             {
                 GlobalOnPremiseProcess op = (GlobalOnPremiseProcess)args.Obj;
-                // All workers write to one shared flag. A later success can overwrite an earlier
-                // failure.
-                BatchError = !op.SubmitRecordSet(args.CompMetaData);
+                // All workers write to one shared flag. Only a failure writes it, so a later
+                // success leaves an earlier failure in place.
+                if (!op.SubmitRecordSet(args.CompMetaData))
+                    BatchError = true;
                 
             }
             else
             {
                 GlobalCloudServices ws = (GlobalCloudServices)args.Obj;
-                BatchError = !ws.SubmitRecordSet(args.CompMetaData);
+                if (!ws.SubmitRecordSet(args.CompMetaData))
+                    BatchError = true;
             }
 
             args.EventStatus.Set();
