@@ -3902,11 +3902,12 @@ namespace DorbeTec
                         Email.ProcessOutput(OutputPins[nIndex], OutputBuffers[OutputPins[nIndex]], response);
                         // The pass-through row is taken by position i_ from this batch's
                         // PassThruFields, so that list must hold one entry per response in the
-                        // same order.
-                        PassThru.ProcessOutput(OutputPins[nIndex], OutputBuffers[OutputPins[nIndex]], (ArrayList)args.PassThruFields[i_++]);
+                        // same order (i_ also moves past responses whose output is not attached).
+                        PassThru.ProcessOutput(OutputPins[nIndex], OutputBuffers[OutputPins[nIndex]], (ArrayList)args.PassThruFields[i_]);
                         Filter.ProcessOutput(args.CompMetaData, OutputPins[nIndex], OutputBuffers[OutputPins[nIndex]], response.Results);
 
                     }
+                    i_++;
                 }
             }
 

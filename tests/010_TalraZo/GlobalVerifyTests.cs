@@ -161,6 +161,18 @@ namespace Tests.TalraZo
         }
 
         [Fact]
+        public void CloudRun_BehindTheLicenceCheck_WithARecordFilteredToAnOutputNotPrimed_KeepsTheOtherRowsPassThrough()
+        {
+            // Id passed through; output 1 (record 1) is not attached, only output 2 (record 2) is.
+            HostPackage package = Host.Load(Save(fx.Configured));
+            global::TalraZo.GlobalVerifyData data = new global::TalraZo.GlobalVerifyData();
+            data.LoadFromMetaData(package.MetaData, null);
+            data.PassThru.AddPassThroughField("Id");
+            Assert.True(data.SaveToMetaData(package.MetaData));
+            Assert.Equal(new[] { "2" }, Tests.Common.Primed.Run(package, fx.InputCsv, "Id", 1)[0]);
+        }
+
+        [Fact]
         public void Edit_OpeningASettingsFile_UnchecksThePassThroughColumnsItLacks()
         {
             // a settings file without pass-through columns

@@ -860,11 +860,12 @@ namespace TalraZo
                         Name.ProcessOutput(OutputPins[pin], OutputBuffers[OutputPins[pin]], outrec);
                         Phone.ProcessOutput(OutputPins[pin], OutputBuffers[OutputPins[pin]], outrec);
                         Email.ProcessOutput(OutputPins[pin], OutputBuffers[OutputPins[pin]], outrec);
-                        // n follows the order of outrecords, which matches the order in which
-                        // pass-thru entries were added for this bucket.
-                        PassThru.ProcessOutput(OutputPins[pin], OutputBuffers[OutputPins[pin]], (ArrayList)args.PassThruFields[n++]);
+                        // n follows the order of outrecords (also past records whose output is not
+                        // attached), which matches the order in which pass-thru entries were added.
+                        PassThru.ProcessOutput(OutputPins[pin], OutputBuffers[OutputPins[pin]], (ArrayList)args.PassThruFields[n]);
                         Filter.ProcessOutput(args.CompMetaData, OutputPins[pin], OutputBuffers[OutputPins[pin]], outrec.Results);
                     }
+                    n++;
 
                 }
 
