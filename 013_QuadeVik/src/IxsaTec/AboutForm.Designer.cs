@@ -86,6 +86,7 @@ namespace IxsaTec
             this.lkAddress.Text = "Contoso Corporation\r\n100 Example Street\r\nSpringfield, CA 90" +
     "000\r\n\r\n1-800-555-0100\r\ninfo@contoso.example\r\nwww.contoso.exa" +
     "mple";
+            this.lkAddress.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lkAddress_LinkClicked);
             // 
             // stCustomerId
             // 
