@@ -310,6 +310,36 @@ namespace Tests.DorriRex
             Assert.Contains(package.MetaData.InputCollection[0].InputColumnCollection.Cast<IDTSInputColumn100>(), c => c.Name == "Name");
         }
 
+        /// <summary>The package passes Id and Key through; the opened .cfg file passes nothing through.</summary>
+        [Fact]
+        public void Edit_OpeningACfgFile_UnchecksThePassThroughColumnsItLacks()
+        {
+            string cfg = Path.Combine(dir, "nopass.cfg");
+            FuzzyMatchingData stored = new FuzzyMatchingData();
+            AddMatch(stored, "Name", "FullName", MatchObject.eCompareFunction.Exact, 100, 100);
+            Assert.True(stored.SaveToXml(cfg));
+            HostPackage package = Configure(d => AddMatch(d, "Name", "FullName", MatchObject.eCompareFunction.Exact, 100, 100));
+            bool done = false, loaded = false;
+
+            Drive(form =>
+            {
+                if (!(form is FuzzyMatchingForm) || done || !Top(form))
+                    return false;
+                done = true;
+                // as cmdOpenCfg_Click does
+                loaded = Field<FuzzyMatchingData>(form, "Data").LoadFromXml(cfg);
+                Call(form, "SetControlData");
+                form.BeginInvoke((Action)(() => Field<Button>(form, "cmdOk").PerformClick()));
+                return true;
+            }, () => Assert.True(Host.Edit(package)));
+
+            FuzzyMatchingData saved = new FuzzyMatchingData();
+            saved.LoadFromMetaData(package.MetaData);
+            Assert.True(loaded);
+            Assert.False(saved.SourcePassThru.IsPassThroughField("Id"));
+            Assert.False(saved.ComparePassThru.IsPassThroughField("Key"));
+        }
+
         /// <summary>A new default expression from Advanced Configuration's builder renews the empty last row; the next match takes it.</summary>
         [Fact]
         public void Edit_DefaultsFromAdvancedConfigurationReachTheNextMatch()

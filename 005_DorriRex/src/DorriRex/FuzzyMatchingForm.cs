@@ -2361,8 +2361,8 @@ namespace DorriRex
         }
 
         /// <summary>
-        /// Only sets checkboxes to true. Boxes already checked are not cleared, so a reload onto a
-        /// filled grid can leave extra fields checked.
+        /// Checks the boxes of the pass-through fields and clears the others, so a reload onto a
+        /// filled grid leaves no extra fields checked.
         /// </summary>
         private void SetSourcePassThroughControlData()
         { // Set Pass-Through Controls with data from Data
@@ -2372,6 +2372,10 @@ namespace DorriRex
                 if( Data.SourcePassThru.IsPassThroughField( dgSourcePT.Rows[i].Cells[1].Value.ToString() ) )
                 {
                     dgSourcePT.Rows[i].Cells[0].Value = true;
+                }
+                else
+                {
+                    dgSourcePT.Rows[i].Cells[0].Value = false;
                 }
             }
         } // Set Pass-Through Controls with data from Data
@@ -2513,6 +2517,10 @@ namespace DorriRex
                 if( Data.ComparePassThru.IsPassThroughField( dgComparePT.Rows[i].Cells[1].Value.ToString() ) )
                 {
                     dgComparePT.Rows[i].Cells[0].Value = true;
+                }
+                else
+                {
+                    dgComparePT.Rows[i].Cells[0].Value = false;
                 }
             }
         } // Set Pass-Through Controls with data from Data
