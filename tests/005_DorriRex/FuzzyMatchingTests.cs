@@ -430,6 +430,22 @@ namespace Tests.DorriRex
             Assert.Equal(new[] { "Digits" }, again.RegularExpressions.Select(r => r.Name));
         }
 
+        /// <summary>A folder where the shared Lookup &amp; Replace file belongs: the file cannot be written.</summary>
+        [Fact]
+        public void Settings_SaveReportsASharedFileItCannotWrite()
+        {
+            File.Delete(SettingsFiles[2]);
+            Directory.CreateDirectory(SettingsFiles[2]);
+            try
+            {
+                Assert.False(new FuzzyMatchingSettings().Save());
+            }
+            finally
+            {
+                Directory.Delete(SettingsFiles[2]);
+            }
+        }
+
         [Fact]
         public void About_OpensWithTheBuildNumber()
         {

@@ -352,6 +352,22 @@ namespace Tests.PeldeVo
             Assert.Equal(new[] { "Digits" }, again.RegularExpressions.Select(r => r.Name));
         }
 
+        /// <summary>A folder where the shared Lookup &amp; Replace file belongs: the file cannot be written.</summary>
+        [Fact]
+        public void Settings_SaveReportsASharedFileItCannotWrite()
+        {
+            File.Delete(SettingsFiles[2]);
+            Directory.CreateDirectory(SettingsFiles[2]);
+            try
+            {
+                Assert.False(new ProfilerSettings().Save());
+            }
+            finally
+            {
+                Directory.Delete(SettingsFiles[2]);
+            }
+        }
+
         [Fact]
         public void Validate_ChecksColumnsAndTheOutputFile()
         {

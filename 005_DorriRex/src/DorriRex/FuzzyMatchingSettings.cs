@@ -145,8 +145,7 @@ namespace DorriRex
                 return false;
             }
             //--- This is located outside because the Address Check (SSIS) doesn't have it's own config file ---
-            SaveRegularExpressions();
-            return true;
+            return SaveRegularExpressions();
         }
 
         #region Load/Save functions
@@ -327,11 +326,18 @@ namespace DorriRex
             SaveRegularExpressions(saveRegEx, xmlSettings);
 
             saveRegEx.AppendChild(xmlSettings);
-            if (!System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"//Norvira DATA/Lookup & Replace"))
+            try
             {
-                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"//Norvira DATA/Lookup & Replace");
+                if (!System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"//Norvira DATA/Lookup & Replace"))
+                {
+                    System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"//Norvira DATA/Lookup & Replace");
+                }
+                saveRegEx.Save(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"//Norvira DATA/Lookup & Replace/LookupReplace.SSIS.Config");
             }
-            saveRegEx.Save(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"//Norvira DATA/Lookup & Replace/LookupReplace.SSIS.Config");
+            catch (Exception)
+            {
+                return false;
+            }
 
             return true;
         }

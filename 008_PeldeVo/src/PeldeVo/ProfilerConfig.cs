@@ -140,10 +140,7 @@ namespace PeldeVo {
         return false;
       }
 
-      // Unlike the steps above, failures from here are not caught and reach the caller.
-      SaveRegularExpressions();
-
-      return true;
+      return SaveRegularExpressions();
     }
 
     private bool LoadLicense(XmlElement section_) {
@@ -299,11 +296,15 @@ namespace PeldeVo {
 
       xmlDoc.AppendChild(section);
 
-      if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Norvira DATA\\Lookup & Replace")) {
-        Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Norvira DATA\\Lookup & Replace");
-      }
+      try {
+        if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Norvira DATA\\Lookup & Replace")) {
+          Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Norvira DATA\\Lookup & Replace");
+        }
 
-      xmlDoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Norvira DATA\\Lookup & Replace/LookupReplace.SSIS.Config");
+        xmlDoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Norvira DATA\\Lookup & Replace/LookupReplace.SSIS.Config");
+      } catch (Exception) {
+        return false;
+      }
       return true;
     }
 
