@@ -308,6 +308,28 @@ namespace Tests.PeldeVo
             Assert.Equal(2, Stat(counts, "Name", "DefaultValueCount"));
         }
 
+        /// <summary>More digits than an int holds are a number above 0 like any other: leaving the box keeps the form, which takes its maximum.</summary>
+        [Fact]
+        public void AdvancedSettings_LeavingMaxLengthWithALongNumberTakesTheMaximum()
+        {
+            List<ProfilerFieldInfo> fields = new List<ProfilerFieldInfo> { new ProfilerFieldInfo("Name") { profile = true, expectContent = "FullName", length = 255 } };
+            DataGridView grid = new DataGridView();
+            for (int i = 0; i < 11; i++)
+                grid.Columns.Add("c" + i, "c" + i);
+            grid.Rows.Add(true, false, false, "Name", "FullName", "DT_WSTR", "255", "0", "0", "", "...");
+
+            using (ProfilerAdvancedForm form = new ProfilerAdvancedForm(ref fields, ref grid, 0, new ProfilerSettings { DisableTips = true }, null))
+            {
+                form.Show();
+                Get<CheckBox>(form, "chkMaxLength").Checked = true;
+                NumericUpDown maxLength = Get<NumericUpDown>(form, "tbMaxLength");
+                // typed into the box's text field; the box's own Text would clamp it at once
+                maxLength.Controls.OfType<TextBox>().Single().Text = "99999999999";
+                form.GetType().GetMethod("tbMaxLength_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { maxLength, EventArgs.Empty });
+                Assert.Equal(65536, maxLength.Value);
+            }
+        }
+
         [Fact]
         public void Settings_XmlFileRestoresColumnsLimitsAndOptions()
         {

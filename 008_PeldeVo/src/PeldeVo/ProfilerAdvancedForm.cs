@@ -328,7 +328,7 @@ namespace PeldeVo
 				System.Windows.Forms.MessageBox.Show("The value must be numeric.", "Invalid Number");
 				tbMaxLength.Focus();
 			}
-            else if (System.Convert.ToInt32(selectedValue) < 1)
+            else if (selectedValue.TrimStart('0') == "")
             {
                 System.Windows.Forms.MessageBox.Show("The value must be greater than 0.", "Invalid Number");
                 tbMaxLength.Focus();
