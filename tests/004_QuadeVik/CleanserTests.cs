@@ -136,6 +136,23 @@ namespace Tests.QuadeVik004
             return result;
         }
 
+        /// <summary>Mono's file dialog: types the file name in and presses its Save / Open button.</summary>
+        static bool PickFile(Form form, string file)
+        {
+            if (form.GetType().Name != "DialogForm")
+                return false;
+            object dialog = Get(form, "owner");
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog)).Text = file;
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            return true;
+        }
+
+        static string Operation(HostPackage package, string column)
+        {
+            return (string)package.MetaData.InputCollection[0].InputColumnCollection.Cast<Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSInputColumn100>()
+                .Single(c => c.Name == column).CustomPropertyCollection["Operation-1"].Value;
+        }
+
         /// <summary>The installer's default settings, which a new component's editor loads: no rules.</summary>
         static void DefaultSettingsFile()
         {
@@ -230,6 +247,35 @@ namespace Tests.QuadeVik004
             Assert.Equal(new[] { "Case;Mixed", "Case;Lower", "Case;Upper" },
                 new[] { 1, 2, 3 }.Select(i => (string)last.CustomPropertyCollection["Operation-" + i].Value));
             Assert.Equal(new[] { "SMITH" }, Run(package, csv)["LastName"]);
+        }
+
+        [Fact]
+        public void EditLoadsAConfigurationFileIntoTheRowsOfAnInputWithAGuidColumn()
+        {
+            DefaultSettingsFile();
+            HostPackage package = New(Csv("Id,FirstName,LastName", "1,john,smith"));
+            ((DtsInput)package.MetaData.InputCollection[0]).UpstreamColumns[0].DataType = DataType.DT_GUID;   // no grid row
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+            CleanserData data = new CleanserData();
+            data.InputFields.Add("LastName", "InputType");
+            data.SelectedCleanserField.Add(Field("LastName", Op(eOperations.Case, f => f.casingMode = eCasingMode.Upper)));
+            Assert.True(data.SaveToXml(file));
+            bool done = false;
+
+            bool ok = WithForms(() => Host.Edit(package), form =>
+            {
+                if (form is CleanserForm && !done)
+                {
+                    done = true;
+                    Call(form, "cmdOpenCfg_Click", null, EventArgs.Empty);
+                    ((Button)Get(form, "cmdOk")).PerformClick();
+                }
+                else if (!(form is CleanserForm) && !PickFile(form, file))
+                    form.DialogResult = DialogResult.Cancel;   // the community-edition prompt, the "loaded" message
+            });
+
+            Assert.True(ok);
+            Assert.Equal("Case;Upper", Operation(package, "LastName"));
         }
 
         [Fact]

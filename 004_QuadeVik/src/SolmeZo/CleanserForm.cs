@@ -231,6 +231,14 @@ namespace SolmeZo
             FieldList = new List<QuadeVik.FieldColumns>();
             for (int i = 0; i < virtualInput.Count; i++)
             {
+                // The columns that InitFieldsDataGrid skips are left out here too, so each grid
+                // row sits at the same index as its column in FieldList.
+                if (virtualInput[i].DataType == Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_BYTES ||
+                    virtualInput[i].DataType == Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_IMAGE ||
+                    virtualInput[i].DataType == Microsoft.SqlServer.Dts.Runtime.Wrapper.DataType.DT_GUID)
+                {
+                    continue;
+                }
                 FieldList.Add(new QuadeVik.FieldColumns(virtualInput[i].Name, virtualInput[i].DataType, virtualInput[i].Length));
             }
 
