@@ -147,6 +147,22 @@ namespace Tests.QuadeVik004
             return true;
         }
 
+        /// <summary>The stored rules the editor loads: "Names" upper-cases.</summary>
+        static void NamesRule()
+        {
+            CleanseFieldInfo rule = new CleanseFieldInfo("Names", "");
+            rule.fieldOperations.Add(Op(eOperations.Case, f => f.casingMode = eCasingMode.Upper));
+            new SerializeRules(new List<CleanseFieldInfo> { rule }).SaveSerializeRules(Path.Combine(ConfigPath, "Cleanser.Rules.txt"));
+        }
+
+        /// <summary>A field under the rule "Names" whose own operation lower-cases, so it differs from the rule.</summary>
+        static CleanseFieldInfo LowerNames(string source)
+        {
+            CleanseFieldInfo cfi = Field(source, Op(eOperations.Case, f => f.casingMode = eCasingMode.Lower));
+            cfi.operGrpName = "Names";
+            return cfi;
+        }
+
         static string Operation(HostPackage package, string column)
         {
             return (string)package.MetaData.InputCollection[0].InputColumnCollection.Cast<Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSInputColumn100>()
@@ -276,6 +292,24 @@ namespace Tests.QuadeVik004
 
             Assert.True(ok);
             Assert.Equal("Case;Upper", Operation(package, "LastName"));
+        }
+
+        [Fact]
+        public void EditOpensWhenTwoFieldsChangedTheSameRule()
+        {
+            DefaultSettingsFile();
+            NamesRule();
+            HostPackage package = New(Csv("FirstName,LastName", "john,smith"));
+            Configure(package, new[] { LowerNames("FirstName"), LowerNames("LastName") });
+            List<string> seen = new List<string>();
+
+            WithForms(() => Host.Edit(package), form =>
+            {
+                seen.Add(form.GetType().Name);
+                form.DialogResult = DialogResult.Cancel;
+            });
+
+            Assert.Contains("CleanserForm", seen);
         }
 
         [Fact]

@@ -262,7 +262,8 @@ namespace SolmeZo
 
             ModifiedRules = new Dictionary<string, string>();
             // Finds, at start-up, the fields whose saved operations differ from the stored rule of
-            // the same name. Rules that no longer exist are skipped.
+            // the same name. Rules that no longer exist are skipped. As in FlagModifiedRule, the
+            // map holds the first such field of each rule.
             for (int i = 0; i < FieldList.Count; i++)
             {
                 CleanseFieldInfo mCfile = Data.SelectedCleanserField.Find(delegate(CleanseFieldInfo cfi) { return cfi.source.Equals(FieldList[i].FieldName); });
@@ -272,7 +273,7 @@ namespace SolmeZo
                     if (rule != null)
                     {
                         Rule modifiedRule = new Rule(mCfile);
-                        if (modifiedRule.IsRuleModified(modifiedRule, rule))
+                        if (modifiedRule.IsRuleModified(modifiedRule, rule) && !ModifiedRules.ContainsKey(modifiedRule.Name))
                         {
                             ModifiedRules.Add(modifiedRule.Name, FieldList[i].FieldName);
                         }
