@@ -313,6 +313,36 @@ namespace Tests.QuadeVik004
         }
 
         [Fact]
+        public void SaveToFileStopsAtAnOutputNameClashLikeOk()
+        {
+            DefaultSettingsFile();
+            HostPackage package = New(Csv("FirstName,LastName", "john,smith"));
+            CleanseFieldInfo last = Field("LastName", Op(eOperations.Case, f => f.casingMode = eCasingMode.Upper));
+            last.output = "md_LastName";
+            last.outputResultCodes = "md_LastName";
+            Configure(package, new[] { last });
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+            List<string> seen = new List<string>();
+            bool done = false;
+
+            WithForms(() => Host.Edit(package), form =>
+            {
+                seen.Add(form.GetType().Name);
+                if (form is CleanserForm && !done)
+                {
+                    done = true;
+                    Call(form, "cmdSaveCfg_Click", null, EventArgs.Empty);
+                    form.DialogResult = DialogResult.Cancel;
+                }
+                else if (!(form is CleanserForm) && !PickFile(form, file))
+                    form.DialogResult = DialogResult.Cancel;   // the community-edition prompt, the error list
+            });
+
+            Assert.Contains("MDSSISErrorsForm", seen);
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
         public void RunCleansesTheChosenColumnsThroughTheirChains()
         {
             string csv = Csv("FirstName,LastName,City", "john,SMITH,new  york", "mary,o'brien,boston");

@@ -468,7 +468,11 @@ namespace SolmeZo
             theDialog.Filter = GetLocalizedString("cmpSaveCfg1");
             if (theDialog.ShowDialog() == DialogResult.OK)
             {
-                GetControlData();
+                QuadeVik.MDSSISDataStore.ErrorInfo[] errors = GetControlData();
+                if (errors != null && (errors[0].Tab.Equals("GetControlData") || new QuadeVik.MDSSISErrorsForm(errors).ShowDialog() == DialogResult.Cancel))
+                {
+                    return;
+                }
                 if (Data.SaveToXml(theDialog.FileName))
                 {
                     QuadeVik.MDMessageBox.Show(String.Format(GetLocalizedString("cmpSaveCfg2"), theDialog.FileName),
@@ -546,7 +550,12 @@ namespace SolmeZo
             Settings.SetWindowPos(dForm, CleanserSettings.eForms.DSNSource);
             if (dForm.ShowDialog() == DialogResult.OK)
             {
-                GetControlData();
+                QuadeVik.MDSSISDataStore.ErrorInfo[] errors = GetControlData();
+                if (errors != null && (errors[0].Tab.Equals("GetControlData") || new QuadeVik.MDSSISErrorsForm(errors).ShowDialog() == DialogResult.Cancel))
+                {
+                    Settings.SaveWindowPos(dForm, CleanserSettings.eForms.DSNSource);
+                    return;
+                }
                 if (Data.SaveToDSN(dForm.GetConnectionString(), dForm.GetTable(), dForm.GetSetupName()))
                 {
                     QuadeVik.MDMessageBox.Show(String.Format(GetLocalizedString("cmpSaveDSN1"), dForm.GetSetupName(), dForm.GetTable()),
@@ -622,7 +631,11 @@ namespace SolmeZo
         /// </summary>
         private void cmdSaveAsDefault_Click(object sender, System.EventArgs e)
         {
-            GetControlData();
+            QuadeVik.MDSSISDataStore.ErrorInfo[] errors = GetControlData();
+            if (errors != null && (errors[0].Tab.Equals("GetControlData") || new QuadeVik.MDSSISErrorsForm(errors).ShowDialog() == DialogResult.Cancel))
+            {
+                return;
+            }
             string filePath;
             filePath = System.IO.Path.Combine(Settings.ConfigFilePath, "Cleanser.SSIS.DefaultSettings.Config");
             if (Data.SaveToXml(filePath))
@@ -3092,8 +3105,8 @@ namespace SolmeZo
 
             PostOutPutList = new Dictionary<string, string>();
             // Fields that changed a stored rule must be resolved first. Cancel returns a single
-            // error whose second argument is "GetControlData", which cmdOk_Click recognises and
-            // uses to stop without showing an error list.
+            // error whose second argument is "GetControlData", which cmdOk_Click and the save
+            // commands recognise and use to stop without showing an error list.
             if (this.ModifiedRules.Count > 0)
             {
                 FlagModifedRulesForms FMRF = new FlagModifedRulesForms((List<CleanseFieldInfo>)InputFieldsInfoList, (List<CleanseFieldInfo>)Settings.CleanserRules, Settings);
