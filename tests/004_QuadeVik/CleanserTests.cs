@@ -313,6 +313,40 @@ namespace Tests.QuadeVik004
         }
 
         [Fact]
+        public void OkAsksWhatToDoWithARuleThatAnAddedOperationChanged()
+        {
+            DefaultSettingsFile();
+            NamesRule();
+            HostPackage package = New(Csv("FirstName,LastName", "john,smith"));
+            CleanseFieldInfo names = Field("LastName", Op(eOperations.Case, f => f.casingMode = eCasingMode.Upper));
+            names.operGrpName = "Names";
+            Configure(package, new[] { names });
+            List<string> seen = new List<string>();
+            bool done = false;
+
+            bool ok = WithForms(() => Host.Edit(package), form =>
+            {
+                seen.Add(form.GetType().Name);
+                if (form is CleanserForm && !done)
+                {
+                    done = true;
+                    DataGridView fields = (DataGridView)Get(form, "dgCleanseFields");
+                    fields.CurrentCell = fields[0, 1];
+                    Call(form, "dgCleanseFields_CellMouseClick", fields, new DataGridViewCellMouseEventArgs(0, 1, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
+                    ((Button)Get(form, "bnAdd")).PerformClick();
+                    ((Button)Get(form, "cmdOk")).PerformClick();
+                }
+                else if (form is FlagModifedRulesForms)
+                    ((Button)Get(form, "cmdOk")).PerformClick();   // update the rule
+                else if (!(form is CleanserForm))
+                    form.DialogResult = DialogResult.Cancel;   // the community-edition prompt
+            });
+
+            Assert.True(ok);
+            Assert.Contains("FlagModifedRulesForms", seen);
+        }
+
+        [Fact]
         public void SaveToFileStopsAtAnOutputNameClashLikeOk()
         {
             DefaultSettingsFile();

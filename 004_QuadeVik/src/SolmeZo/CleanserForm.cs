@@ -1277,7 +1277,7 @@ namespace SolmeZo
                 }
                 else
                 {
-                    if (ModifiedRules.ContainsKey(rule))
+                    if (ModifiedRules.ContainsKey(rule) && !modified)
                     {
                         ModifiedRules.Remove(rule);
                     }
