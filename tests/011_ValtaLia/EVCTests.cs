@@ -7,6 +7,7 @@ using ExampleHost;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 using ValtaLia;
 using Xunit;
+using static Tests.Common.Reflect;
 
 namespace Tests.ValtaLia
 {
@@ -89,10 +90,11 @@ namespace Tests.ValtaLia
         }
 
         /// <summary>
-        /// Drives the modal dialogs Host.Edit opens: the editor gets its columns set by name and OK
-        /// clicked, the community edition notice and any message or error list is closed.
+        /// Drives the modal dialogs Host.Edit opens: the editor gets its columns set by name, then
+        /// more (if given) run on it, and OK clicked; the community edition notice and any message
+        /// or error list is closed.
         /// </summary>
-        internal static bool EditWith(HostPackage package, Dictionary<string, string> columns, List<string> seen)
+        internal static bool EditWith(HostPackage package, Dictionary<string, string> columns, List<string> seen, Action<EVCForm> more = null)
         {
             bool done = false;
             Timer timer = new Timer { Interval = 200 };
@@ -111,6 +113,8 @@ namespace Tests.ValtaLia
                         done = true;
                         foreach (KeyValuePair<string, string> column in columns)
                             form.Controls.Find(column.Key, true)[0].Text = column.Value;
+                        if (more != null)
+                            more((EVCForm)form);
                         // Posted, so the errors list OK opens is closed by a later tick.
                         Button ok = (Button)form.Controls.Find("cmdOk", true)[0];
                         form.BeginInvoke((Action)(() => ok.PerformClick()));
@@ -151,6 +155,32 @@ namespace Tests.ValtaLia
             Assert.Equal("Zip", data.Address.InputFields[(int)EVCData.AddressObject.eInputFields.AInZip].FieldName);
             Assert.Equal("Email", data.Email.InputFields[(int)EVCData.EmailObject.eInputFields.EInEmail].FieldName);
             Assert.Contains(package.MetaData.OutputCollection[0].OutputColumnCollection.Cast<IDTSOutputColumn100>(), c => c.Name == "LastName");
+        }
+
+        /// <summary>The package passes Company through; the opened .cfg file passes nothing through.</summary>
+        [Fact]
+        public void EditorOpeningACfgFileUnchecksThePassThroughColumnsItLacks()
+        {
+            HostPackage package = New(Csv("Ann Lee,Acme,1 Main St,Troy,NY,12180,518-555-0100,ann@example.com"));
+            Map(package, d => d.PassThru.AddPassThroughField("Company"));
+            string cfg = Path.Combine(Folder, "nopass.cfg");
+            EVCData stored = new EVCData();
+            stored.LoadFromMetaData(package.MetaData, null);
+            stored.PassThru.ClearPassThroughFields();
+            Assert.True(stored.SaveToXml(cfg));
+            bool loaded = false;
+
+            Assert.True(EditWith(package, new Dictionary<string, string>(), new List<string>(), form =>
+            {
+                // as cmdOpenCfg_Click does
+                loaded = Field<EVCData>(form, "Data").LoadFromXml(cfg);
+                Call(form, "SetControlData");
+            }));
+
+            EVCData saved = new EVCData();
+            saved.LoadFromMetaData(package.MetaData, null);
+            Assert.True(loaded);
+            Assert.False(saved.PassThru.IsPassThroughField("Company"));
         }
 
         [Fact]

@@ -47,6 +47,9 @@ namespace ValtaLia {
 				if ( Data.PassThru.IsPassThroughField( dgPTPassThrough.Rows[ i ].Cells[ 1 ].Value.ToString() ) ) {
 					dgPTPassThrough.Rows[ i ].Cells[ 0 ].Value = true;
 				}
+				else {
+					dgPTPassThrough.Rows[ i ].Cells[ 0 ].Value = false;
+				}
 			}
 		}
 
@@ -60,7 +63,7 @@ namespace ValtaLia {
 			for ( int i = 0; i < dgPTPassThrough.Rows.Count; i++ ) {
 				// A read-only checkbox was ticked by PassThroughTabClicked because the column is
 				// already an output field, so it is left out here to avoid listing it twice; a
-				// cell never ticked has a null Value, hence the null test before the cast.
+				// cell never set has a null Value, hence the null test before the cast.
 				if ( dgPTPassThrough.Rows[ i ].Cells[ 0 ].Value != null && (bool)dgPTPassThrough.Rows[ i ].Cells[ 0 ].Value && ( ( dgPTPassThrough.Rows[ i ].Cells[ 0 ] as DataGridViewCheckBoxCell ).ReadOnly == false ) ) {
 					Data.PassThru.AddPassThroughField( dgPTPassThrough.Rows[ i ].Cells[ 1 ].Value.ToString() );
 				}
