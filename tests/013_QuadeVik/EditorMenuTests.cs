@@ -161,6 +161,42 @@ namespace Tests.QuadeVik013
             Assert.Equal(new[] { "Save Configuration: Configuration saved to \"" + file + "\".", "Open Configuration: Configuration loaded from \"" + file + "\"." }, said);
         }
 
+        // The package passes Id through; the opened configuration file passes nothing through.
+        [Fact]
+        public void OpenConfiguration_UnchecksThePassThroughColumnsItLacks()
+        {
+            HostPackage package = Host.Load(fx.Save(fx.Configured));
+            string file = Path.Combine(fx.Dir, "nopass.cfg");
+            BusinessCoderData stored = new BusinessCoderData();
+            stored.LoadFromMetaData(package.MetaData, null);
+            stored.passThru.ClearPassThroughFields();
+            Assert.True(stored.SaveToXml(file));
+            bool done = false, loaded = false;
+            using (WhileModal(f =>
+            {
+                if (f.GetType().Name != "BusinessCoderForm")
+                {
+                    f.DialogResult = DialogResult.OK;
+                    return true;
+                }
+                if (done)
+                    return false;
+                done = true;
+                // as cmdOpenCfg_Click does
+                loaded = ((BusinessCoderData)Field(f, "data")).LoadFromXml(file);
+                Call(f, "SetControlData");
+                f.BeginInvoke(new Action(() => SaveBehindTheCheck(f)));
+                return true;
+            }))
+            {
+                Assert.True(Host.Edit(package));
+            }
+            BusinessCoderData saved = new BusinessCoderData();
+            saved.LoadFromMetaData(package.MetaData, null);
+            Assert.True(loaded);
+            Assert.False(saved.passThru.IsPassThroughField("Id"));
+        }
+
         [Fact]
         public void About_ShowsTheLicenceAndNoCustomerIdWithoutOne()
         {

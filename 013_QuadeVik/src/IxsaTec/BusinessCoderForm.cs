@@ -527,6 +527,8 @@ namespace IxsaTec
                     dgPTPassThrough.Rows[I].Cells[0].Value = true;
                     read++;
                 }
+                else
+                    dgPTPassThrough.Rows[I].Cells[0].Value = false;
             }
 
             // Check-all is set only when the grid has rows and all of them are passed through. An
