@@ -42,6 +42,34 @@ namespace Tests.ZensaNo
             Assert.Equal(new[] { "Zip,Zip9", "Last,LastName", "Street,Address" }, new[] { Property(package, "SourceMapping0"), Property(package, "SourceMapping1"), Property(package, "SourceMapping2") });
         }
 
+        /// <summary>The package passes the lookup's Id through; the opened .cfg file passes nothing through.</summary>
+        [Fact]
+        public void OpeningACfgFileUnchecksTheLookupPassThroughColumnsItLacks()
+        {
+            HostPackage package = Part.New(Part.Csv("source", "Last,Street,Zip", "Smith,12 Main St,55101"), Part.Csv("lookup", "Id,Last,Street,Zip"));
+            string[] mappings = { "Zip,Zip9", "Last,LastName", "Street,Address" };
+            MatchUPData stored = Part.Configure(package, "Address, Last Name", mappings, mappings, d => d.LookupPassThru.AddPassThroughField("Id"));
+            stored.LookupPassThru.ClearPassThroughFields();
+            string cfg = Path.Combine(Part.Root, Guid.NewGuid().ToString("N") + ".cfg");
+            Assert.True(stored.SaveToXml(cfg));
+            bool saved = false, loaded = false;
+            Part.Drive(Part.OpenForm<MatchUPForm>, () => saved = Host.Edit(package), form =>
+            {
+                if (!Part.Field<TabPage>(form, "tpFieldMapping").Enabled) return false;
+                // as cmdOpenCfg_Click does
+                loaded = Part.Field<MatchUPData>(form, "Data").LoadFromXml(cfg);
+                Part.Call(form, "SetControlData");
+                Part.Call(form, "cmdOk_Click", null, EventArgs.Empty);
+                return true;
+            });
+
+            MatchUPData data = new MatchUPData();
+            data.LoadFromMetaData(package.MetaData);
+            Assert.True(saved);
+            Assert.True(loaded);
+            Assert.False(data.LookupPassThru.IsPassThroughField("Id"));
+        }
+
         [Fact]
         public void ChangingTheMatchcodeKeepsTheMappingsMadeForTheSameItems()
         {

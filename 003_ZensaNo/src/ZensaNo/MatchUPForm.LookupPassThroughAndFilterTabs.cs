@@ -313,6 +313,10 @@ namespace ZensaNo
                 {
                     dgLookupPassThrough.Rows[i].Cells[0].Value = true;
                 }
+                else
+                {
+                    dgLookupPassThrough.Rows[i].Cells[0].Value = false;
+                }
             }
         }
 
