@@ -216,6 +216,40 @@ namespace Tests.TelviRel
             Assert.Contains("127.0.0.1:" + port, File.ReadAllText(SettingsFiles[0]));
         }
 
+        /// <summary>The package passes Id through; the opened settings file passes nothing through.</summary>
+        [Fact]
+        public void Edit_OpeningASettingsFile_UnchecksThePassThroughColumnsItLacks()
+        {
+            WriteSettings();
+            HostPackage package = Configure();
+            PersonatorData stored = new PersonatorData();
+            stored.LoadFromMetaData(package.MetaData);
+            stored.PassThru.ClearPassThroughFields();
+            string file = Path.Combine(dir, "nopass.cfg");
+            Assert.True(stored.SaveToXml(file));
+            bool done = false, loaded = false;
+            WithDialogs(() => Assert.True(Host.Edit(package)), form =>
+            {
+                if (form is MDSSISErrorsForm)
+                    form.DialogResult = DialogResult.OK;
+                else if (form is MDMessageBox || form is TalriRex.Forms.CommunityEditionForm)
+                    form.DialogResult = DialogResult.Cancel;
+                else if (form is PersonatorForm && !done)
+                {
+                    done = true;
+                    // as cmdOpenCfg_Click does
+                    loaded = Field<PersonatorData>(form, "Data").LoadFromXml(file);
+                    Call(form, "SetControlData");
+                    form.BeginInvoke((Action)(() => Field<Button>(form, "cmdOk").PerformClick()));
+                }
+            });
+
+            PersonatorData saved = new PersonatorData();
+            saved.LoadFromMetaData(package.MetaData);
+            Assert.True(loaded);
+            Assert.False(saved.PassThru.IsPassThroughField("Id"));
+        }
+
         [Fact]
         public void Run_WithoutLicence_StopsAtValidate()
         {

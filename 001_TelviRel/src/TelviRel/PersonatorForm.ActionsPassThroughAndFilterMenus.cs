@@ -401,6 +401,8 @@ namespace TelviRel
                     if (!PreOutPutList.ContainsKey(fieldname))
                       PreOutPutList.Add(fieldname, fieldname);
                 }
+                else
+                    dgPTPassThrough.Rows[i].Cells[0].Value = false;
                 // This runs for every row, so a column whose name clashes with an output is forced
                 // back to unchecked even if it was saved as pass-through.
                 SetFieldsSelectedInfo(i);
@@ -432,7 +434,7 @@ namespace TelviRel
             Data.PassThru.ClearPassThroughFields();
             for (int i = 0; i < dgPTPassThrough.Rows.Count; i++)
             {
-                // A cell that was never touched holds null and is treated as unchecked.
+                // A cell that was never set holds null and is treated as unchecked.
                 if ((dgPTPassThrough.Rows[i].Cells[0].Value != null) && (((bool)dgPTPassThrough.Rows[i].Cells[0].Value) == true))
                 {
                     string fieldname = dgPTPassThrough.Rows[i].Cells[1].Value.ToString();
