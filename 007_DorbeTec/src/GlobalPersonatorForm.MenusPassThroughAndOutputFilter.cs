@@ -395,6 +395,8 @@ namespace DorbeTec
 					if (!PreOutPutList.ContainsKey(strName))
 						PreOutPutList.Add(strName, strName);
 				}
+				else
+					dgPTPassThrough.Rows[i].Cells[0].Value = false;
 
 				SetFieldsSelectedInfo(i);
 			}
