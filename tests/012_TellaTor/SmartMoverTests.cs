@@ -256,6 +256,53 @@ namespace Tests.TellaTor
         }
     
 
+        /// <summary>The package passes Id through; the opened .cfg file passes nothing through.</summary>
+        [Fact]
+        public void Edit_OpeningACfgFile_UnchecksThePassThroughColumnsItLacks()
+        {
+            WriteSettings();
+            HostPackage package = Configure();
+            SmartMoverData stored = new SmartMoverData();
+            stored.LoadFromMetaData(package.MetaData, null);
+            stored.PassThru.ClearPassThroughFields();
+            string file = Path.Combine(dir, "nopass.cfg");
+            Assert.True(stored.SaveToXml(file));
+            bool done = false, loaded = false;
+            Timer timer = new Timer { Interval = 150 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray())
+                {
+                    if (form is MDSSISErrorsForm)
+                        form.DialogResult = DialogResult.OK;
+                    else if (form is MDMessageBox || form is TalriRex.Forms.CommunityEditionForm)
+                        form.DialogResult = DialogResult.Cancel;
+                    else if (form is SmartMoverForm && !done)
+                    {
+                        done = true;
+                        // as cmdOpenCfg_Click does
+                        loaded = Field<SmartMoverData>(form, "Data").LoadFromXml(file);
+                        Call(form, "SetControlData");
+                        form.BeginInvoke((Action)(() => Field<Button>(form, "cmdOk").PerformClick()));
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                Assert.True(Host.Edit(package));
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+
+            SmartMoverData saved = new SmartMoverData();
+            saved.LoadFromMetaData(package.MetaData, null);
+            Assert.True(loaded);
+            Assert.False(saved.PassThru.IsPassThroughField("Id"));
+        }
+
         /// <summary>The advanced configuration's test step behind its licence check: the three services built with their test constructors, then the results form.</summary>
         [Fact]
         public void TestServices_AnswerAndTheResultsFormListsThem()

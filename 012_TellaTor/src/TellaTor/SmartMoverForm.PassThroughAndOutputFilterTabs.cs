@@ -236,6 +236,10 @@ namespace TellaTor
 						PreOutPutList.Add(sInputCol, sInputCol);
 					}
 				}
+				else
+				{
+					dgPTPassThrough.Rows[index].Cells[0].Value = false;
+				}
 				SetFieldsSelectedInfo(index);
 			}
 			ptHeaderCheckbox.CheckState = MD_DataGridViewCheckBoxCell.DetermineCheckBoxState(dgPTPassThrough, 0);
@@ -247,7 +251,7 @@ namespace TellaTor
 			Data.PassThru.ClearPassThroughFields();
 			for (int index = 0; index < dgPTPassThrough.Rows.Count; index++)
 			{
-				// An unvisited checkbox cell may still hold null, which counts as unchecked.
+				// A checkbox cell never set may still hold null, which counts as unchecked.
 				if (dgPTPassThrough.Rows[index].Cells[0].Value != null && (bool)(dgPTPassThrough.Rows[index].Cells[0].Value) == true)
 				{
 					string sInputCol = dgPTPassThrough.Rows[index].Cells[1].Value.ToString();
