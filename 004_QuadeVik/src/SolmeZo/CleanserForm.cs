@@ -462,14 +462,24 @@ namespace SolmeZo
             Settings.SaveWindowPos(aForm, CleanserSettings.eForms.About);
         }
 
+        /// <summary>
+        /// Collects the control data for the save commands. Like cmdOk_Click, a save stops (false)
+        /// when the modified-rules dialog was cancelled, or when the error list of GetControlData
+        /// is cancelled.
+        /// </summary>
+        private bool GetControlDataToSave()
+        {
+            QuadeVik.MDSSISDataStore.ErrorInfo[] errors = GetControlData();
+            return errors == null || (!errors[0].Tab.Equals("GetControlData") && new QuadeVik.MDSSISErrorsForm(errors).ShowDialog() != DialogResult.Cancel);
+        }
+
         private void cmdSaveCfg_Click(object sender, System.EventArgs e)
         {
             SaveFileDialog theDialog = new SaveFileDialog();
             theDialog.Filter = GetLocalizedString("cmpSaveCfg1");
             if (theDialog.ShowDialog() == DialogResult.OK)
             {
-                QuadeVik.MDSSISDataStore.ErrorInfo[] errors = GetControlData();
-                if (errors != null && (errors[0].Tab.Equals("GetControlData") || new QuadeVik.MDSSISErrorsForm(errors).ShowDialog() == DialogResult.Cancel))
+                if (!GetControlDataToSave())
                 {
                     return;
                 }
@@ -550,8 +560,7 @@ namespace SolmeZo
             Settings.SetWindowPos(dForm, CleanserSettings.eForms.DSNSource);
             if (dForm.ShowDialog() == DialogResult.OK)
             {
-                QuadeVik.MDSSISDataStore.ErrorInfo[] errors = GetControlData();
-                if (errors != null && (errors[0].Tab.Equals("GetControlData") || new QuadeVik.MDSSISErrorsForm(errors).ShowDialog() == DialogResult.Cancel))
+                if (!GetControlDataToSave())
                 {
                     Settings.SaveWindowPos(dForm, CleanserSettings.eForms.DSNSource);
                     return;
@@ -631,8 +640,7 @@ namespace SolmeZo
         /// </summary>
         private void cmdSaveAsDefault_Click(object sender, System.EventArgs e)
         {
-            QuadeVik.MDSSISDataStore.ErrorInfo[] errors = GetControlData();
-            if (errors != null && (errors[0].Tab.Equals("GetControlData") || new QuadeVik.MDSSISErrorsForm(errors).ShowDialog() == DialogResult.Cancel))
+            if (!GetControlDataToSave())
             {
                 return;
             }
