@@ -136,17 +136,6 @@ namespace Tests.QuadeVik004
             return result;
         }
 
-        /// <summary>Mono's file dialog: types the file name in and presses its Save / Open button.</summary>
-        static bool PickFile(Form form, string file)
-        {
-            if (form.GetType().Name != "DialogForm")
-                return false;
-            object dialog = Get(form, "owner");
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog)).Text = file;
-            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
-            return true;
-        }
-
         /// <summary>The stored rules the editor loads: "Names" upper-cases.</summary>
         static void NamesRule()
         {
@@ -217,8 +206,7 @@ namespace Tests.QuadeVik004
 
             Assert.True(ok, string.Join(",", seen));
             Assert.Contains("CommunityEditionForm", seen);
-            Assert.Equal("Case;Upper", package.MetaData.InputCollection[0].InputColumnCollection.Cast<Microsoft.SqlServer.Dts.Pipeline.Wrapper.IDTSInputColumn100>()
-                .Single(c => c.Name == "LastName").CustomPropertyCollection["Operation-1"].Value);
+            Assert.Equal("Case;Upper", Operation(package, "LastName"));
             Assert.Equal(new[] { "SMITH" }, Run(package, csv)["LastName"]);
         }
 
@@ -286,7 +274,7 @@ namespace Tests.QuadeVik004
                     Call(form, "cmdOpenCfg_Click", null, EventArgs.Empty);
                     ((Button)Get(form, "cmdOk")).PerformClick();
                 }
-                else if (!(form is CleanserForm) && !PickFile(form, file))
+                else if (!(form is CleanserForm) && !Tests.Common.FileDialogs.PickFile(form, file))
                     form.DialogResult = DialogResult.Cancel;   // the community-edition prompt, the "loaded" message
             });
 
@@ -368,7 +356,7 @@ namespace Tests.QuadeVik004
                     Call(form, "cmdSaveCfg_Click", null, EventArgs.Empty);
                     form.DialogResult = DialogResult.Cancel;
                 }
-                else if (!(form is CleanserForm) && !PickFile(form, file))
+                else if (!(form is CleanserForm) && !Tests.Common.FileDialogs.PickFile(form, file))
                     form.DialogResult = DialogResult.Cancel;   // the community-edition prompt, the error list
             });
 

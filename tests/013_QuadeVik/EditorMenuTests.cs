@@ -145,14 +145,7 @@ namespace Tests.QuadeVik013
                 reopened = combo.Text;
             }, d =>
             {
-                // Mono's file dialog: the file name typed in, then its Save / Open button
-                if (d.GetType().Name == "DialogForm")
-                {
-                    object dialog = Field(d, "owner");
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
-                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
-                }
-                else
+                if (!Tests.Common.FileDialogs.PickFile(d, file))
                     said.Add(d.Text + ": " + ((Label)Field(d, "stMessage")).Text);
                 return DialogResult.OK;
             });
