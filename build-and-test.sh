@@ -8,6 +8,9 @@ run_tests() {
   mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" bin/Tests.dll -parallel none -noshadow 2>&1 | tee bin/xunit.log
   return ${PIPESTATUS[0]}
 }
+# Mono's file dialog, which some editor tests open, hangs when the folder it showed last (kept in
+# ~/.mono/mwf_config) is gone, so the tests start without that file.
+rm -f "$HOME/.mono/mwf_config"
 set +e
 run_tests; rc=$?
 # Mono at times crashes while unloading the test domain after the last test, before the runner
