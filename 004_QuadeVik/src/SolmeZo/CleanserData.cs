@@ -614,9 +614,10 @@ namespace SolmeZo
 					}
 				}
 
-				// Output columns are saved with code page 65001.
+				// Output columns are saved with code page 65001. Like them, the pass-through output
+				// columns are made again on every save, since the old ones lost their properties.
 				SaveOutputFieldsToMetaData(componentMetaData_, OutputFields, OutputFieldList.ToArray(), Parent.OutputDataType, 65001);
-				SavePassThroughFieldsToMetaData(designtimeComponent_, componentMetaData_, propertyFields_, PassThroughFields, Parent.OutputChanged, "");
+				SavePassThroughFieldsToMetaData(designtimeComponent_, componentMetaData_, propertyFields_, PassThroughFields, true, "");
 				return true;
 			}
 
