@@ -283,6 +283,30 @@ namespace Tests.QuadeVik004
         }
 
         [Fact]
+        public void EditKeepsTheSavedPassThroughColumnsAndOkLeavesTheOthersOut()
+        {
+            DefaultSettingsFile();
+            HostPackage package = New(Csv("Id,City,LastName", "1,paris,smith"));
+            Configure(package, new[] { Field("LastName", Op(eOperations.Case, f => f.casingMode = eCasingMode.Upper)) }, "Id");
+            bool done = false;
+
+            bool ok = WithForms(() => Host.Edit(package), form =>
+            {
+                if (form is CleanserForm && !done)
+                {
+                    done = true;
+                    ((Button)Get(form, "cmdOk")).PerformClick();
+                }
+                else if (!(form is CleanserForm))
+                    form.DialogResult = DialogResult.Cancel;   // the community-edition prompt
+            });
+
+            Assert.True(ok);
+            Assert.Equal(new[] { "Id", "LastName" }, package.MetaData.OutputCollection[0].OutputColumnCollection
+                .Cast<IDTSOutputColumn100>().Select(c => c.Name).OrderBy(n => n));
+        }
+
+        [Fact]
         public void EditOpensWhenTwoFieldsChangedTheSameRule()
         {
             DefaultSettingsFile();

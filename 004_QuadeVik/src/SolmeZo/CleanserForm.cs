@@ -2005,19 +2005,20 @@ namespace SolmeZo
                     // state.
                     if (!FieldSelectedList.Contains(fieldName))
                     {
-                        // passThruValue is not reset between rows. Once a saved field sets it, it
-                        // carries over to the later fields that have no saved entry.
+                        // A saved field takes its own value; a field with no saved entry takes the
+                        // header value.
+                        bool fieldPassThru = passThruValue;
                         if (Data.InputFields.Count > 0 && e == null)
                         {
                             string inpFieldType = "";
                             if (Data.InputFields.TryGetValue(fieldName, out inpFieldType))
                             {
-                                passThruValue = (inpFieldType.Equals("PassThrough")) ?
+                                fieldPassThru = (inpFieldType.Equals("PassThrough")) ?
                                     true : false;
                             }
                         }
-                        dgCleanseFields[4, i].Value = passThruValue;
-                        dgCleanseFields[3, i].Value = (passThruValue) ? GetLocalizedString("passThruInfo") : "Ignored";
+                        dgCleanseFields[4, i].Value = fieldPassThru;
+                        dgCleanseFields[3, i].Value = (fieldPassThru) ? GetLocalizedString("passThruInfo") : "Ignored";
                     }
                 }
             }
