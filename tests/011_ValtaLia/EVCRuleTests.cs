@@ -140,6 +140,40 @@ namespace Tests.ValtaLia
         }
 
         [Fact]
+        public void NameServiceAnswerWithoutATransmissionResultKeepsItsRecords()
+        {
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            System.Net.HttpListener listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            try
+            {
+                listener.BeginGetContext(r =>
+                {
+                    System.Net.HttpListenerContext context = listener.EndGetContext(r);
+                    byte[] body = System.Text.Encoding.UTF8.GetBytes("{\"Version\":\"1\",\"Record\":[{\"RecordID\":\"0\",\"Results\":\"NS01\",\"Name\":{\"First\":\"John\",\"Last\":\"Smith\"}}]}");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }, null);
+                EVCData.WebServiceObject service = new EVCData.WebServiceObject(0, "", "None", "http://127.0.0.1:" + port + "/name", "http://127.0.0.1:1/evc/address", "http://127.0.0.1:1/evc/rbdi", "http://127.0.0.1:1/evc/geocode", "http://127.0.0.1:1/evc/phone", "http://127.0.0.1:1/evc/email", false, "", "", "", false, 1, 10, 25);
+                Assert.True(service.PutRecord(new EVCData.WebServiceObject.InputRecord { nFullName = "John Smith" }));
+
+                Assert.Equal("", service.SubmitName());
+                EVCData.WebServiceObject.OutputRecord record = new EVCData.WebServiceObject.OutputRecord();
+                Assert.True(service.GetRecord(ref record));
+                Assert.Equal("Smith", record.nLastName);
+                Assert.Equal("NS01", record.nResult);
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
+        [Fact]
         public void AdvancedConfigurationTestsTheServicesBehindTheCustomerCheck()
         {
             int port = ServiceStandIn.ServiceServer.Start(0);

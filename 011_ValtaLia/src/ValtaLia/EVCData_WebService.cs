@@ -818,7 +818,7 @@ namespace ValtaLia
                         Version = m_responseJSON.Version.Trim();
                     }
 
-                    return m_responseJSON.Results.Trim();
+                    return (m_responseJSON.Results ?? "").Trim();
                 }
                 else return "";
             }
