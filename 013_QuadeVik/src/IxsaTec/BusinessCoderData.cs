@@ -1839,8 +1839,8 @@ namespace IxsaTec
             public bool PreExecute(BusinessCoderSettings settings_,IDTSComponentMetaData100 componentMetaData_, IDTSBufferManager100 bufferManager_, int nThreads_)
             {
                 Buffer = new System.Collections.ArrayList();
-                // This assumes passThroughFields is not null. With no pass-through fields saved,
-                // this line throws.
+                // LoadFromMetaData runs first and leaves passThroughFields an empty array when no
+                // pass-through field is saved.
                 outputMappings = new int[5, passThroughFields.Length];
                 MapInputFieldsFromMetaData(componentMetaData_, bufferManager_, ref passThroughFields);
                 MapPassThroughFieldsFromMetaData(componentMetaData_, bufferManager_, passThroughFields, ref outputMappings);
@@ -2884,7 +2884,10 @@ namespace IxsaTec
                     }
                     catch
                     {
-                        
+                        bool cancel = false;
+                        componentMetaData_.FireError(0, componentMetaData_.Name,
+                            string.Format(GetLocalizedString("bcError1")),
+                            "", 0, out cancel);
                     }
                 }
             } 
