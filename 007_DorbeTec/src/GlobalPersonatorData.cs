@@ -3766,7 +3766,8 @@ namespace DorbeTec
                     }
                     catch
                     {
-
+                        Boolean pbCancel = false;
+                        componentMetaData_.FireError(0, componentMetaData_.Name, string.Format(LocalizedResources.GetString("bcError1")), "", 0, out pbCancel);
                     }
                 }
             }
