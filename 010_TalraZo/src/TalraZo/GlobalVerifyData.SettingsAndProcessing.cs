@@ -637,6 +637,7 @@ namespace TalraZo
                 else
                 {
                     WaitHandles[CurrentThread] = outevent;
+                    LastBatchSubmitted[CurrentThread] = "WebSrv";
                 }
 
                 SubmitArgs submitargs = new SubmitArgs(componentMetaData_, outevent, CurrentThread);
