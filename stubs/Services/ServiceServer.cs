@@ -53,7 +53,7 @@ namespace ServiceStandIn
             get { return services == null ? new string[0] : services.Select(s => s.GetType().Name).ToArray(); }
         }
 
-        static int FreePort()
+        public static int FreePort()
         {
             var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
             probe.Start();

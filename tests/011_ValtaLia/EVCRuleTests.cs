@@ -142,10 +142,7 @@ namespace Tests.ValtaLia
         [Fact]
         public void NameServiceAnswerWithoutATransmissionResultKeepsItsRecords()
         {
-            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = ServiceStandIn.ServiceServer.FreePort();
             System.Net.HttpListener listener = new System.Net.HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
